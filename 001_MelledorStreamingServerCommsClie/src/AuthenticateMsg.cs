@@ -75,7 +75,7 @@ namespace Melledor.StreamingServer.Comms.Client
         }
 
         public AuthenticateMsg(String user, String pass, String licence, String datestring, String nonce)
-            : base (CommsMsgTypes.Authenticate)
+            : base (CommsMsgType.Authenticate)
         {
             User = user;
             Pass = pass;

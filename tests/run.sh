@@ -1,0 +1,8 @@
+#!/usr/bin/env bash
+# Builds the solution and runs every test (xunit console under Mono, in a virtual display).
+set -euo pipefail
+cd "$(dirname "$0")/.."
+dotnet build V264Player.sln -c Release -nologo -v q
+export MONO_IOMAP=all
+xvfb-run -a mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+  tests/V264Player.Tests/bin/Release/net48/V264Player.Tests.dll -parallel none
