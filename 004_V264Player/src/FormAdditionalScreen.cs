@@ -343,7 +343,7 @@ namespace V264Player
         /// </summary>
         public void StopStreams()
         {
-            this.multiVideoPanel.ClosePlayers();
+            this.multiVideoPanel.Clear();
 
         }
 

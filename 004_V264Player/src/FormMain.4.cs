@@ -20,7 +20,6 @@ using Melledor.StreamingServer.Comms.Common.EncryptionServices;
 using System.Security.Cryptography.X509Certificates;
 using System.Linq;
 using V264Player.Alerts;
-using tv = V264Player.Controls.TreeViewTimeLine;
 using V264Player.Web.Services;
 using WPFAlertListViewerControl;
 using Melledor.StreamingServer.Comms.Common.Passthrough;

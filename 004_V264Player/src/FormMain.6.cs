@@ -17,7 +17,7 @@ using V264Player.Alerts;
 using V264Player.Controls;
 using V264Player.SocketTunnels;
 using V264Player.Speech;
-using V264Player.NetworkChat;
+using ZensaRio.NetworkChat;
 using Melledor.StreamingServer.Comms.Client;
 using Melledor.StreamingServer.Comms.Common;
 using Melledor.StreamingServer.Comms.Common.Error;

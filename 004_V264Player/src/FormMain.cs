@@ -16,7 +16,7 @@ using Melledor.GpsUtilities;
 using Melledor.Streaming.Config;
 using Melledor.StreamingServer.Comms.Common;
 using Melledor.StreamingServer.Comms.Client;
-using V264Player.NetworkChat;
+using ZensaRio.NetworkChat;
 using V264Player.Controls;
 using V264Player;
 using Melledor.Utilities;

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using V264Player.Controls.Properties;
+using ZensaRio.Controls;
 
 namespace V264Player.Controls
 {

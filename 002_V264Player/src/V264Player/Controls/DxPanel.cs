@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Imaging;
 using DirectShowLib;
-using V264Player.Controls.DirectShow;
 using System.Drawing.Drawing2D;
 using System.Runtime.InteropServices;
 

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace V264Player.Controls
 {
-    using StreamingServer.Comms.Contracts;
+    using static InputControl2;
 
 	public partial class InputControl : UserControl
     {
@@ -74,7 +74,7 @@ namespace V264Player.Controls
 
         protected void OnInputSelected(int inputId)
         {
-            InputSelectedEvent?.Invoke(this, new InputSelectedEventArgs(inputId));
+            InputSelectedEvent?.Invoke(this, new InputSelectedEventArgs((byte)inputId));
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Melledor.StreamingServer.Comms.Common.Passthrough;
+using ZensaRio.Controls;
 
 namespace V264Player.Controls
 {

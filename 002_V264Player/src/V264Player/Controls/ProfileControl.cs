@@ -2,8 +2,7 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using V264Player.Common;
-using V264Player.Controls.Win11;
+using ZensaRio.Controls;
 
 namespace V264Player.Controls
 {
