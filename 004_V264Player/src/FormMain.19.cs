@@ -75,14 +75,11 @@ namespace V264Player {
 		private delegate void Del_DoHighLightEvent();
 		private delegate void Del_OpenMapsFromServerSettings();
 		private delegate void Del_DoDirectPlayback(FormDirectPlay sender);
-		private delegate void Del_DownloadAndPlayVideo(List<DisplayEventData> events, bool setPostRollToZero, int numberOfPostRollMinutes, List<string> encoders);
 
 		private delegate void Del_processLiveEventsTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e);
 		private delegate void Del_checkLatencyTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e);
-		private delegate void Del_formActivatedTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e);
 		private delegate void Del_formSetFormsTopmostTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e);
 		private delegate void Del_downloadAndPlay_Timer_Elapsed(object sender, System.Timers.ElapsedEventArgs e);
-		private delegate void Del_eventsCellClickTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e);
 	}//FormMain
 
 public class NodeTextSorter : IComparer

@@ -423,7 +423,6 @@ namespace V264Player
 
         #region Windows Form Designer generated fields
 
-        private System.ComponentModel.IContainer components;
         private System.Windows.Forms.ImageList imageListStreams;
         private V264Player.Controls.MultiVideoPanel multiVideoPanel;
         private System.Windows.Forms.SplitContainer splitContainer1;
