@@ -953,7 +953,7 @@ namespace V264Player
             {
                 connectionContext.IsConnected = true;
                 byte[] authenticateMsgBytes = new AuthenticateMsg(connectionContext.ConnectionProfile.Username, connectionContext.ConnectionProfile.Password, connectionContext.Licence).GetAsBytes();
-                byte[] connectionTypeMsgBytes = new ConnectionTypeMsg(ConnectionType.WatchClient).GetAsBytes();
+                byte[] connectionTypeMsgBytes = new ConnectionTypeMsg(ConnectionType.MonitorClient).GetAsBytes();
                 byte[] bytes = new byte[authenticateMsgBytes.Length + connectionTypeMsgBytes.Length + 8];
                 Buffer.BlockCopy(BitConverter.GetBytes(IPAddress.HostToNetworkOrder(authenticateMsgBytes.Length)), 0, bytes, 0, 4);
                 Buffer.BlockCopy(authenticateMsgBytes, 0, bytes, 4, authenticateMsgBytes.Length);
@@ -1067,7 +1067,7 @@ namespace V264Player
                         {
                             switch (commsMsg.MsgType)
                             {
-                                case MSG_TYPE.ERROR_MESSAGE:
+                                case CommsMsgType.Error:
                                     {
                                         string message = Properties.Resources.Authentication_Failed;
                                         
@@ -1076,13 +1076,13 @@ namespace V264Player
                                         {
                                             switch (errorMsg.ErrorCode)
                                             {
-                                                case ErrorMsgCodes.INVALID_AUTHENTICATION:
+                                                case ErrorMsgCodes.AuthFailed:
                                                     message = Properties.Resources.Invalid_username_or_password;
                                                     break;
-                                                case ErrorMsgCodes.NOT_LICENCED:
+                                                case ErrorMsgCodes.InvalidLicence:
                                                     message = string.Format(Properties.Resources.YourLicenceIsNotRegistered_FormatString, Branding.Resources.CompanyName, Environment.NewLine);
                                                     break;
-                                                case ErrorMsgCodes.NO_UNLICENCED_CONNECTIONS_AVAILIABLE:
+                                                case ErrorMsgCodes.NoFreeLicences:
                                                     message = Properties.Resources.TheStreamingServerHasNoUnlicencedConnectionsAvailable;
                                                     break;
                                                 default:
@@ -1093,7 +1093,7 @@ namespace V264Player
                                         OnConnectError(message);
                                     }
                                     return;
-                                case MSG_TYPE.AREYOURUNNINGMSG:
+                                case CommsMsgType.PlayerReport:
                                     {
                                         connectionContext.ReceivedMessages.Add(commsMsg);
                                         Visible = false;

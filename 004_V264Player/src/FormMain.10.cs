@@ -178,7 +178,7 @@ namespace V264Player
     private void StreamTreeNodeUpdateUI_EncryptionStatus(StreamTreeNode streamTreeNode)
     {
       // Any status other than NotApplicable is shown by its enum name, without translation.
-      labelEncryptionStatus.Text = streamTreeNode == null || streamTreeNode.EncryptionStatus == EncryptionStatus.NotApplicable ? "-" : streamTreeNode.EncryptionStatus.ToString();
+      labelEncryptionStatus.Text = streamTreeNode == null || streamTreeNode.EncryptionStatus == EncryptionStatusEnum.NotApplicable ? "-" : streamTreeNode.EncryptionStatus.ToString();
     }
 
 

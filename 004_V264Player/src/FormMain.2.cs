@@ -13,7 +13,7 @@ using Newtonsoft.Json;
 using NSpeex;
 using NSpeex.SpeexRelated;
 using StreamingServer.Comms.Client;
-using StreamingServer.Comms.Common;
+using Melledor.StreamingServer.Comms.Common.Passthrough;
 using Utilities;
 using V264Player.Alerts;
 using V264Player.auxiliary;

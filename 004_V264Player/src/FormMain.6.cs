@@ -159,7 +159,7 @@ namespace V264Player
             if (!SendMessage(new AuthenticateMsg(_connectionContext.ConnectionProfile.Username, _connectionContext.ConnectionProfile.Password, _connectionContext.Licence)))
                 return;
             
-            if (!SendMessage(new ConnectionTypeMsg(ConnectionType.Streams)))
+            if (!SendMessage(new ConnectionTypeMsg(ConnectionType.MonitorClient)))
                 return;
 
             try

@@ -243,13 +243,13 @@ namespace V264Player
 
                 switch (message.ErrorCode)
                 {
-                    case ErrorMsgCodes.InvalidUsernameOrPassword:
+                    case ErrorMsgCodes.AuthFailed:
                         err = Resources.Invalid_username_or_password;
                         break;
-                    case ErrorMsgCodes.LicenceNotRegistered:
+                    case ErrorMsgCodes.InvalidLicence:
                         err = string.Format(Resources.YourLicenceIsNotRegistered_FormatString, Branding.Resources.CompanyName, Environment.NewLine);
                         break;
-                    case ErrorMsgCodes.NoLicencedConnectionsAvailable:
+                    case ErrorMsgCodes.NoFreeLicences:
                         err = Resources.TheStreamingServerHasNoUnlicencedConnectionsAvailable;
                         break;
                     default:

@@ -6,6 +6,7 @@ using Melledor.StreamingServer.Comms.Common.Passthrough;
 using System.ComponentModel;
 using V264Player.Properties;
 using V264Player.SocketTunnels;
+using SocketTunnelService = V264Player.SocketTunnels.SocketTunnelService;
 
 namespace V264Player
 {
