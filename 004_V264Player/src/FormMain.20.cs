@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Melledor.StreamingServer.Comms.Client;
 using Melledor.StreamingServer.Comms.Common;
+using Melledor.StreamingServer.Comms.Common.Passthrough;
 using Melledor.StreamingServer.Comms.Common.VB20;
 using V264Player.Controls;
 

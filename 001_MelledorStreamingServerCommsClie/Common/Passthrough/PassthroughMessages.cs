@@ -4,6 +4,22 @@ using System.IO;
 namespace Melledor.StreamingServer.Comms.Common.Passthrough
 {
     /// <summary>
+    /// Client --&gt; Server: asks the encoder of the stream for a snapshot; answered by
+    /// SnapshotResPtMsgV2.
+    /// </summary>
+    public class SnapshotReqPtMsgV2 : PassthroughMsg
+    {
+        public SnapshotReqPtMsgV2(string streamName)
+            : base(PassthroughType.SnapshotReq, 2, streamName)
+        {
+        }
+
+        internal SnapshotReqPtMsgV2(BinaryReader rdr) : base(rdr) { }
+
+        protected override void WriteBody(BinaryWriter writer) { }
+    }
+
+    /// <summary>
     /// Server --&gt; Client: a snapshot image (JPEG bytes) taken by the encoder.
     /// </summary>
     public class SnapshotResPtMsgV2 : PassthroughMsg

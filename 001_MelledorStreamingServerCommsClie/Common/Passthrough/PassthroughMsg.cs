@@ -42,6 +42,7 @@ namespace Melledor.StreamingServer.Comms.Common.Passthrough
             {
                 switch (((PassthroughType)b[1], b[2]))
                 {
+                    case (PassthroughType.SnapshotReq, 2): return new SnapshotReqPtMsgV2(rdr);
                     case (PassthroughType.SnapshotRes, 2): return new SnapshotResPtMsgV2(rdr);
                     case (PassthroughType.EncoderType, 1): return new EncoderTypePtMsgV1(rdr);
                     case (PassthroughType.EncryptionStatus, 2): return new EncryptionStatusOrSetMsgV2(rdr);
@@ -103,5 +104,6 @@ namespace Melledor.StreamingServer.Comms.Common.Passthrough
         EncryptionStatus = 3,
         SocketTunnelServices = 4,
         SocketBytesMsg = 5,
+        SnapshotReq = 6,
     }
 }
