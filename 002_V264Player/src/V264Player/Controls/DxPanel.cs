@@ -7,6 +7,7 @@ using DirectShowLib;
 using V264Player.Controls.DirectShow;
 using System.Drawing.Drawing2D;
 using System.Runtime.InteropServices;
+using MediaFoundation.EVR;
 
 namespace V264Player.Controls
 {
