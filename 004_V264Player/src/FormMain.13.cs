@@ -949,7 +949,7 @@ namespace V264Player
 
             DateTime utcTimestamp = DateTime.UtcNow;
             V264Player.Alerts.alertEventType eventType = online ? alertEventType.EncoderConnected : alertEventType.EncoderDisconnected;
-            DisplayEventData displayEventData = new DisplayEventData(true, utcTimestamp, eventType, streamTreeNode.Name, "0", "", "", TimeSpan.Zero, 0, GetSourceDisplayForEvent(streamTreeNode.Name, "0", eventType));
+            DisplayEventData displayEventData = new DisplayEventData(true, utcTimestamp, (TriggeredEventTypes)eventType, streamTreeNode.Name, "0", "", "", TimeSpan.Zero, 0, GetSourceDisplayForEvent(streamTreeNode.Name, "0", (TriggeredEventTypes)eventType));
             displayEventData.CurrentUTC = utcTimestamp;
             _alertsSystem.ProcessAlert(_connectionProfile.Host, streamTreeNode.Device, eventType, CreateStreamUrl(streamTreeNode), null);
         }
@@ -963,7 +963,7 @@ namespace V264Player
             }
             if (eventToPlay == null)
                 return;
-            DisplayEventData data = new DisplayEventData(true, eventToPlay.EventTime, eventToPlay.AlertSetting.EventType.Event, eventToPlay.Encoder, "", "", "", System.TimeSpan.Zero, 0, GetSourceDisplayForEvent(eventToPlay.Encoder, "", eventToPlay.AlertSetting.EventType.Event));
+            DisplayEventData data = new DisplayEventData(true, eventToPlay.EventTime, (TriggeredEventTypes)eventToPlay.AlertSetting.EventType.Event, eventToPlay.Encoder, "", "", "", System.TimeSpan.Zero, 0, GetSourceDisplayForEvent(eventToPlay.Encoder, "", (TriggeredEventTypes)eventToPlay.AlertSetting.EventType.Event));
             data.UpdateAlertedEvent(alerted);
             data.CurrentUTC = System.DateTime.UtcNow;
             StreamTreeNode node = GetTreeNodeForStream(data.StreamName);

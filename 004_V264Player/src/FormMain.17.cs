@@ -215,7 +215,7 @@ internal partial class FormMain
             // Search for the first available stream on this encoder to play back - choose that
             foreach (var channelStatus in node.ChannelStatusList)
             {
-                if (!channelStatus.ChannelRecordingStatus.Equals(VB20.ChannelRecordingStates.RecordingUnavailable))
+                if (!channelStatus.ChannelRecordingStatus.Equals(VB20.ChannelRecordingStatus.NotApplicable))
                 {
                     channelIdNumber = channelStatus.Id;
                     break;
@@ -525,7 +525,7 @@ internal partial class FormMain
             {
                 // Only a camera whose status is not RecordingUnavailable can be played or
                 // downloaded. An unknown camera id returns false.
-                return !camera.ChannelRecordingStatus.Equals(VB20.ChannelRecordingStates.RecordingUnavailable);
+                return !camera.ChannelRecordingStatus.Equals(VB20.ChannelRecordingStatus.NotApplicable);
             }
         }
 
