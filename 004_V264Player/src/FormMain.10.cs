@@ -10,23 +10,12 @@ namespace V264Player
   using System.Linq;
   using System.Windows.Forms;
   using Melledor.StreamingServer.Comms.Client;
-  using Melledor.StreamingServer.Comms.Client.VB20;
   using Melledor.StreamingServer.Comms.Common;
-  using Melledor.StreamingServer.Comms.Common.Messages;
-  using Melledor.StreamingServer.Comms.Common.Misc;
   using Melledor.StreamingServer.Comms.Common.Passthrough;
   using Melledor.StreamingServer.Comms.Common.VB20;
   using V264Player.Alerts;
-  using V264Player.Background;
-  using V264Player.Comms;
-  using V264Player.Comms.DetailData;
   using V264Player.Controls;
-  using V264Player.DataFile;
-  using V264Player.Encryption;
-  using V264Player.Events;
   using V264Player.Properties;
-  using V264Player.RecordingEvents;
-  using V264Player.Search;
   internal partial class FormMain
   {
     //The method takes an alarmOutputStaus as an input and sets the text property of a labelAlarmOutputStatus based on the following conditions:

@@ -11,8 +11,6 @@ using System.IO;
 
 using DirectShowLib;
 
-using Org.Mentalis.Security.Cryptography;
-using Org.Mentalis.Security.Ssl;
 
 using Melledor.StreamingServer.Comms.Client;
 using Melledor.StreamingServer.Comms.Common;
@@ -21,33 +19,17 @@ using Melledor.StreamingServer.Comms.Common.VB20;
 using NAudio.Wave;
 
 using V264Player.Controls;
-using V264Player.Databases;
 
-using Melledor.StreamingServer.Comms.Common.IO;
-using Melledor.StreamingServer.Comms.Common.StructIO;
 
-using WindowsInput;
 using V264Player.Properties;
 using LibVLCSharp.Shared;
 
-using WindowsInput.Native;
 
 using System.Net.Sockets;
 using System.ComponentModel;
 using Melledor.StreamingServer.Comms.Common.Passthrough;
-using V264Player_Recording;
 using Microsoft.DirectX.DirectInput;
-using Melledor.StreamingServer.Comms.Common.Passthrough.BladeCam;
-using V264Player.Forms.Settings;
-using static V264Player.Controls.ControlStreamTreeView;
-using V264Player.Forms;
-using Melledor.StreamingServer.Comms.Common.Structs.Alerts;
 using V264Player.Alerts;
-using Melledor.StreamingServer.Comms.Common.Structs.VsLogic;
-using static V264Player.FormEventSearch;
-using static V264Player.Streams.StreamManager;
-using V264Player.Streams;
-using Melledor.StreamingServer.Comms.Common.Helpers;
 
 namespace V264Player
 {

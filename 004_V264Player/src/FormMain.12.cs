@@ -14,17 +14,14 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Timers;
 
-using V264Player.V264Controls;
 using V264Player.Alerts;
 using V264Player.Properties;
 
 using Melledor.StreamingServer.Comms.Common;
-using Melledor.StreamingServer.Comms.Common.AuxiliaryCommands;
 using Melledor.StreamingServer.Comms.Common.Passthrough;
 using Melledor.StreamingServer.Comms.Common.VB20;
 using Melledor.StreamingServer.Comms.Client;
 
-using V264Player.Dialog;
 using Newtonsoft.Json;
 using LibVLCSharp.Shared;
 

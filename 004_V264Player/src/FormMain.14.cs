@@ -10,19 +10,10 @@ using System.Security.Cryptography.X509Certificates;
 using System.Timers;
 using System.Windows.Forms;
 using V264Player.Alerts;
-using V264Player.Arduino;
-using V264Player.Compatibility;
 using V264Player.Controls;
-using V264Player.DirectPlay;
-using V264Player.Maps;
 using Melledor.StreamingServer.Comms.Common;
-using Melledor.StreamingServer.Comms.Common.AD2;
-using Melledor.StreamingServer.Comms.Common.Auth;
 using Melledor.StreamingServer.Comms.Common.Passthrough;
 using Melledor.StreamingServer.Comms.Common.VB20;
-using Melledor.StreamingServer.Comms.Common.VMD;
-using Melledor.StreamingServer.Comms.Common.V264;
-using Melledor.StreamingServer.Comms.Common.MelledorDisplay;
 
 namespace V264Player
 {

@@ -13,26 +13,9 @@ using V264DecodeDLL;
 using V264Player.Controls;
 using V264Player.Alerts;
 using V264Player.auxiliary;
-using Melledor.Mp4Index;
-using V264Player.Logging;
-using Crypto.Utilities;
-using V264Player.Navigation;
-using V264Player.Localisation;
 using System.Linq;
-using V264Player.AlarmsTrigger;
-using StreamingServer.Comms.Common;
-using StreamingServer.Comms.Client;
-using StreamingServer.Comms;
-using V264Player.Settings;
-using V264Player.Triene;
-using V264Player.VideoImage;
-using V264Player.MultiScreen;
 using System.ComponentModel.Design.Serialization;
 using System.Security.Cryptography.X509Certificates;
-using V264Player.Survey4D;
-using V264Player.Misc;
-using ElreTix.Events;
-using V264Player.Events;
 
 #endregion
 

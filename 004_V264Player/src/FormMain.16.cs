@@ -11,26 +11,12 @@ using System.Windows.Forms;
 using Newtonsoft.Json;
 using V264Player.Alerts;
 using V264Player.Controls;
-using V264Player.Events;
-using V264Player.Map;
 using V264Player.Properties;
-using V264Player.SocketClient;
-using V264Player.Ssh;
-using V264Player.Telemetry;
-using V264Player.Timeline;
-using V264Player.Utility;
-using ElreTix;
-using ElreTix.VConvert;
 using Melledor.StreamingServer.Comms.Client;
 using Melledor.StreamingServer.Comms.Common;
 using Melledor.StreamingServer.Comms.Common.VB20;
-using Melledor.StreamingServer.Comms.Common.VB20.Metadata;
 using System.Linq;
-using Melledor.StreamingServer.Comms.Common.BBPlayerScripting;
-using Melledor.StreamingServer.Comms.Common.UEMMetaData;
 using NAudio.Wave;
-using V264Player.AudioDecoders;
-using Melledor.StreamingServer.Comms.Common.Exporting;
 
 namespace V264Player
 {

@@ -11,7 +11,6 @@ using System.IO;
 using Melledor.StreamingServer.Comms.Client;
 using Melledor.StreamingServer.Comms.Common;
 using Melledor.StreamingServer.Comms.Common.VB20;
-using Melledor.StreamingServer.Comms.Common.VB13;
 
 using LibVLCSharp.Shared;
 

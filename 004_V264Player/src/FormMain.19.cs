@@ -4,7 +4,6 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data.Sql;
-using Melledor.Common;
 using System.Linq;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
@@ -19,11 +18,6 @@ using Org.BouncyCastle.Tls;
 using Org.BouncyCastle.Tls.Crypto;
 using Org.BouncyCastle.Tls.Crypto.Impl.BC;
 using Org.BouncyCastle.X509;
-using StreamingServer.Comms.Client;
-using StreamingServer.Comms.Common;
-using StreamingServer.Comms.Common.Messages;
-using StreamingServer.Comms.Common.Stream;
-using StreamingServer.Comms.Common.Utils;
 
 
 namespace V264Player {

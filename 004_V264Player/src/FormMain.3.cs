@@ -14,13 +14,8 @@ using Microsoft.DirectX.DirectInput;
 using Newtonsoft.Json.Linq;
 using V264Player.Alerts;
 using V264Player.Controls;
-using V264Player.Controls.PTZControls;
-using V264Player.JSONCommonObjects;
-using V264Player.ToolForms;
 using Melledor.StreamingServer.Comms.Client;
 using Melledor.StreamingServer.Comms.Common;
-using Melledor.StreamingServer.Comms.Common.Backhouse20;
-using Melledor.StreamingServer.Comms.Common.Melledor11;
 
 namespace V264Player
 {

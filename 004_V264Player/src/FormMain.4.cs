@@ -11,20 +11,14 @@ using System.Xml.Serialization;
 using V264Player.Controls;
 
 using Melledor.StreamingServer.Comms.Common;
-using Melledor.StreamingServer.Comms.Common.Dialogs;
 using Newtonsoft.Json.Linq;
-using Melledor.StreamingServer.Comms.Common.Connection;
 using System.Security.Cryptography;
-using Melledor.StreamingServer.Comms.Common.EncryptionServices;
 
 using System.Security.Cryptography.X509Certificates;
 using System.Linq;
 using V264Player.Alerts;
 using tv = V264Player.Controls.TreeViewTimeLine;
-using V264Player.Web.Services;
-using WPFAlertListViewerControl;
 using Melledor.StreamingServer.Comms.Common.Passthrough;
-using V264Player.Web.Entities;
 
 namespace V264Player
 {

@@ -16,14 +16,10 @@ using System.Data.SqlClient;
 using V264Player.Alerts;
 using V264Player.Controls;
 using V264Player.SocketTunnels;
-using V264Player.Speech;
 using V264Player.NetworkChat;
 using Melledor.StreamingServer.Comms.Client;
 using Melledor.StreamingServer.Comms.Common;
-using Melledor.StreamingServer.Comms.Common.Error;
 using Melledor.StreamingServer.Comms.Common.Passthrough;
-using Melledor.StreamingServer.Comms.Common.PTZ;
-using Melledor.StreamingServer.Comms.Common.Speech;
 using Melledor.StreamingServer.Comms.Common.VB20;
 using V264Player.Properties;
 

@@ -8,18 +8,9 @@ using System.Windows.Forms;
 using Microsoft.DirectX.DirectInput;
 using NSpeex;
 using V264Player.Alerts;
-using V264Player.AudioPlayer;
-using V264Player.Classes;
-using V264Player.Converters;
-using V264Player.DataFileAnalyse;
-using V264Player.Helpers;
 using V264Player.Properties;
 using Melledor.StreamingServer.Comms.Common;
-using Melledor.StreamingServer.Comms.Common.Comms_Helpers;
-using Melledor.StreamingServer.Comms.Common.Helpers;
-using Melledor.StreamingServer.Comms.Common.SettingsV1;
 using Melledor.StreamingServer.Comms.Common.VB20;
-using Melledor.StreamingServer.Comms.Common.VB20.HttpRequestResponse;
 
 namespace V264Player
 {

@@ -15,11 +15,7 @@ using Melledor.StreamingServer.Comms.Common;
 using Melledor.StreamingServer.Comms.Common.VB20;
 using V264Player.Alerts;
 using V264Player.Controls;
-using V264Player.LocationSearch;
-using V264Player.MapPlay;
-using V264Player.Persistence;
 using V264Player.Properties;
-using ElreTix;
 using Timer = System.Timers.Timer;
 
 namespace V264Player

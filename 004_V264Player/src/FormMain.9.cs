@@ -11,7 +11,6 @@ using System.Xml;
 using V264Player.Alerts;
 using V264Player.Controls;
 using V264Player.Properties;
-using StreamingServer.Comms.Common;
 using Melledor.StreamingServer.Comms.Client;
 using Melledor.Win32;
 

@@ -10,11 +10,6 @@ namespace V264Player {
     using Controls;
     using LibVLCSharp.Shared;
     using LibVLCSharp.WinForms;
-    using V264Player.Events;
-    using StreamingServer.Comms.Client;
-    using StreamingServer.Comms.Common;
-    using StreamingServer.Comms.Common.Email;
-    using V264Player.Speex;
     using System.Timers;
     using Timer = System.Windows.Forms.Timer;
     using System.Threading;

@@ -9,7 +9,6 @@ using V264Player.Controls;
 using V264Player.SocketTunnels;
 using Melledor.StreamingServer.Comms.Client;
 using Melledor.StreamingServer.Comms.Common;
-using Melledor.StreamingServer.Comms.Common.Error;
 using Melledor.StreamingServer.Comms.Common.Passthrough;
 using Melledor.StreamingServer.Comms.Common.VB20;
 using V264Player.Properties;

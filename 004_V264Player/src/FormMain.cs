@@ -11,22 +11,12 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
-using Melledor.Encryption;
-using Melledor.GpsUtilities;
-using Melledor.Streaming.Config;
 using Melledor.StreamingServer.Comms.Common;
 using Melledor.StreamingServer.Comms.Client;
 using V264Player.NetworkChat;
 using V264Player.Controls;
 using V264Player;
-using Melledor.Utilities;
-using Melledor.Minimap;
-using Melledor.MinimapWinForms;
-using V264Player.Programming;
 using V264Player.Alerts;
-using V264Player.Misc;
-using V264Player.Misc.Video;
-using V264Player.CodeBridge;
 
 namespace V264Player
 {
