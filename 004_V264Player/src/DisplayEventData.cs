@@ -143,7 +143,7 @@ namespace V264Player
         {
             get
             {
-                return Alerts.EventType.GetDescription(EventType);
+                return Alerts.EventType.GetDescription((Alerts.alertEventType)EventType);
             }
         }
 

@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Windows.Forms;
-using StreamingServer.Comms.Client;
 using System.Drawing.Imaging;
 
 namespace V264Player

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data;
-using StreamingServer.Comms.Client;
 
 namespace V264Player
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Drawing;
 using System.Threading;
-using NSpeex;
 using V264Player.Controls;
 
 namespace V264Player

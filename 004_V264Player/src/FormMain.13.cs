@@ -948,7 +948,7 @@ namespace V264Player
             if (streamTreeNode == null) return;
 
             DateTime utcTimestamp = DateTime.UtcNow;
-            V264Player.Alerts.alertEventType eventType = online ? alertEventType.EncoderConnected : alertEventType.EncoderDisconnected;
+            V264Player.Alerts.alertEventType eventType = online ? alertEventType.encoderConnect : alertEventType.encoderDisconnect;
             DisplayEventData displayEventData = new DisplayEventData(true, utcTimestamp, eventType, streamTreeNode.Name, "0", "", "", TimeSpan.Zero, 0, GetSourceDisplayForEvent(streamTreeNode.Name, "0", eventType));
             displayEventData.CurrentUTC = utcTimestamp;
             _alertsSystem.ProcessAlert(_connectionProfile.Host, streamTreeNode.Device, eventType, CreateStreamUrl(streamTreeNode), null);

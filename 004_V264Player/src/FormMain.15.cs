@@ -124,7 +124,7 @@ namespace V264Player
             unknownAux = new List<Auxiliary>();
             foreach (Auxiliary aux in auxiliaries)
             {
-                if (GetAuxilleryValue(aux.Text) == enAuxillaryValue.unknown)
+                if (GetAuxilleryValue(aux.Text) == enAuxillaryValue.none)
                 {
                     unknownAux.Add(aux);
                 }

@@ -918,7 +918,7 @@ namespace V264Player
             f.TopMost = true;
             if (DialogResult.OK == f.ShowDialog())
             {
-                if (FormAddBookmark.enPlaybackType.current == f.PlaybackType)
+                if (enPlaybackType.selected == f.PlaybackType)
                 {
                     int timeStamp;
                     if (f.DoDownload)
@@ -955,7 +955,7 @@ namespace V264Player
                     // Looks back 3 minutes unless the user chose the last minute. The offset is 0
                     // because the bookmark marks the present moment.
                     _downloadAndPlay_PreviousMinutes = 3;
-                    if (f.PlaybackType == FormAddBookmark.enPlaybackType.last1Minute)
+                    if (f.PlaybackType == enPlaybackType.last1Minute)
                     {
                         _downloadAndPlay_PreviousMinutes = 1;
                     }

@@ -1,4 +1,3 @@
-using Branding;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

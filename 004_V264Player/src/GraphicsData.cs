@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Melledor.VideoAccess;
 
 namespace V264Player
 {

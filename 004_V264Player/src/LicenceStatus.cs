@@ -11,6 +11,11 @@ namespace V264Player
         Expired,
         Invalid,
         Missing,
-        Unlicensed
+        Unlicensed,
+        Ok,
+        Registered,
+        Unlimited,
+        ValidUpgrade,
+        ValidSubscription
     }
 }

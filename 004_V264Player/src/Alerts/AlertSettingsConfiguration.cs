@@ -1,4 +1,3 @@
-using Timeline.General;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

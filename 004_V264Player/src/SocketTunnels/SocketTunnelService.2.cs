@@ -1,5 +1,4 @@
 using System.Net.Sockets;
-using StreamingServer.Comms.Common.ProtoBuf;
 using V264Player.SocketTunnels;
 
 namespace V264Player.SocketTunnels
