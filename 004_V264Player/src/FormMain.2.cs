@@ -11,13 +11,10 @@ using NAudio.Wave;
 using Newtonsoft.Json;
 using NSpeex;
 using Melledor.StreamingServer.Comms.Common.Passthrough;
-using Utilities;
 using V264Player.Alerts;
 using V264Player.auxiliary;
 using V264Player.Controls;
 using V264Player.SocketTunnels;
-using static Utilities.DateTimeExtensions;
-using Colours = Utilities.Colours;
 using Resources = V264Player.Properties.Resources;
 
 namespace V264Player {
