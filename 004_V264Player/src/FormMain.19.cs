@@ -4,7 +4,6 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data.Sql;
-using Melledor.Common;
 using System.Linq;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
@@ -19,11 +18,6 @@ using Org.BouncyCastle.Tls;
 using Org.BouncyCastle.Tls.Crypto;
 using Org.BouncyCastle.Tls.Crypto.Impl.BC;
 using Org.BouncyCastle.X509;
-using StreamingServer.Comms.Client;
-using StreamingServer.Comms.Common;
-using StreamingServer.Comms.Common.Messages;
-using StreamingServer.Comms.Common.Stream;
-using StreamingServer.Comms.Common.Utils;
 
 
 namespace V264Player {
@@ -75,14 +69,11 @@ namespace V264Player {
 		private delegate void Del_DoHighLightEvent();
 		private delegate void Del_OpenMapsFromServerSettings();
 		private delegate void Del_DoDirectPlayback(FormDirectPlay sender);
-		private delegate void Del_DownloadAndPlayVideo(List<DisplayEventData> events, bool setPostRollToZero, int numberOfPostRollMinutes, List<string> encoders);
 
 		private delegate void Del_processLiveEventsTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e);
 		private delegate void Del_checkLatencyTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e);
-		private delegate void Del_formActivatedTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e);
 		private delegate void Del_formSetFormsTopmostTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e);
 		private delegate void Del_downloadAndPlay_Timer_Elapsed(object sender, System.Timers.ElapsedEventArgs e);
-		private delegate void Del_eventsCellClickTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e);
 	}//FormMain
 
 public class NodeTextSorter : IComparer

@@ -5,27 +5,16 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using Branding;
-using geoPointMap;
 using LibVLCSharp.Shared;
 using Microsoft.DirectX.DirectInput;
 using NAudio.Wave;
 using Newtonsoft.Json;
 using NSpeex;
-using NSpeex.SpeexRelated;
-using StreamingServer.Comms.Client;
-using StreamingServer.Comms.Common;
-using Utilities;
+using Melledor.StreamingServer.Comms.Common.Passthrough;
 using V264Player.Alerts;
 using V264Player.auxiliary;
-using V264Player.Comms;
 using V264Player.Controls;
-using V264Player.Dir_Dialogs;
 using V264Player.SocketTunnels;
-using ElreTix.MultiplexFormat;
-using ElreTix.MultiplexFormat.Evidence;
-using Melledor.Win32.IO;
-using static Utilities.DateTimeExtensions;
-using Colours = Utilities.Colours;
 using Resources = V264Player.Properties.Resources;
 
 namespace V264Player {

@@ -6,6 +6,7 @@ using System.Drawing.Imaging;
 using DirectShowLib;
 using System.Drawing.Drawing2D;
 using System.Runtime.InteropServices;
+using MediaFoundation.EVR;
 
 namespace V264Player.Controls
 {
