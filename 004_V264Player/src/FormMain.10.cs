@@ -277,7 +277,7 @@ namespace V264Player
     protected List<StreamTreeNode> GetActiveStreamsFromPannel(MultiVideoPanel mvp)
     {
       List<StreamTreeNode> activeStreams = new List<StreamTreeNode>();
-      string[] urls = mvp.GetRunningPlayerUrls();
+      List<string> urls = mvp.GetRunningPlayerUrls();
 
       foreach (string url in urls)
       {

@@ -747,7 +747,7 @@ namespace V264Player
 
                 // If the camera supports dual playback then dont kill the stream.
                 // Instead send a PTZ command to set playback mode to Normal
-                if (ptzCapabilities != null && (ptzCapabilities.CapabilityFlags & CapabilityFlags.DUAL_PLAYBACK) > 0)
+                if (ptzCapabilities != null && (ptzCapabilities.CapabilityFlags & PtzCapabilityFlags.DUAL_PLAYBACK) > 0)
                 {
                     OnPtzEvent(PtzCommand.SetPlaybackControl, 0x09);
                 }
@@ -769,7 +769,7 @@ namespace V264Player
 
                     // If the camera supports dual playback then dont kill the stream.
                     // Instead send a PTZ command to set playback mode to Normal
-                    if (ptzCapabilities != null && (ptzCapabilities.CapabilityFlags & CapabilityFlags.DUAL_PLAYBACK) > 0)
+                    if (ptzCapabilities != null && (ptzCapabilities.CapabilityFlags & PtzCapabilityFlags.DUAL_PLAYBACK) > 0)
                     {
                         SendPtzForSyncStreamUrl(urlToFind, PtzCommand.SetPlaybackControl, 0x09);
                     }

@@ -424,8 +424,8 @@ namespace V264Player {
             this.multiVideoPanel.AllowRecording = true;
             this.multiVideoPanel.AllowSnapshot = true;
             this.multiVideoPanel.BackColor = System.Drawing.SystemColors.Control;
-            this.multiVideoPanel.DisplayMode = Controls.DisplayMode._4x3Grid;
-            this.multiVideoPanel.DisplayModeLast = Controls.DisplayMode._4x3Grid;
+            this.multiVideoPanel.DisplayMode = global::V264Player.Controls.DisplayMode._4x3Grid;
+            this.multiVideoPanel.DisplayModeLast = global::V264Player.Controls.DisplayMode._4x3Grid;
             resources.ApplyResources(this.multiVideoPanel, "multiVideoPanel");
             this.multiVideoPanel.IndexOfSingleDisplay = 0;
             this.multiVideoPanel.Name = "multiVideoPanel";

@@ -928,7 +928,7 @@ namespace V264Player.Properties
             {
                 // Use mutex ownership to write to shared variables
                 bool mutex_owned;
-                using (var mutex = new System.Threading.Mutex(false, string.Format("Global\\SETTINGS{0}", Globals.AssemblyGuid), out mutex_owned))
+                using (var mutex = new System.Threading.Mutex(false, string.Format("Global\\SETTINGS{0}", V264Player.Globals.AssemblyGuid), out mutex_owned))
                 {
                     if (!(mutex.WaitOne()))
                         return;

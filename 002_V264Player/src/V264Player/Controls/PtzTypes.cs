@@ -32,7 +32,7 @@ namespace V264Player.Controls
         ZoomIn = 1 << 8, ZoomOut = 1 << 9, FocusNear = 1 << 10, FocusFar = 1 << 11, FocusAuto = 1 << 12,
         IrisOpen = 1 << 13, IrisClose = 1 << 14, Backlight = 1 << 15, Exposure = 1 << 16, Shutter = 1 << 17,
         Speed = 1 << 18, AbsolutePosition = 1 << 19, Presets = 1 << 20, PRESET_SET = 1 << 21, TOURS = 1 << 22,
-        AUTO_IRIS = 1 << 23, INFRARED = 1 << 24, RewindSkipBack = 1 << 25, Stop = 1 << 26,
+        AUTO_IRIS = 1 << 23, INFRARED = 1 << 24, RewindSkipBack = 1 << 25, Stop = 1 << 26, DUAL_PLAYBACK = 1 << 27,
         NONE = None, TiltUp = Up, TiltDown = Down, PanLeft = Left, PanRight = Right,
         PanTilttLeftUp = UpLeft, PanTiltRighttUp = UpRight, PanTiltLeftDown = DownLeft, PanTiltRighttDown = DownRight,
         PanTiltSpeed = Speed, PRESET_GO = Presets, AUTO_FOCUS = FocusAuto, BULB_BACKLIGHT = Backlight,
