@@ -95,7 +95,6 @@ namespace V264Player.Controls
         public bool IsInitalSetOfUrl { get; set; }
         public int LatencyTooGreatPeriodMS { get; set; }
         public int HightLightMode { get; set; }
-        public long SoftwareDecodeBitrate { get; private set; }
 
         public bool Is265Stream { get; private set; }
         public PtzCapabilities PtzCapabilities { get; private set; } = new PtzCapabilities();
@@ -152,6 +151,7 @@ namespace V264Player.Controls
                 _url = value;
                 _frames = 0;
                 _streamName = "";
+                Is265Stream = false;
                 Uri uri;
                 if (!string.IsNullOrEmpty(value) && Uri.TryCreate(value, UriKind.Absolute, out uri))
                 {
@@ -209,9 +209,11 @@ namespace V264Player.Controls
             _ptzSpeed = speed;
         }
 
+        /// <summary>
+        /// The bitrate share of a software decoder thread; the tile decodes nothing, so it is unused.
+        /// </summary>
         public void SetSoftwareDecodeBitrateForThread(long bitrate)
         {
-            SoftwareDecodeBitrate = bitrate;
         }
 
         public void SendPtzCommand(PtzCommand command, byte argument1, byte argument2)
