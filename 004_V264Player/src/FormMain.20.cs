@@ -151,7 +151,7 @@ namespace V264Player
             AlarmInputStatus[] inputs = streamTreeNode == null ? new AlarmInputStatus[0] : new[] { streamTreeNode.AlarmInputStatus1, streamTreeNode.AlarmInputStatus2, streamTreeNode.AlarmInputStatus3, streamTreeNode.AlarmInputStatus4, streamTreeNode.AlarmInputStatus5, streamTreeNode.AlarmInputStatus6, streamTreeNode.AlarmInputStatus7, streamTreeNode.AlarmInputStatus8 };
             for (int i = 0; i < inputLabels.Length; i++)
             {
-                inputLabels[i].Text = i >= inputs.Length || inputs[i] == AlarmInputStatus.NotApplicable ? "-" : inputs[i] == AlarmInputStatus.On ? "I" : "0";
+                inputLabels[i].Text = i >= inputs.Length ? "-" : inputs[i] == AlarmInputStatus.On ? "I" : inputs[i] == AlarmInputStatus.Off ? "0" : "-";
             }
 
             Label[] outputLabels = { labelAlarmOutput1Status, labelAlarmOutput2Status, labelAlarmOutput3Status, labelAlarmOutput4Status, labelAlarmOutput5Status, labelAlarmOutput6Status, labelAlarmOutput7Status, labelAlarmOutput8Status };
