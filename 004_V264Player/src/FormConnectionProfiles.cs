@@ -23,12 +23,13 @@ namespace V264Player
             }
             bindingSource.DataSource = _connectionProfiles;
             bindingSource.Position = Math.Max(0, selectedConnectionProfile);
-            textBoxName.DataBindings.Add("Text", bindingSource, "Name");
-            textBoxHost.DataBindings.Add("Text", bindingSource, "Host");
-            textBoxPort.DataBindings.Add("Text", bindingSource, "StreamPort", true);
-            textBoxUsername.DataBindings.Add("Text", bindingSource, "Username");
-            textBoxPassword.DataBindings.Add("Text", bindingSource, "Password");
-            checkBoxRememberMe.DataBindings.Add("Checked", bindingSource, "RememberMe");
+            // Edits reach the profile as they are typed, so OK needs no validation pass.
+            textBoxName.DataBindings.Add("Text", bindingSource, "Name", false, DataSourceUpdateMode.OnPropertyChanged);
+            textBoxHost.DataBindings.Add("Text", bindingSource, "Host", false, DataSourceUpdateMode.OnPropertyChanged);
+            textBoxPort.DataBindings.Add("Text", bindingSource, "StreamPort", true, DataSourceUpdateMode.OnPropertyChanged);
+            textBoxUsername.DataBindings.Add("Text", bindingSource, "Username", false, DataSourceUpdateMode.OnPropertyChanged);
+            textBoxPassword.DataBindings.Add("Text", bindingSource, "Password", false, DataSourceUpdateMode.OnPropertyChanged);
+            checkBoxRememberMe.DataBindings.Add("Checked", bindingSource, "RememberMe", false, DataSourceUpdateMode.OnPropertyChanged);
         }
 
         public ConnectionProfiles ConnectionProfiles
@@ -62,11 +63,5 @@ namespace V264Player
             }
         }
 
-        private void buttonOK_Click(object sender, EventArgs e)
-        {
-            Validate();
-            bindingSource.EndEdit();
-            DialogResult = DialogResult.OK;
-        }
     }
 }
