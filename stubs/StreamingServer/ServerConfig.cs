@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Newtonsoft.Json;
+
+namespace StandInServer
+{
+    /// <summary>The stand-in's own config (server.json): users, server version and the encoders' streams.</summary>
+    public class ServerConfig
+    {
+        public string ServerName { get; set; }
+        public string Version { get; set; }
+        /// <summary>Video sample file (Annex-B H.264), relative to the config file.</summary>
+        public string Sample { get; set; }
+        public List<UserConfig> Users { get; set; } = new List<UserConfig>();
+        public List<StreamConfig> Streams { get; set; } = new List<StreamConfig>();
+        [JsonIgnore] public string Directory { get; set; }
+
+        public static ServerConfig Load(string path)
+        {
+            var config = JsonConvert.DeserializeObject<ServerConfig>(File.ReadAllText(path));
+            config.Directory = Path.GetDirectoryName(Path.GetFullPath(path));
+            return config;
+        }
+
+        public StreamConfig FindStream(string name)
+        {
+            return Streams.Find(s => s.Name == name);
+        }
+    }
+
+    public class UserConfig
+    {
+        public string Name { get; set; }
+        public string Id { get; set; }
+        public string Password { get; set; }
+        public bool Admin { get; set; }
+        public string DynamicStream { get; set; }
+    }
+
+    public class StreamConfig
+    {
+        public string Name { get; set; }
+        public string Device { get; set; }
+        public bool Online { get; set; }
+        public string EncoderType { get; set; }
+        public string SoftwareVersion { get; set; }
+        public string IPAddress { get; set; }
+        public bool Ptz { get; set; }
+        public bool Snapshot { get; set; }
+        public int Width { get; set; } = 352;
+        public int Height { get; set; } = 288;
+        public int FrameMs { get; set; } = 40;
+        public int DataType { get; set; }
+        public List<InputConfig> Inputs { get; set; } = new List<InputConfig>();
+        public GpsConfig Gps { get; set; }
+        public List<AlarmOutputConfig> AlarmOutputs { get; set; } = new List<AlarmOutputConfig>();
+        /// <summary>Config file text by config file type name; a set file replaces its entry.</summary>
+        public Dictionary<string, string> ConfigFiles { get; set; } = new Dictionary<string, string>();
+        public List<DataFileConfig> DataFiles { get; set; } = new List<DataFileConfig>();
+        public List<EventConfig> Events { get; set; } = new List<EventConfig>();
+        public Dictionary<int, string> Presets { get; set; } = new Dictionary<int, string>();
+    }
+
+    public class InputConfig
+    {
+        public int Id { get; set; }
+        public string Name { get; set; }
+        public bool Recording { get; set; }
+    }
+
+    public class GpsConfig
+    {
+        public decimal Lat { get; set; }
+        public decimal Lon { get; set; }
+    }
+
+    public class AlarmOutputConfig
+    {
+        public int Id { get; set; }
+        public string Name { get; set; }
+        public bool On { get; set; }
+    }
+
+    public class DataFileConfig
+    {
+        /// <summary>A VB20 DataFileType name, e.g. HDVideoDVRData, JpgDVRData, GpsDvrData.</summary>
+        public string Type { get; set; }
+        public string Name { get; set; }
+        public DateTime Date { get; set; }
+        public int Size { get; set; }
+    }
+
+    public class EventConfig
+    {
+        public DateTime Time { get; set; }
+        /// <summary>A VB20 TriggeredEventTypes name, e.g. VMD, IO.</summary>
+        public string Type { get; set; }
+        public string Source { get; set; }
+        public string Info { get; set; }
+    }
+}
