@@ -16,14 +16,10 @@ using System.Data.SqlClient;
 using V264Player.Alerts;
 using V264Player.Controls;
 using V264Player.SocketTunnels;
-using V264Player.Speech;
 using V264Player.NetworkChat;
 using Melledor.StreamingServer.Comms.Client;
 using Melledor.StreamingServer.Comms.Common;
-using Melledor.StreamingServer.Comms.Common.Error;
 using Melledor.StreamingServer.Comms.Common.Passthrough;
-using Melledor.StreamingServer.Comms.Common.PTZ;
-using Melledor.StreamingServer.Comms.Common.Speech;
 using Melledor.StreamingServer.Comms.Common.VB20;
 using V264Player.Properties;
 
@@ -159,7 +155,7 @@ namespace V264Player
             if (!SendMessage(new AuthenticateMsg(_connectionContext.ConnectionProfile.Username, _connectionContext.ConnectionProfile.Password, _connectionContext.Licence)))
                 return;
             
-            if (!SendMessage(new ConnectionTypeMsg(ConnectionType.Streams)))
+            if (!SendMessage(new ConnectionTypeMsg(ConnectionType.MonitorClient)))
                 return;
 
             try

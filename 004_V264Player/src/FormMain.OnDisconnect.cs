@@ -9,7 +9,6 @@ using V264Player.Controls;
 using V264Player.SocketTunnels;
 using Melledor.StreamingServer.Comms.Client;
 using Melledor.StreamingServer.Comms.Common;
-using Melledor.StreamingServer.Comms.Common.Error;
 using Melledor.StreamingServer.Comms.Common.Passthrough;
 using Melledor.StreamingServer.Comms.Common.VB20;
 using V264Player.Properties;
@@ -243,13 +242,13 @@ namespace V264Player
 
                 switch (message.ErrorCode)
                 {
-                    case ErrorMsgCodes.InvalidUsernameOrPassword:
+                    case ErrorMsgCodes.AuthFailed:
                         err = Resources.Invalid_username_or_password;
                         break;
-                    case ErrorMsgCodes.LicenceNotRegistered:
+                    case ErrorMsgCodes.InvalidLicence:
                         err = string.Format(Resources.YourLicenceIsNotRegistered_FormatString, Branding.Resources.CompanyName, Environment.NewLine);
                         break;
-                    case ErrorMsgCodes.NoLicencedConnectionsAvailable:
+                    case ErrorMsgCodes.NoFreeLicences:
                         err = Resources.TheStreamingServerHasNoUnlicencedConnectionsAvailable;
                         break;
                     default:
