@@ -20,6 +20,8 @@ namespace StandInServer
         {
             var config = JsonConvert.DeserializeObject<ServerConfig>(File.ReadAllText(path));
             config.Directory = Path.GetDirectoryName(Path.GetFullPath(path));
+            foreach (var stream in config.Streams)
+                stream.DefaultConfigFiles = new Dictionary<string, string>(stream.ConfigFiles);
             return config;
         }
 
@@ -57,9 +59,18 @@ namespace StandInServer
         public List<AlarmOutputConfig> AlarmOutputs { get; set; } = new List<AlarmOutputConfig>();
         /// <summary>Config file text by config file type name; a set file replaces its entry.</summary>
         public Dictionary<string, string> ConfigFiles { get; set; } = new Dictionary<string, string>();
+        [JsonIgnore] public Dictionary<string, string> DefaultConfigFiles { get; set; }
+        /// <summary>A VB20 CardStatus name; ejecting the card changes it.</summary>
+        public string CardStatus { get; set; } = "Operational";
+        public bool Encrypted { get; set; }
+        public string PublicKeyFile { get; set; }
+        /// <summary>Live alarm events on or off, as the player last set them.</summary>
+        public bool AlarmEvents { get; set; } = true;
+        public List<string> Presets { get; set; } = new List<string>();
+        public int SelectedInput { get; set; } = 1;
+        [JsonIgnore] public Session PtzLockHolder { get; set; }
         public List<DataFileConfig> DataFiles { get; set; } = new List<DataFileConfig>();
         public List<EventConfig> Events { get; set; } = new List<EventConfig>();
-        public Dictionary<int, string> Presets { get; set; } = new Dictionary<int, string>();
     }
 
     public class InputConfig

@@ -337,6 +337,7 @@ namespace StandInServer
             _tileStream = stream;
             Send(new StreamInfoMsg(new StreamInfo[] { new VideoStreamInfo(0, stream.DataType, stream.Width, stream.Height, stream.FrameMs) }));
             Send(new SIInitMsg(_server.SampleNals.Where(n => IsParameterSet(n)).ToArray()));
+            SendCameraState(stream);
             if (!request.RequireStartStreaming)
                 StartPackets();
         }
@@ -375,5 +376,8 @@ namespace StandInServer
 
         /// <summary>Each stream's status messages after login (Handlers.cs).</summary>
         partial void SendStreamStatus(StreamConfig stream);
+
+        /// <summary>A tile's PTZ capabilities, presets, lock and inputs (Handlers.cs).</summary>
+        partial void SendCameraState(StreamConfig stream);
     }
 }
