@@ -245,8 +245,10 @@ namespace StandInServer
                     StreamingServer.Log("Login {0}: {1}", auth.User, _user != null ? "ok" : "wrong user or password");
                     if (_user == null)
                     {
+                        // Half-close, so the error is not lost to a reset over unread input; the
+                        // connection ends when the client closes it.
                         Send(new ErrorMsg(ErrorMsgCodes.AuthFailed));
-                        Close();
+                        _client.Client.Shutdown(SocketShutdown.Send);
                     }
                     break;
                 case ConnectionTypeMsg type:
