@@ -23,6 +23,7 @@ namespace StandInServer
         private readonly TcpListener _listener;
         private readonly X509Certificate2 _certificate;
         private readonly List<Session> _sessions = new List<Session>();
+        private Timer _clock;
 
         public ServerConfig Config { get; private set; }
         public byte[][] SampleNals { get; private set; }
@@ -41,10 +42,19 @@ namespace StandInServer
             _listener.Start();
             Log("{0} {1} listening on {2}{3}", Config.ServerName, Config.Version, _listener.LocalEndpoint, _certificate != null ? " (SSL)" : "");
             new Thread(AcceptLoop) { IsBackground = true }.Start();
+            // The player sends its keep-alive every 20 s but drops a link silent for 15 s, so the
+            // server reports its clock to every logged-in connection every 5 s.
+            var started = DateTime.UtcNow;
+            _clock = new Timer(_ =>
+            {
+                var ms = (uint)(DateTime.UtcNow - started).TotalMilliseconds;
+                Broadcast(new PlayerReportMsg(ms, ms));
+            }, null, 5000, 5000);
         }
 
         public void Stop()
         {
+            _clock?.Dispose();
             _listener.Stop();
             lock (_sessions)
                 foreach (var session in _sessions.ToArray())
