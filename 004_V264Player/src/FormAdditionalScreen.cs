@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Drawing;
 using System.Threading;
-using NSpeex;
 using V264Player.Controls;
 
 namespace V264Player
@@ -343,7 +342,7 @@ namespace V264Player
         /// </summary>
         public void StopStreams()
         {
-            this.multiVideoPanel.ClosePlayers();
+            this.multiVideoPanel.Clear();
 
         }
 

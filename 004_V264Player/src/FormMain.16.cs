@@ -747,7 +747,7 @@ namespace V264Player
 
                 // If the camera supports dual playback then dont kill the stream.
                 // Instead send a PTZ command to set playback mode to Normal
-                if (ptzCapabilities != null && (ptzCapabilities.CapabilityFlags & CapabilityFlags.DUAL_PLAYBACK) > 0)
+                if (ptzCapabilities != null && (ptzCapabilities.CapabilityFlags & PtzCapabilityFlags.DUAL_PLAYBACK) > 0)
                 {
                     OnPtzEvent(PtzCommand.SetPlaybackControl, 0x09);
                 }
@@ -769,7 +769,7 @@ namespace V264Player
 
                     // If the camera supports dual playback then dont kill the stream.
                     // Instead send a PTZ command to set playback mode to Normal
-                    if (ptzCapabilities != null && (ptzCapabilities.CapabilityFlags & CapabilityFlags.DUAL_PLAYBACK) > 0)
+                    if (ptzCapabilities != null && (ptzCapabilities.CapabilityFlags & PtzCapabilityFlags.DUAL_PLAYBACK) > 0)
                     {
                         SendPtzForSyncStreamUrl(urlToFind, PtzCommand.SetPlaybackControl, 0x09);
                     }
@@ -904,7 +904,7 @@ namespace V264Player
             f.TopMost = true;
             if (DialogResult.OK == f.ShowDialog())
             {
-                if (FormAddBookmark.enPlaybackType.current == f.PlaybackType)
+                if (enPlaybackType.selected == f.PlaybackType)
                 {
                     int timeStamp;
                     if (f.DoDownload)
@@ -941,7 +941,7 @@ namespace V264Player
                     // Looks back 3 minutes unless the user chose the last minute. The offset is 0
                     // because the bookmark marks the present moment.
                     _downloadAndPlay_PreviousMinutes = 3;
-                    if (f.PlaybackType == FormAddBookmark.enPlaybackType.last1Minute)
+                    if (f.PlaybackType == enPlaybackType.last1Minute)
                     {
                         _downloadAndPlay_PreviousMinutes = 1;
                     }

@@ -17,7 +17,6 @@ using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Linq;
 using V264Player.Alerts;
-using tv = V264Player.Controls.TreeViewTimeLine;
 using Melledor.StreamingServer.Comms.Common.Passthrough;
 
 namespace V264Player

@@ -13,7 +13,7 @@ using System.Runtime.InteropServices;
 
 using Melledor.StreamingServer.Comms.Common;
 using Melledor.StreamingServer.Comms.Client;
-using V264Player.NetworkChat;
+using ZensaRio.NetworkChat;
 using V264Player.Controls;
 using V264Player;
 using V264Player.Alerts;
