@@ -29,8 +29,9 @@ namespace V264Player
 		/// <param name="title">移動したいメッセージボックスのタイトル</param>
 		private MyMessageBoxForm(Form owner, string title)
 		{
-			// With no owner, nothing is moved and the box keeps its default position.
-			if(owner != null) {
+			// With no owner, or where there is no user32 to move windows with (Mono on Linux),
+			// nothing is moved and the box keeps its default position.
+			if(owner != null && Environment.OSVersion.Platform == PlatformID.Win32NT) {
 				//つまりどの画面にいるかで場所を変える
 				Screen s = Screen.FromControl(owner);
 				// The target point is the centre of the owner's screen, not of the owner form.
