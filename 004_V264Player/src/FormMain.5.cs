@@ -229,6 +229,12 @@ namespace V264Player
         private void CalculateComboWidth()
         {
             int actualWidth = this.panelPTZsubcontrolsContainer.Width - 5;
+            // Mono lays the hidden tab pages out only after Load, so the container can still be
+            // narrower than the margin; the width is taken on a later resize.
+            if (actualWidth < 1)
+            {
+                return;
+            }
             // The combo width is the smaller of the container width minus 5 and the width
             // calculated from the preset names.
             if(actualWidth > _calculatedComboBoxWidth)
