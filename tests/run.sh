@@ -5,4 +5,4 @@ cd "$(dirname "$0")/.."
 dotnet build V264Player.sln -c Release -nologo -v q
 export MONO_IOMAP=all
 xvfb-run -a mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
-  tests/V264Player.Tests/bin/Release/net48/V264Player.Tests.dll -parallel none
+  tests/V264Player.Tests/bin/Release/net48/V264Player.Tests.dll -parallel none -noappdomain

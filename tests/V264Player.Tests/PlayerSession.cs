@@ -15,7 +15,7 @@ namespace V264Player.Tests
     /// </summary>
     internal sealed class PlayerSession
     {
-        public static readonly string ServerConfig = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "server.json");
+        public static readonly string ServerConfig = Path.Combine(Path.GetDirectoryName(typeof(PlayerSession).Assembly.Location), "server.json");
 
         public StandInServer.StreamingServer Server { get; private set; }
         public FormLogin Login { get; private set; }

@@ -10,7 +10,7 @@ namespace V264Player.Tests
 {
     public class StreamingServerTests
     {
-        private static readonly string Config = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "server.json");
+        private static readonly string Config = Path.Combine(Path.GetDirectoryName(typeof(PlayerSession).Assembly.Location), "server.json");
 
         private static void Write(Stream stream, CommsMsg msg)
         {
