@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace V264Player
@@ -25,6 +26,27 @@ namespace V264Player
                 var m = Message.Create(Handle, TVM_SETEXTENDEDSTYLE, (IntPtr)TVS_EX_DOUBLEBUFFER, (IntPtr)TVS_EX_DOUBLEBUFFER);
                 DefWndProc(ref m);
             }
+        }
+
+        /// <summary>
+        /// The trees are set to draw their own text: each node in its own colours, the selected
+        /// node highlighted.
+        /// </summary>
+        protected override void OnDrawNode(DrawTreeNodeEventArgs e)
+        {
+            base.OnDrawNode(e);
+            if (e.Bounds.IsEmpty)
+            {
+                return;
+            }
+            bool selected = (e.State & TreeNodeStates.Selected) != 0;
+            Color back = selected ? SystemColors.Highlight : e.Node.BackColor.IsEmpty ? BackColor : e.Node.BackColor;
+            Color fore = selected ? SystemColors.HighlightText : e.Node.ForeColor.IsEmpty ? ForeColor : e.Node.ForeColor;
+            using (var brush = new SolidBrush(back))
+            {
+                e.Graphics.FillRectangle(brush, e.Bounds);
+            }
+            TextRenderer.DrawText(e.Graphics, e.Node.Text, e.Node.NodeFont ?? Font, e.Bounds, fore, TextFormatFlags.VerticalCenter | TextFormatFlags.NoPrefix);
         }
     }
 }
