@@ -15,8 +15,36 @@ namespace V264Player.Tests
                 PlayerSession.WaitFor(() => tree.Nodes.Count == 3);
                 Assert.Equal(new[] { "Depot", "Gate", "Yard" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(t => t));
 
-                PlayerSession.Call(session.Main, "logoutToolStripMenuItem_Click", null, null);
-                PlayerSession.WaitFor(() => session.Main == null && session.Login.Visible);
+                FormMain main = session.Main;
+                PlayerSession.Call(main, "logoutToolStripMenuItem_Click", null, null);
+                // OK is what FormLogin reads to show itself again.
+                PlayerSession.WaitFor(() => !main.Visible);
+                Assert.Equal(DialogResult.OK, main.DialogResult);
+            });
+        }
+
+        [Fact]
+        public void ADroppedConnectionIsNoticedAndReconnected()
+        {
+            PlayerSession.Run(session =>
+            {
+                TreeView tree = PlayerSession.Field<TreeView>(session.Main, "treeViewStreams");
+                PlayerSession.WaitFor(() => tree.Nodes.Count == 3);
+                int port = session.Server.Port;
+                session.Server.Stop();
+                PlayerSession.WaitFor(() => tree.Nodes.Count == 0 && PlayerSession.Field<Label>(session.Main, "labelUnavailable").Visible);
+
+                var restarted = new StandInServer.StreamingServer(System.Net.IPAddress.Loopback, port, PlayerSession.ServerConfig, null);
+                restarted.Start();
+                try
+                {
+                    PlayerSession.WaitFor(() => tree.Nodes.Count == 3, 15000);
+                    Assert.True(session.Main.Visible);
+                }
+                finally
+                {
+                    restarted.Stop();
+                }
             });
         }
 

@@ -19,7 +19,7 @@ namespace V264Player.Tests
 
         public StandInServer.StreamingServer Server { get; private set; }
         public FormLogin Login { get; private set; }
-        public FormMain Main => Application.OpenForms.OfType<FormMain>().FirstOrDefault(f => f.Visible);
+        public FormMain Main => Login == null ? null : Field<FormMain>(Login, "_formMain");
 
         public static void Run(Action<PlayerSession> steps, string password = "admin", Func<PlayerSession, bool> ready = null)
         {
@@ -39,19 +39,28 @@ namespace V264Player.Tests
                 try
                 {
                     session.Login = new FormLogin(false, null);
-                    session.Login.CreateControl();
+                    // A hidden form gets its handle only when asked; FormLogin hands its callbacks to it.
+                    IntPtr loginHandle = session.Login.Handle;
                     // The steps run inside the innermost message loop (FormLogin keeps one while
                     // FormMain is open), so they can pump messages while they wait.
+                    bool started = false;
                     timer.Tick += (sender, e) =>
                     {
-                        if (failure == null && !ready(session) && !Expired(ref deadline)) return;
-                        timer.Stop();
+                        // Once the steps are done, whatever the program still opens (the login
+                        // window's licence refusal after a logout) is closed.
+                        if (done)
+                        {
+                            CloseForms();
+                            return;
+                        }
+                        if (started || (failure == null && !ready(session) && !Expired(ref deadline))) return;
+                        started = true;
                         try { steps(session); }
                         catch (Exception ex) { failure = ex; }
                         finally
                         {
                             done = true;
-                            foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Close();
+                            CloseForms();
                         }
                     };
                     deadline = DateTime.Now.AddSeconds(20);
@@ -60,12 +69,20 @@ namespace V264Player.Tests
                     Field<TextBox>(session.Login, "textBoxUser").Text = "admin";
                     Field<TextBox>(session.Login, "textBoxPass").Text = password;
                     session.Login.BeginConnect(new ConnectionProfile("Stand-in", "127.0.0.1", (uint)session.Server.Port, "", "", false, false, false));
-                    while (!done) { Application.DoEvents(); Thread.Sleep(5); }
+                    // After the steps, up to three seconds for the program's own closing.
+                    DateTime end = DateTime.MaxValue;
+                    while (!done || (DateTime.Now < end && Application.OpenForms.Cast<Form>().Any(f => !f.InvokeRequired && f.Visible)))
+                    {
+                        if (done && end == DateTime.MaxValue) end = DateTime.Now.AddSeconds(3);
+                        Application.DoEvents();
+                        Thread.Sleep(5);
+                    }
                 }
                 catch (Exception ex) { failure = failure ?? ex; }
                 finally
                 {
                     timer.Dispose();
+                    session.Login?.Dispose();
                     Application.ThreadException -= uiFault;
                     session.Server.Stop();
                 }
@@ -77,6 +94,11 @@ namespace V264Player.Tests
         }
 
         [ThreadStatic] private static DateTime deadline;
+
+        private static void CloseForms()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired).ToList()) form.Close();
+        }
 
         private static bool Expired(ref DateTime until)
         {
