@@ -1571,8 +1571,9 @@ namespace V264Player.Controls
         {
             lock (_playerLock)
             {
-                // In Single the shown window is overwritten without being selected.
-                if (_mode == DisplayMode.Single)
+                // In Single the shown window is overwritten without being selected; an initial
+                // load restores every window in order, as in a grid.
+                if (_mode == DisplayMode.Single && !initialLoad)
                 {
                     _playerControls[_indexOfSingleDisplay].URL = url;
                     return true;

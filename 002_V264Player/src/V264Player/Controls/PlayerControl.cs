@@ -60,12 +60,14 @@ namespace V264Player.Controls
         private DateTime _lastFrame = DateTime.MinValue;
         private int _ptzSpeed = 50;
         private bool _selected;
+        private Point _dragFrom;
 
         public PlayerControl()
         {
             DoubleBuffered = true;
             BackColor = Color.Black;
             ForeColor = Color.White;
+            AllowDrop = true;
         }
 
         public event EventHandler UrlChanged = (a, b) => { };
@@ -283,6 +285,45 @@ namespace V264Player.Controls
                     e.Graphics.DrawRectangle(pen, 1, 1, Width - 2, Height - 2);
                 }
             }
+        }
+
+        /// <summary>
+        /// A stream URL dragged from the stream tree or another tile plays here. A stream dragged
+        /// out of this tile moves: onto another tile, or back onto the stream tree, which removes it.
+        /// </summary>
+        protected override void OnDragOver(DragEventArgs e)
+        {
+            base.OnDragOver(e);
+            e.Effect = DroppedUrl(e) != null ? DragDropEffects.Move : DragDropEffects.None;
+        }
+
+        protected override void OnDragDrop(DragEventArgs e)
+        {
+            base.OnDragDrop(e);
+            var url = DroppedUrl(e);
+            if (url != null) URL = url;
+        }
+
+        private string DroppedUrl(DragEventArgs e)
+        {
+            var url = e.Data.GetData(typeof(string)) as string;
+            return url != null && url != _url && (url.ToUpper().StartsWith("V264://") || url.ToUpper().StartsWith("V264S://")) ? url : null;
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            _dragFrom = e.Location;
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            var drag = SystemInformation.DragSize;
+            if (e.Button == MouseButtons.Left && !string.IsNullOrEmpty(_url)
+                && (Math.Abs(e.X - _dragFrom.X) > drag.Width || Math.Abs(e.Y - _dragFrom.Y) > drag.Height)
+                && DoDragDrop(_url, DragDropEffects.Move) == DragDropEffects.Move)
+                URL = null;
         }
 
         protected override void Dispose(bool disposing)
