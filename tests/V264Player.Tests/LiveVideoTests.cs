@@ -19,28 +19,28 @@ namespace V264Player.Tests
                 var tree = PlayerSession.Field<TreeView>(main, "treeViewStreams");
                 PlayerSession.WaitFor(() => tree.Nodes.Count == 3);
                 Assert.Equal("Gate,Yard,Depot", Names(tree));
-                PlayerSession.Call(main, "panelTreeSortName_MouseUp", null, null);
+                On(main, "panelTreeSortName_MouseUp", null, null);
                 Assert.Equal("Depot,Gate,Yard", Names(tree));
-                PlayerSession.Call(main, "panelTreeSortName_MouseUp", null, null);
+                On(main, "panelTreeSortName_MouseUp", null, null);
                 Assert.Equal("Yard,Gate,Depot", Names(tree));
-                PlayerSession.Call(main, "panelTreeSortStatus_MouseUp", null, null);
-                PlayerSession.Call(main, "panelTreeSortStatus_MouseUp", null, null);
+                On(main, "panelTreeSortStatus_MouseUp", null, null);
+                On(main, "panelTreeSortStatus_MouseUp", null, null);
                 Assert.Equal("Depot,Gate,Yard", Names(tree));
                 var find = PlayerSession.Field<TextBox>(main, "txbQuickFindEncoder");
-                find.Text = "AR";
+                main.Invoke((Action)(() => find.Text = "AR"));
                 Assert.Equal("Yard", Names(tree));
-                find.Text = "";
+                main.Invoke((Action)(() => find.Text = ""));
                 Assert.Equal("Depot,Gate,Yard", Names(tree));
 
                 var gate = Node(tree, "Gate");
-                PlayerSession.Call(main, "treeViewStreams_NodeMouseDoubleClick", tree, new TreeNodeMouseClickEventArgs(gate, MouseButtons.Left, 2, 0, 0));
+                On(main, "treeViewStreams_NodeMouseDoubleClick", tree, new TreeNodeMouseClickEventArgs(gate, MouseButtons.Left, 2, 0, 0));
                 var tile = Tiles(main)[0];
                 Assert.EndsWith("/Gate", tile.URL);
                 PlayerSession.WaitFor(() => Streaming(session.Server).Contains("Gate") && PlayerSession.Field<long>(tile, "_frames") > 2);
                 Assert.Equal("Playing", PlayerSession.Field<string>(tile, "_state"));
 
-                tree.SelectedNode = gate;
-                PlayerSession.Call(main, "requestSnapshotToolStripMenuItem_Click", null, null);
+                main.Invoke((Action)(() => tree.SelectedNode = gate));
+                On(main, "requestSnapshotToolStripMenuItem_Click", null, null);
                 PlayerSession.WaitFor(() => Application.OpenForms.OfType<FormImage>().Any(f => f.Visible));
                 Assert.EndsWith("-Gate", Application.OpenForms.OfType<FormImage>().First().Text);
             });
@@ -54,15 +54,15 @@ namespace V264Player.Tests
                 var main = session.Main;
                 var tree = PlayerSession.Field<TreeView>(main, "treeViewStreams");
                 PlayerSession.WaitFor(() => tree.Nodes.Count == 3);
-                PlayerSession.Call(main, "singleToolStripMenuItem1_Click", null, null);
-                PlayerSession.Call(main, "treeViewStreams_NodeMouseDoubleClick", tree, new TreeNodeMouseClickEventArgs(Node(tree, "Gate"), MouseButtons.Left, 2, 0, 0));
-                PlayerSession.Call(main, "addScreenToolStripMenuItem_Click", null, null);
+                On(main, "singleToolStripMenuItem1_Click", null, null);
+                On(main, "treeViewStreams_NodeMouseDoubleClick", tree, new TreeNodeMouseClickEventArgs(Node(tree, "Gate"), MouseButtons.Left, 2, 0, 0));
+                On(main, "addScreenToolStripMenuItem_Click", null, null);
                 // The main panel's only tile is taken, so the next stream opens in the additional screen.
-                PlayerSession.Call(main, "treeViewStreams_NodeMouseDoubleClick", tree, new TreeNodeMouseClickEventArgs(Node(tree, "Yard"), MouseButtons.Left, 2, 0, 0));
+                On(main, "treeViewStreams_NodeMouseDoubleClick", tree, new TreeNodeMouseClickEventArgs(Node(tree, "Yard"), MouseButtons.Left, 2, 0, 0));
                 Assert.EndsWith("/Yard", Application.OpenForms.OfType<FormAdditionalScreen>().Single().MultiVideoPanel.GetPlayerUrls()[0]);
                 PlayerSession.WaitFor(() => Streaming(session.Server).Count == 2);
 
-                PlayerSession.Call(main, "logoutToolStripMenuItem_Click", null, null);
+                On(main, "logoutToolStripMenuItem_Click", null, null);
                 PlayerSession.WaitFor(() => session.Main == null && session.Login.Visible && Streaming(session.Server).Count == 0);
                 PlayerSession.Field<TextBox>(session.Login, "textBoxPass").Text = "admin";
                 session.Login.BeginConnect(new ConnectionProfile("Stand-in", "127.0.0.1", (uint)session.Server.Port, "", "", false, false, false));
@@ -163,6 +163,15 @@ namespace V264Player.Tests
             if (e.Effect != DragDropEffects.None)
                 PlayerSession.Call(tile, "OnDragDrop", e);
             return e.Effect;
+        }
+
+        /// <summary>
+        /// Calls a handler on the thread that runs the form's messages: under Mono the login's
+        /// connection callbacks, and so FormMain, may run on another thread than the steps.
+        /// </summary>
+        private static void On(Control form, string handler, params object[] args)
+        {
+            form.Invoke((Action)(() => PlayerSession.Call(form, handler, args)));
         }
 
         /// <summary>Steps begin once FormMain has finished loading (it restores the layout in Load).</summary>
