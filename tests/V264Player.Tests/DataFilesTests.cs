@@ -1,6 +1,11 @@
 using System;
+using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
+using Melledor.StreamingServer.Comms.Common;
+using Melledor.StreamingServer.Comms.Common.VB20;
 using System.Windows.Forms;
 using Xunit;
 
@@ -82,6 +87,121 @@ namespace V264Player.Tests
                 var sample = session.Server.SampleNals.SelectMany(n => n).ToArray();
                 Assert.Equal(Enumerable.Range(0, 10000).Select(i => sample[i % sample.Length]).ToArray(), downloaded);
             });
+        }
+        private static DataFileListEntry Entry(string name, int size = 0)
+        {
+            return new DataFileListEntry(name, size, DateTime.MinValue, DataFileType.HDVideoDVRData, 0, TimeSpan.Zero);
+        }
+
+        [Fact]
+        public void DataFileListSortsNamesNaturallyOnlyWhenAskedAndOtherColumnsByValue()
+        {
+            var names = new[] { "rec_CHANNEL10", "rec_CHANNEL2", "rec_CHANNEL1" };
+            var natural = new DataFileList(names.Select(n => Entry(n)).ToList(), true);
+            natural.Sort("Name", ListSortDirection.Ascending);
+            Assert.Equal(new[] { "rec_CHANNEL1", "rec_CHANNEL2", "rec_CHANNEL10" }, natural.Select(e => e.Name));
+            natural.Sort("Name", ListSortDirection.Descending);
+            Assert.Equal(new[] { "rec_CHANNEL10", "rec_CHANNEL2", "rec_CHANNEL1" }, natural.Select(e => e.Name));
+
+            var plain = new DataFileList(names.Select(n => Entry(n)).ToList());
+            plain.Sort("Name", ListSortDirection.Ascending);
+            Assert.Equal(new[] { "rec_CHANNEL1", "rec_CHANNEL10", "rec_CHANNEL2" }, plain.Select(e => e.Name));
+
+            var sizes = new DataFileList(new[] { 300, 20, 1000 }.Select(n => Entry("f" + n, n)).ToList(), true);
+            sizes.Sort("Size", ListSortDirection.Ascending);
+            Assert.Equal(new[] { 20, 300, 1000 }, sizes.Select(e => e.Size));
+            sizes.Sort("NoSuchColumn", ListSortDirection.Descending);
+            Assert.Equal(new[] { 20, 300, 1000 }, sizes.Select(e => e.Size));
+        }
+
+        [Theory]
+        [InlineData("12-12-2026_09-30-00.264", true, 0, null)]
+        [InlineData("video_archive_2026-12-12_09-30-00.mp4", true, 0, "UTC")]
+        [InlineData("20261212_093000_CHANNEL3(Front).264.enc", true, 3, null)]
+        [InlineData("20261212_093000_4_Back_Door.264", true, 4, "Back_Door")]
+        [InlineData("20261212_093000_CHANNEL(Front).264", false, 0, null)]
+        [InlineData("20261212_093000_CHANNEL300.264", false, 0, null)]
+        [InlineData("20261212_093000.264", false, 0, null)]
+        [InlineData("notes.txt", false, 0, null)]
+        public void RecordingFileNamesGiveTheirStartTimeAndChannel(string name, bool parsed, byte channel, string channelName)
+        {
+            Assert.Equal(parsed, DataFileListEntry.ParseRecordingFilename(name, out DateTime time, out byte id, out string idName));
+            Assert.Equal(channel, id);
+            Assert.Equal(channelName, idName);
+            if (parsed)
+                Assert.Equal(new DateTime(2026, 12, 12, 9, 30, 0), channelName == "UTC" ? time.ToUniversalTime() : time);
+        }
+
+        [Fact]
+        public void AListingKeepsRecordingFilesWithTheirSizesAndAveragesSizesPerChannel()
+        {
+            // The listing parser uses no state of the window.
+            var main = (FormMain)FormatterServices.GetUninitializedObject(typeof(FormMain));
+            var lines = new[]
+            {
+                "drwxr-xr-x 2 root root 4096 Dec 12 09:00 20261212_080000_CHANNEL1",
+                "-rw-r--r-- 1 root root 2048 Dec 12 09:00 20261212_090000_CHANNEL1.264",
+                "-rw-r--r-- 1 root root 4097 Dec 12 2025 20251212_100000_CHANNEL1.264",
+                "-rw-r--r-- 1 root root 1000 Dec 12 10:00 20261212_100000_CHANNEL2.264",
+                "-rw-r--r-- 1 root root 10 Dec 12 12:00 20261212_120000_4_Back Door.264",
+                "-rw-r--r-- 1 root root big Dec 12 11:00 20261212_110000_CHANNEL1.264",
+                "-rw-r--r-- 1 root root 99 Dec 12 later 20261212_110000_CHANNEL1.264",
+                "-rw-r--r-- 1 root root 100 Dec 12 11:00 notes.txt",
+                "-rw-r--r-- 1 root root 100 Dec 12 11:00",
+            };
+            var args = new object[] { lines, DataFileType.HDVideoDVRData, null };
+            var list = (DataFileList)typeof(FormMain).GetMethod("ParseDataFileList", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(main, args);
+            var averages = (Dictionary<int, FileSizes>)args[2];
+
+            Assert.Equal(new[] { "20261212_090000_CHANNEL1.264", "20251212_100000_CHANNEL1.264", "20261212_100000_CHANNEL2.264", "20261212_120000_4_Back Door.264" }, list.Select(e => e.Name));
+            Assert.Equal(new[] { 2048, 4097, 1000, 10 }, list.Select(e => e.Size));
+            Assert.Equal(new DateTime(2025, 12, 12, 10, 0, 0), list[1].DateTime);
+            Assert.Equal("0.0 MB", list[3].DisplaySize);
+            Assert.Equal("5.0 MB", Entry("x", 5120000).DisplaySize);
+            Assert.Equal(new[] { 1, 2, 4 }, averages.Keys.OrderBy(k => k));
+            Assert.Equal(3072, averages[1].AverageSize);
+            Assert.Equal(6145, averages[1].TotalFileSizes);
+            Assert.Equal(1000, averages[2].AverageSize);
+        }
+
+        private sealed class Sender : ISendToClientFromForm
+        {
+            public readonly List<IClientToServerMsg> Sent = new List<IClientToServerMsg>();
+            public bool SendMessageFromForm(IClientToServerMsg message) { Sent.Add(message); return true; }
+        }
+
+        private static DisplayEventData Event(int hour, int minute, string stream = "Gate")
+        {
+            return new DisplayEventData(false, new DateTime(2026, 12, 12, hour, minute, 0), TriggeredEventTypes.VMD, stream, "1", "", "", TimeSpan.Zero, 0, "");
+        }
+
+        [Theory]
+        [InlineData(1, 2, false, "11:59:00", "12:02:00")]
+        [InlineData(0, 0, false, "11:59:50", "12:00:10")]
+        [InlineData(2, 1, true, "11:58:00", "12:04:00")]
+        public void AnEventsVideoPeriodIsItsTimeWidenedByPreAndPostRollInMinutesZeroMeaningTenSeconds(int preroll, int postroll, bool combine, string start, string end)
+        {
+            using (var owner = new Form())
+            {
+                var sender = new Sender();
+                var processing = new LiveEventsProcessing(owner)
+                {
+                    SelectedEventData = new List<DisplayEventData> { Event(12, 0), Event(12, 3), Event(12, 5, "Yard") },
+                    ConnectionProfile = new ConnectionProfile("Stand-in", "127.0.0.1", 1, "", "", false, false, false),
+                    MainFormInterface = sender,
+                    Preroll = preroll,
+                    Postroll = postroll,
+                    Combine = combine,
+                };
+                processing.StartProcessing();
+                var files = PlayerSession.Field<FormFileOperations>(processing, "_fileOp");
+                PlayerSession.WaitFor(() => sender.Sent.Count == 1);
+                Assert.Equal(start, files.PointOfInterestStart.ToString("HH:mm:ss"));
+                Assert.Equal(end, files.PointOfInterestEnd.ToString("HH:mm:ss"));
+                // The listing asked for is of the event's stream.
+                Assert.Equal("Gate", ((DataFileFullListingReqVB20MsgV2)sender.Sent[0]).StreamName);
+                files.Close();
+            }
         }
     }
 }
