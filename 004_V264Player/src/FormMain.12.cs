@@ -856,10 +856,10 @@ namespace V264Player
                     SendCurrentStreamFileDeleteRequest(dataGridViewVideoFiles.SelectedRows, this.bindingSourceVideoFiles, DataFileType.DataFiles);
                     break;
                 case 1:		//Jpg Files
-                    SendCurrentStreamFileDeleteRequest(dataGridViewJpgFiles.SelectedRows, this.bindingSourceVideoFiles, DataFileType.Jpg);
+                    SendCurrentStreamFileDeleteRequest(dataGridViewJpgFiles.SelectedRows, this.bindingSourceJpgFiles, DataFileType.Jpg);
                     break;
                 case 2:		//Gps Files
-                    SendCurrentStreamFileDeleteRequest(dataGridViewGPSFiles.SelectedRows, this.bindingSourceVideoFiles, DataFileType.RecordingDataFiles);
+                    SendCurrentStreamFileDeleteRequest(dataGridViewGPSFiles.SelectedRows, this.bindingSourceGPSFiles, DataFileType.RecordingDataFiles);
                     break;
             }
         }

@@ -200,7 +200,9 @@ namespace V264Player.Tests
                 Assert.Equal(end, files.PointOfInterestEnd.ToString("HH:mm:ss"));
                 // The listing asked for is of the event's stream.
                 Assert.Equal("Gate", ((DataFileFullListingReqVB20MsgV2)sender.Sent[0]).StreamName);
-                files.Close();
+                // Closing one window starts the next event's download.
+                for (; files != null; files = PlayerSession.Field<FormFileOperations>(processing, "_fileOp"))
+                    files.Close();
             }
         }
     }
