@@ -87,11 +87,13 @@ namespace StandInServer
                         var added = new EventConfig { Time = DateTime.Now.AddSeconds(-bookmark.TimeStamp), Type = "Bookmark", Source = bookmark.Source, Info = bookmark.Description };
                         stream.Events.Add(added);
                         if (stream.AlarmEvents)
-                            Send(new TriggeredEventVB20MsgV1(added.Time, TriggeredEventTypes.Bookmark, added.Source, added.Info, "", stream.Name, 0));
+                            Send(new TriggeredEventVB20MsgV1(added.Time, TriggeredEventTypes.Bookmark, added.Source, added.Info, "", stream.Name, 0) { LocalOffsetToUTC = TimeZoneInfo.Local.GetUtcOffset(added.Time) });
                         break;
                     case AlarmEventStatusVB20MsgV2 alarmEvents:
                         stream.AlarmEvents = alarmEvents.AlarmEventStatus == AlarmEventStatus.On;
                         Send(new AlarmEventStatusVB20MsgV2(stream.Name, alarmEvents.AlarmEventStatus));
+                        if (stream.AlarmEvents)
+                            SendLiveEvents(stream);
                         break;
                     case SetAlarmOutputVB20MsgV2 output:
                         SetAlarmOutput(stream, 1, output.On);
@@ -271,6 +273,19 @@ namespace StandInServer
             for (uint i = 0; i < count; i++)
                 Send(new DataFileResVB20MsgV4(stream.Name, request.ID, true, i, count,
                     bytes.Skip((int)i * FilePacketSize).Take(FilePacketSize).ToArray()));
+        }
+
+        /// <summary>
+        /// The encoder's configured events as live ones, as if just reported: the newest 5 s ago, the
+        /// others as far before it as configured.
+        /// </summary>
+        private void SendLiveEvents(StreamConfig stream)
+        {
+            if (stream.Events.Count == 0) return;
+            var shift = DateTime.Now.AddSeconds(-5) - stream.Events.Max(e => e.Time);
+            foreach (var e in stream.Events.OrderBy(e => e.Time))
+                Send(new TriggeredEventVB20MsgV1(e.Time + shift, EventType(e), e.Source, e.Info, "", stream.Name, 0)
+                    { LocalOffsetToUTC = TimeZoneInfo.Local.GetUtcOffset(e.Time + shift) });
         }
 
         private static IEnumerable<DataFileConfig> Files(StreamConfig stream, DataFileType type)
