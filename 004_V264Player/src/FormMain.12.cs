@@ -192,7 +192,7 @@ namespace V264Player
                         
                         if (this.SendMessage(deleteTriggeredEventsVB0MsgV1))
                         {
-                            DataTable allEvents = bindingSourceEventHistory.DataSource as DataTable;
+                            DataTable allEvents = (bindingSourceEventHistory.DataSource as DataView)?.Table;
                             if (allEvents != null)
                             {
                                 allEvents.Clear();

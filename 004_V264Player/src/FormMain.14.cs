@@ -514,7 +514,7 @@ namespace V264Player
                             // sent. If sending fails, the grid is left unchanged.
                             if (SendMessage(msg))
                             {
-                                var dataTable = bindingSourceEventHistory.DataSource as DataTable;
+                                var dataTable = (bindingSourceEventHistory.DataSource as DataView)?.Table;
                                 if (dataTable != null)
                                 {
                                     dataTable.Clear();

@@ -281,9 +281,9 @@ namespace StandInServer
         /// </summary>
         private void SendLiveEvents(StreamConfig stream)
         {
-            if (stream.Events.Count == 0) return;
-            var shift = DateTime.Now.AddSeconds(-5) - stream.Events.Max(e => e.Time);
-            foreach (var e in stream.Events.OrderBy(e => e.Time))
+            if (stream.LiveEvents.Count == 0) return;
+            var shift = DateTime.Now.AddSeconds(-5) - stream.LiveEvents.Max(e => e.Time);
+            foreach (var e in stream.LiveEvents.OrderBy(e => e.Time))
                 Send(new TriggeredEventVB20MsgV1(e.Time + shift, EventType(e), e.Source, e.Info, "", stream.Name, 0)
                     { LocalOffsetToUTC = TimeZoneInfo.Local.GetUtcOffset(e.Time + shift) });
         }

@@ -21,7 +21,10 @@ namespace StandInServer
             var config = JsonConvert.DeserializeObject<ServerConfig>(File.ReadAllText(path));
             config.Directory = Path.GetDirectoryName(Path.GetFullPath(path));
             foreach (var stream in config.Streams)
+            {
                 stream.DefaultConfigFiles = new Dictionary<string, string>(stream.ConfigFiles);
+                stream.LiveEvents = new List<EventConfig>(stream.Events);
+            }
             return config;
         }
 
@@ -71,6 +74,8 @@ namespace StandInServer
         [JsonIgnore] public Session PtzLockHolder { get; set; }
         public List<DataFileConfig> DataFiles { get; set; } = new List<DataFileConfig>();
         public List<EventConfig> Events { get; set; } = new List<EventConfig>();
+        /// <summary>The configured events, which the encoder reports again when live events are switched on.</summary>
+        [JsonIgnore] public List<EventConfig> LiveEvents { get; set; } = new List<EventConfig>();
     }
 
     public class InputConfig

@@ -1,8 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using Melledor.StreamingServer.Comms.Common.VB20;
+using V264Player.Alerts;
 using Xunit;
 
 namespace V264Player.Tests
@@ -28,6 +32,8 @@ namespace V264Player.Tests
                 // Drawn on the timeline: a swatch of the event's colour on the line for each.
                 var timeline = PlayerSession.Field<ControlEventsTimeline>(session.Main, "controlEventsTimeline");
                 var target = PlayerSession.Field<Panel>(timeline, "eventsTimeLineRenderTarget");
+                // The live view spans the last hour once the timeline's clock has ticked.
+                PlayerSession.WaitFor(() => timeline.ViewEndTime - timeline.ViewStartTime == TimeSpan.FromHours(1));
                 using (var bitmap = new Bitmap(target.Width, target.Height))
                 {
                     target.DrawToBitmap(bitmap, new Rectangle(Point.Empty, target.Size));
@@ -41,5 +47,143 @@ namespace V264Player.Tests
                 PlayerSession.WaitFor(() => !session.Server.Config.FindStream("Gate").AlarmEvents);
             });
         }
-    }
+    
+        [Theory]
+        [InlineData("50%", "Fuel 50% low")]
+        [InlineData("[door]", "Input [door] open")]
+        [InlineData("o'brien", "Badge O'Brien")]
+        [InlineData("a*b", "Zone a*b")]
+        public void QuickSearchMatchesItsTextLiterally(string search, string expected)
+        {
+            var table = new DataTable();
+            table.Columns.Add("Information");
+            foreach (var info in new[] { "Fuel 50% low", "Fuel 500 low", "Input [door] open", "Input d open", "Badge O'Brien", "Zone a*b", "Zone axxb" })
+                table.Rows.Add(info);
+            var escaped = (string)typeof(FormMain).GetMethod("EscapeFilterLikeValue", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { search });
+            var view = new DataView(table) { RowFilter = string.Format("[Information] LIKE '*{0}*'", escaped) };
+            Assert.Equal(new[] { expected }, view.Cast<DataRowView>().Select(r => (string)r["Information"]));
+        }
+
+        [Fact]
+        public void ALiveEventIsARepeatOnlyWhenEveryFieldMatches()
+        {
+            var time = new DateTime(2026, 12, 12, 9, 15, 0);
+            Func<string, string, string, DisplayEventData> ev = (stream, source, data) =>
+                new DisplayEventData(true, time, TriggeredEventTypes.VMD, stream, source, "Motion", data, TimeSpan.Zero, 0, "");
+            Assert.True(DisplayEventData.MatchingLiveEvent(ev("Gate", "1", ""), ev("Gate", "1", "")));
+            Assert.False(DisplayEventData.MatchingLiveEvent(ev("Gate", "1", ""), ev("Gate", "2", "")));
+            Assert.False(DisplayEventData.MatchingLiveEvent(ev("Gate", "1", ""), ev("Gate", "1", "x")));
+            Assert.False(DisplayEventData.MatchingLiveEvent(ev("Gate", "1", ""), ev("Yard", "1", "")));
+            Assert.True(DisplayEventData.MatchingLiveEventNoStreamNameCheck(ev("Gate", "1", ""), ev("Yard", "1", "")));
+            Assert.False(DisplayEventData.MatchingLiveEvent(null, null));
+        }
+
+        [Fact]
+        public void TimelineOptionsColourAnEventByTypeAndFirstMatchingFilter()
+        {
+            var ded = new DisplayEventData(true, DateTime.Now, TriggeredEventTypes.IO, "Gate", "2", "Door open", "", TimeSpan.Zero, 0, "");
+            var swatch = new EventTimeLineSwatch(null, ded);
+            var settings = new EventsSettings();
+            Func<Color> colour = () => { swatch.CalculateDefaultSwatchColour(settings); return swatch.DefaultSwatchColour; };
+
+            settings.Settings.Add(new EventSetting(new EventType(alertEventType.TriggeredEventType_VMD), Color.Red, "", "", ""));
+            Assert.Equal(EventSetting.DEFAULT_SWATCH_COLOUR, colour());
+            settings.Settings.Add(new EventSetting(new EventType(alertEventType.TriggeredEventType_IO), Color.Blue, "", "", ""));
+            Assert.Equal(Color.Blue, colour());
+            // A filtered setting that fails leaves the colour; one that matches (any case) wins.
+            settings.Settings.Add(new EventSetting(new EventType(alertEventType.TriggeredEventType_IO), Color.Green, "", "WINDOW", ""));
+            Assert.Equal(Color.Blue, colour());
+            settings.Settings.Insert(0, new EventSetting(new EventType(alertEventType.TriggeredEventType_IO), Color.Yellow, "", "DOOR", ""));
+            Assert.Equal(Color.Yellow, colour());
+        }
+
+        [Fact]
+        public void TimelineZoomKeepsThePointUnderTheCursorAndStaysInsideTheData()
+        {
+            using (var timeline = new ControlEventsTimeline())
+            {
+                var start = new DateTime(2026, 12, 12, 10, 0, 0);
+                timeline.SetHistoricEvents_StartEnd(start, start.AddHours(2));
+                timeline.ResetView();
+                timeline.SetBindingSource(null, true, false);
+                Action<double, double> zoom = (at, factor) => timeline.GetType().GetMethod("Zoom", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(timeline, new object[] { at, factor });
+
+                zoom(0.25, 0.5);
+                Assert.Equal(start.AddMinutes(15), timeline.ViewStartTime);
+                Assert.Equal(start.AddMinutes(75), timeline.ViewEndTime);
+                zoom(0.5, 4);
+                Assert.Equal(start, timeline.ViewStartTime);
+                Assert.Equal(start.AddHours(2), timeline.ViewEndTime);
+                zoom(0.5, 0.0001);
+                Assert.Equal(TimeSpan.FromSeconds(30), timeline.ViewEndTime - timeline.ViewStartTime);
+            }
+        }
+
+        [Fact]
+        public void TickerMarksTenMinutesOnAnHourAndNamesTheRange()
+        {
+            var ticker = new RenderTimelineTicker { X = 0, Y = 40 };
+            var start = new DateTime(2026, 12, 12, 10, 0, 0);
+            using (var bitmap = new Bitmap(700, 50))
+            using (var g = Graphics.FromImage(bitmap))
+            using (var font = new Font(FontFamily.GenericSansSerif, 11f, FontStyle.Regular, GraphicsUnit.Pixel))
+            {
+                g.Clear(Color.Black);
+                ticker.Draw(g, 600, 600.0 / 3600000, start, start.AddHours(1), new Point(610, 8), font);
+                // Hours in turquoise at both ends, ten minutes in green every 100 px, nothing at 5 min steps' halves.
+                Assert.Equal(Color.Turquoise.ToArgb(), bitmap.GetPixel(0, 39).ToArgb());
+                Assert.Equal(Color.Turquoise.ToArgb(), bitmap.GetPixel(600, 39).ToArgb());
+                Assert.All(new[] { 100, 200, 300, 400, 500 }, x => Assert.Equal(Color.LimeGreen.ToArgb(), bitmap.GetPixel(x, 39).ToArgb()));
+                Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(125, 39).ToArgb());
+                Assert.True(ticker.EdgeOfTextRender > 616);
+            }
+        }
+
+        [Fact]
+        public void AnAlertIsRaisedOnlyForAnEnabledSettingOfTheEventsTypeWhoseFiltersMatch()
+        {
+            Assert.True(AlertsSystem.IsMatchingFilter("2,3", "1,3"));
+            Assert.False(AlertsSystem.IsMatchingFilter("13", "1,3"));
+            Assert.True(AlertsSystem.IsMatchingFilter("Video In", "audio,VIDEO"));
+            Assert.False(AlertsSystem.IsMatchingFilter("", "1"));
+            Assert.True(AlertsSystem.IsMatchingFilter("", ""));
+
+            var raised = new RaisedAlerts();
+            var alerts = new AlertsSystem(raised);
+            try
+            {
+                var encoder = alerts.GetEncoder("Stand-in", "ENC-0001");
+                encoder.Settings.First(s => s.EventType.Event == alertEventType.TriggeredEventType_VMD).Enabled = true;
+                encoder.Settings.First(s => s.EventType.Event == alertEventType.TriggeredEventType_IO).Enabled = true;
+                encoder.Settings.First(s => s.EventType.Event == alertEventType.TriggeredEventType_IO).SourceFilter = "2";
+                alerts.UpdateEncoder("Stand-in", encoder);
+                var queued = PlayerSession.Field<List<EventData>>(alerts, "_eventDataList");
+                // The sound slot is taken, so no alert sound is played here (Mono has no sound device).
+                alerts.GetType().GetField("_eventSoundToPlay", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(alerts, new EventData());
+                Func<TriggeredEventTypes, string, DisplayEventData> ev = (type, source) => new DisplayEventData(true, DateTime.Now, type, "Gate", source, "", "", TimeSpan.Zero, 0, "");
+
+                alerts.ProcessAlert("STAND-IN", "enc-0001", alertEventType.TriggeredEventType_GPS, "", ev(TriggeredEventTypes.GPS, "1"));
+                alerts.ProcessAlert("Stand-in", "ENC-0001", alertEventType.TriggeredEventType_IO, "", ev(TriggeredEventTypes.IO, "1"));
+                alerts.ProcessAlert("Stand-in", "ENC-0002", alertEventType.TriggeredEventType_VMD, "", ev(TriggeredEventTypes.VMD, "1"));
+                Assert.Empty(queued);
+                alerts.ProcessAlert("STAND-IN", "enc-0001", alertEventType.TriggeredEventType_VMD, "", ev(TriggeredEventTypes.VMD, "1"));
+                alerts.ProcessAlert("Stand-in", "ENC-0001", alertEventType.TriggeredEventType_IO, "gate", ev(TriggeredEventTypes.IO, "2"));
+                Assert.Equal(new[] { alertEventType.TriggeredEventType_VMD, alertEventType.TriggeredEventType_IO }, queued.Select(q => q.AlertSetting.EventType.Event).ToArray());
+                // Raised half a second after it came in: the stream's video is highlighted.
+                PlayerSession.WaitFor(() => raised.Urls.Contains("gate"), 3000);
+            }
+            finally
+            {
+                PlayerSession.Field<System.Timers.Timer>(alerts, "_timerProcessAlerts").Enabled = false;
+                alerts.Stop();
+            }
+        }
+
+        private class RaisedAlerts : IAlertCallbacks
+        {
+            public readonly List<string> Urls = new List<string>();
+            public void HighlightStreamBoarder(string streamUrl, bool highlightWindow, bool openWindowIfNotVisible) { lock (Urls) Urls.Add(streamUrl); }
+            public void AddConnectDisconnectToLiveEventsUI(EventData eventToPlay, bool alerted) { }
+        }
+}
 }

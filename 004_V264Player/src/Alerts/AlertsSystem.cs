@@ -391,8 +391,8 @@ namespace V264Player.Alerts
 
             lock (_eventDataList)
             {
-                // Stamped with local time. ProcessAlerts measures event age against local
-                // DateTime.Now as well.
+                // Stamped with local time. ProcessAlerts measures event age by its UTC copy
+                // against DateTime.UtcNow.
                 _eventDataList.Add(new EventData(System.DateTime.Now, streamingServer, encoder, alert, streamUrl, ded));
 
                 if (!this._timerProcessAlerts.Enabled)
@@ -435,7 +435,7 @@ namespace V264Player.Alerts
             {
                 lock (_eventDataList)
                 {
-                    DateTime currentTime = DateTime.Now;
+                    DateTime currentTime = DateTime.UtcNow;
 
                     // Move fresh alerts into a buffer per encoder
                     foreach (EventData ed in _eventDataList)
