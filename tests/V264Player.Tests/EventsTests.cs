@@ -24,10 +24,10 @@ namespace V264Player.Tests
                 PlayerSession.Call(session.Main, "btnShowHideEventsList_Click", null, null);
                 PlayerSession.Call(session.Main, "liveAlarmEventsOnToolStripMenuItem_Click", null, null);
 
-                // The stand-in sends Gate's two configured events, the newest now.
+                // The stand-in reports Gate's two configured events as just happened; the list shows the newest first.
                 var grid = PlayerSession.Field<DataGridView>(session.Main, "dataGridViewLiveEvents");
                 PlayerSession.WaitFor(() => grid.Rows.Count == 2);
-                Assert.Equal(new[] { "Alarm input 1 on", "Motion at the gate" }, grid.Rows.Cast<DataGridViewRow>().Select(r => ((System.Data.DataRowView)r.DataBoundItem)["Information"]));
+                Assert.Equal(new[] { "Alarm input 1 on", "Motion at the gate" }, grid.Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem)["Information"]));
 
                 // Drawn on the timeline: a swatch of the event's colour on the line for each.
                 var timeline = PlayerSession.Field<ControlEventsTimeline>(session.Main, "controlEventsTimeline");
@@ -47,7 +47,7 @@ namespace V264Player.Tests
                 PlayerSession.WaitFor(() => !session.Server.Config.FindStream("Gate").AlarmEvents);
             });
         }
-    
+
         [Theory]
         [InlineData("50%", "Fuel 50% low")]
         [InlineData("[door]", "Input [door] open")]
