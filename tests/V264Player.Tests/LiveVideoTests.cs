@@ -49,7 +49,12 @@ namespace V264Player.Tests
         [Fact]
         public void LayoutAndStreamsOfTheMainPanelAndAnAdditionalScreenComeBackAtTheNextLogin()
         {
-            Run(session =>
+            // The saved layout belongs to the server (host and port), so both logins use one port.
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            PlayerSession.Run(session =>
             {
                 var main = session.Main;
                 var tree = PlayerSession.Field<TreeView>(main, "treeViewStreams");
@@ -61,19 +66,19 @@ namespace V264Player.Tests
                 On(main, "treeViewStreams_NodeMouseDoubleClick", tree, new TreeNodeMouseClickEventArgs(Node(tree, "Yard"), MouseButtons.Left, 2, 0, 0));
                 Assert.EndsWith("/Yard", Application.OpenForms.OfType<FormAdditionalScreen>().Single().MultiVideoPanel.GetPlayerUrls()[0]);
                 PlayerSession.WaitFor(() => Streaming(session.Server).Count == 2);
-
                 On(main, "logoutToolStripMenuItem_Click", null, null);
-                PlayerSession.WaitFor(() => session.Main == null && session.Login.Visible && Streaming(session.Server).Count == 0);
-                PlayerSession.Field<TextBox>(session.Login, "textBoxPass").Text = "admin";
-                session.Login.BeginConnect(new ConnectionProfile("Stand-in", "127.0.0.1", (uint)session.Server.Port, "", "", false, false, false));
-                PlayerSession.WaitFor(() => Loaded(session) && Application.OpenForms.OfType<FormAdditionalScreen>().Any());
+                PlayerSession.WaitFor(() => !main.Visible && Streaming(session.Server).Count == 0);
+            }, ready: Loaded, port: port);
 
+            PlayerSession.Run(session =>
+            {
+                PlayerSession.WaitFor(() => Application.OpenForms.OfType<FormAdditionalScreen>().Any());
                 var panel = PlayerSession.Field<MultiVideoPanel>(session.Main, "multiVideoPanel");
                 Assert.Equal(DisplayMode.Single, panel.DisplayMode);
                 Assert.EndsWith("/Gate", panel.GetPlayerUrls()[0]);
                 Assert.EndsWith("/Yard", Application.OpenForms.OfType<FormAdditionalScreen>().Single().MultiVideoPanel.GetPlayerUrls()[0]);
                 PlayerSession.WaitFor(() => Streaming(session.Server).OrderBy(s => s).SequenceEqual(new[] { "Gate", "Yard" }));
-            });
+            }, ready: Loaded, port: port);
         }
 
         [Theory]

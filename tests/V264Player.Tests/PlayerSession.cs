@@ -21,7 +21,7 @@ namespace V264Player.Tests
         public FormLogin Login { get; private set; }
         public FormMain Main => Login == null ? null : Field<FormMain>(Login, "_formMain");
 
-        public static void Run(Action<PlayerSession> steps, string password = "admin", Func<PlayerSession, bool> ready = null)
+        public static void Run(Action<PlayerSession> steps, string password = "admin", Func<PlayerSession, bool> ready = null, int port = 0)
         {
             ready = ready ?? (s => s.Main != null && s.Main.IsHandleCreated);
             // Under the test runner the entry assembly is the runner's, not the player's.
@@ -29,7 +29,7 @@ namespace V264Player.Tests
             Exception failure = null;
             var thread = new Thread(() =>
             {
-                var session = new PlayerSession { Server = new StandInServer.StreamingServer(IPAddress.Loopback, 0, ServerConfig, null) };
+                var session = new PlayerSession { Server = new StandInServer.StreamingServer(IPAddress.Loopback, port, ServerConfig, null) };
                 session.Server.Start();
                 bool done = false;
                 var timer = new System.Windows.Forms.Timer { Interval = 50 };
