@@ -275,7 +275,7 @@ namespace V264Player
         }
 
         /// <summary>
-        /// The alarm config is requested first. The VMD window opens only if that request was sent.
+        /// The VMD config is requested first. The VMD window opens only if that request was sent.
         /// </summary>
         private void motionDetectionToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -287,7 +287,7 @@ namespace V264Player
 
                 if (streamTreeNode != null && streamTreeNode.Online)
                 {
-                    if (SendMessage(new GetConfigFileReqVB20MsgV2(streamTreeNode.Source, ConfigFileType.Alarm)))
+                    if (SendMessage(new GetConfigFileReqVB20MsgV2(streamTreeNode.Source, ConfigFileType.VMDR0240)))
                     {
                         _dialogShown = true;
 

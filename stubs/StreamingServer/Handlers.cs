@@ -94,10 +94,10 @@ namespace StandInServer
                         Send(new AlarmEventStatusVB20MsgV2(stream.Name, alarmEvents.AlarmEventStatus));
                         break;
                     case SetAlarmOutputVB20MsgV2 output:
-                        SetAlarmOutput(stream, 1, output.On);
+                        SetAlarmOutput(stream, 1, output.On, output.Seconds);
                         break;
                     case SetAlarmOutputVB20MsgV4 output:
-                        SetAlarmOutput(stream, output.AlarmOutputId, output.On);
+                        SetAlarmOutput(stream, output.AlarmOutputId, output.On, output.Seconds);
                         break;
                     case SetVideoRecordingVB20MsgV3 recording:
                         var input = stream.Inputs.Find(i => i.Id == recording.ChannelId);
@@ -242,12 +242,20 @@ namespace StandInServer
                 .Select(i => new ChannelStatus((byte)i.Id, i.Name, i.Recording ? ChannelRecordingStatus.On : ChannelRecordingStatus.Off)).ToList());
         }
 
-        private void SetAlarmOutput(StreamConfig stream, byte id, bool on)
+        /// <summary>An output switched on for some seconds goes off by itself after them, unless it was switched again.</summary>
+        private void SetAlarmOutput(StreamConfig stream, byte id, bool on, uint seconds)
         {
             var output = stream.AlarmOutputs.Find(o => o.Id == id);
             if (output == null) return;
             output.On = on;
+            var switched = ++output.Switches;
             Send(new AlarmOutputStatusVB20MsgV4(stream.Name, (byte)output.Id, on ? AlarmOutputStatus.On : AlarmOutputStatus.Off, output.Name));
+            if (on && seconds > 0)
+                System.Threading.Tasks.Task.Delay(TimeSpan.FromSeconds(seconds)).ContinueWith(_ =>
+                {
+                    lock (Config)
+                        if (output.Switches == switched) SetAlarmOutput(stream, id, false, 0);
+                });
         }
 
         /// <summary>A recording's bytes are the video sample repeated to the listed size; an image file is a drawn JPEG.</summary>

@@ -91,6 +91,7 @@ namespace StandInServer
         public int Id { get; set; }
         public string Name { get; set; }
         public bool On { get; set; }
+        [JsonIgnore] public int Switches { get; set; }
     }
 
     public class DataFileConfig

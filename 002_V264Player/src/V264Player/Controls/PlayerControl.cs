@@ -89,7 +89,8 @@ namespace V264Player.Controls
         public string RecordingsFolderLocation { get; set; }
         public int RendererOverride { get; set; }
         public bool ValidateServerCertificate { get; set; } = true;
-        public bool ShowVMDGrid { get; set; }
+        public bool ShowVMDGrid { get { return _showVMDGrid; } set { _showVMDGrid = value; Invalidate(); } }
+        private bool _showVMDGrid;
         public bool Mute { get; set; }
         public bool IsSingle { get; set; }
         public bool IsInitalSetOfUrl { get; set; }
@@ -276,6 +277,14 @@ namespace V264Player.Controls
             var text = string.IsNullOrEmpty(_streamName) ? "" : string.Format("{0}\n{1}\nFrames: {2}", _streamName, _state, _frames);
             TextRenderer.DrawText(e.Graphics, text, Font, ClientRectangle, ForeColor,
                 TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak);
+            // The encoder's motion detection sectors: 4 x 4 over the picture, as FormVMD numbers them.
+            if (_showVMDGrid)
+                using (var pen = new Pen(Color.LimeGreen))
+                    for (int i = 1; i < 4; i++)
+                    {
+                        e.Graphics.DrawLine(pen, Width * i / 4, 0, Width * i / 4, Height);
+                        e.Graphics.DrawLine(pen, 0, Height * i / 4, Width, Height * i / 4);
+                    }
             if (_selected || _highlight)
             {
                 using (var pen = new Pen(_selected ? Color.Yellow : Color.DodgerBlue, 2))
