@@ -10,37 +10,15 @@ namespace V264Player.Tests
     /// <summary>Job 6: an encoder's config files, resets, encryption, alarm outputs, recording and motion detection.</summary>
     public class EncoderConfigTests
     {
-        /// <summary>
-        /// Selects the Gate encoder and runs the steps on the thread that pumps FormMain's messages. FormLogin is never shown in
-        /// the session, so it has no handle and its EndRead runs FormMain on a pool thread; the
-        /// program has one UI thread for both, and replies must not overtake a dialog's handle.
-        /// </summary>
+        /// <summary>Selects the Gate encoder, once its status has arrived, and runs the steps.</summary>
         private static void OnMainThread(PlayerSession session, Action<FormMain, StreamTreeNode, StandInServer.StreamConfig> steps)
         {
-            Exception error = null;
-            bool done = false;
-            session.Main.BeginInvoke((MethodInvoker)(() =>
-            {
-                try
-                {
-                    var tree = PlayerSession.Field<TreeView>(session.Main, "treeViewStreams");
-                    PlayerSession.WaitFor(() => tree.Nodes.Count == 3);
-                    var gate = tree.Nodes.OfType<StreamTreeNode>().First(n => n.Text == "Gate");
-                    tree.SelectedNode = gate;
-                    PlayerSession.WaitFor(() => gate.Online && gate.ChannelStatusList.Count == 2 && gate.AlarmOutputStatus2 != AlarmOutputStatus.NotApplicable);
-                    steps(session.Main, gate, session.Server.Config.FindStream("Gate"));
-                }
-                catch (Exception ex) { error = ex; }
-                finally
-                {
-                    PlayerSession.Call(session.Main, "logoutToolStripMenuItem_Click", null, EventArgs.Empty);
-                    done = true;
-                }
-            }));
-            // The session closes FormMain without waiting for it; logging out here leaves none
-            // open for the next test to find.
-            PlayerSession.WaitFor(() => done && session.Main == null, 20000);
-            if (error != null) throw new Exception(error.Message, error);
+            var tree = PlayerSession.Field<TreeView>(session.Main, "treeViewStreams");
+            PlayerSession.WaitFor(() => tree.Nodes.Count == 3);
+            var gate = tree.Nodes.OfType<StreamTreeNode>().First(n => n.Text == "Gate");
+            tree.SelectedNode = gate;
+            PlayerSession.WaitFor(() => gate.Online && gate.ChannelStatusList.Count == 2 && gate.AlarmOutputStatus2 != AlarmOutputStatus.NotApplicable);
+            steps(session.Main, gate, session.Server.Config.FindStream("Gate"));
         }
 
         /// <summary>Runs <paramref name="act"/> on each tick while a dialog of type T is open, until it returns true.</summary>
