@@ -215,6 +215,9 @@ namespace V264Player
             bool online = streamTreeNode.Online;
             mapToolStripMenuItem1.Enabled = streamTreeNode.GpsLocation != null;
             socketTunnelsToolStripMenuItem.Visible = _permissions.RemoteServices && streamTreeNode.SocketTunnelServices.Count > 0;
+            socketTunnelsToolStripMenuItem.DropDownItems.Clear();
+            foreach (SocketTunnels.SocketTunnelService service in streamTreeNode.SocketTunnelServices)
+                socketTunnelsToolStripMenuItem.DropDownItems.Add(service.ServiceDescription, null, (s, a) => OpenSocketTunnel(streamTreeNode.Source, service));
             requestSnapshotToolStripMenuItem.Enabled = online && streamTreeNode.SnapshotSupport && _permissions.LocalSnapshot;
             setAlarmOutputToolStripMenuItem.Enabled = online;
             liveAlarmEventsToolStripMenuItem.Enabled = online && _permissions.EventAccess;
@@ -222,6 +225,18 @@ namespace V264Player
             remoteResetToolStripMenuItem.Enabled = online;
             configurationToolStripMenuItem.Enabled = online && _permissions.UserConfiguration;
             encryptionToolStripMenuItem.Enabled = online && _permissions.EncryptionServices;
+        }
+
+        /// <summary>
+        /// Opens (or finds) the tunnel to an encoder's service and shows the local port to connect to.
+        /// </summary>
+        private void OpenSocketTunnel(string encoderId, SocketTunnels.SocketTunnelService service)
+        {
+            SocketTunnels.SocketTunnel socketTunnel = _socketTunnelSystem.GetOrCreate(encoderId, service, new SocketTunnels.StreamingServerClientConnection((data, version) =>
+                SendMessage(version == 1 ? (PassthroughMsg)new SocketBytesPtMsgV1(encoderId, data) : new SocketBytesPtMsgV2(encoderId, data))));
+            if (socketTunnel != null)
+                MyMessageBoxForm.Show(this, string.Format("{0}: 127.0.0.1:{1}", service.ServiceDescription, socketTunnel.ClientConnectionEndPointPort),
+                    socketTunnelsToolStripMenuItem.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         private void requestSnapshotToolStripMenuItem_Click(object sender, EventArgs e)

@@ -322,6 +322,10 @@ namespace V264Player
                     }
                         break;
 
+                    case PassthroughType.SocketBytesMsg:
+                        _socketTunnelSystem.PassthroughMessage(message);
+                        break;
+
                     case PassthroughType.SocketTunnelServices:
                     {
                         SocketTunnelServicesPtMsgV1 message1 = message as SocketTunnelServicesPtMsgV1;

@@ -116,6 +116,12 @@ namespace StandInServer
                     case SnapshotReqPtMsgV2 _:
                         Send(new SnapshotResPtMsgV2(stream.Name, Image(stream, DateTime.Now)));
                         break;
+                    case SocketBytesPtMsgV1 bytes:
+                        HandleSocketBytes(stream, bytes.SocketBytes, 1);
+                        break;
+                    case SocketBytesPtMsgV2 bytes:
+                        HandleSocketBytes(stream, bytes.SocketBytes, 2);
+                        break;
                     case EncryptionStatusOrSetMsgV2 encryption:
                         stream.Encrypted = encryption.Status == EncryptionStatusEnum.EncryptionOn;
                         SendEncryption(stream);
@@ -220,6 +226,8 @@ namespace StandInServer
                 Send(new AlarmOutputStatusVB20MsgV4(stream.Name, (byte)output.Id, output.On ? AlarmOutputStatus.On : AlarmOutputStatus.Off, output.Name));
             if (stream.Gps != null)
                 Send(new GPSStatusVB20MsgV2(stream.Name, Gprmc(stream.Gps, DateTime.UtcNow)));
+            if (stream.Services.Count > 0)
+                Send(new SocketTunnelServicesPtMsgV2(stream.Name, stream.Services.Select(v => new SocketTunnelService2(v.Id, v.Type, v.Description)).ToList()));
         }
 
         private void SendEncryption(StreamConfig stream)

@@ -71,6 +71,18 @@ namespace StandInServer
         [JsonIgnore] public Session PtzLockHolder { get; set; }
         public List<DataFileConfig> DataFiles { get; set; } = new List<DataFileConfig>();
         public List<EventConfig> Events { get; set; } = new List<EventConfig>();
+        /// <summary>The encoder's socket tunnel services: what the player may reach through the server.</summary>
+        public List<ServiceConfig> Services { get; set; } = new List<ServiceConfig>();
+    }
+
+    public class ServiceConfig
+    {
+        public int Id { get; set; }
+        /// <summary>0 generic socket, 1 browser, 2 ssh.</summary>
+        public byte Type { get; set; }
+        public string Description { get; set; }
+        /// <summary>The TCP port on 127.0.0.1 the encoder end of a tunnel connects to.</summary>
+        public int Port { get; set; }
     }
 
     public class InputConfig

@@ -239,6 +239,7 @@ namespace StandInServer
             _closed = true;
             _streaming = false;
             _client.Close();
+            CloseTunnels();
         }
 
         private void Handle(CommsMsg msg)
