@@ -472,7 +472,7 @@ namespace V264Player
             if (_pttWaveIn == null)
             {
                 _pttWaveInCodec = new NarrowBandSpeexCodec();
-                _pttWaveIn = new WaveIn();
+                _pttWaveIn = new WaveInDevice();
                 _pttWaveIn.BufferMilliseconds = 20;
                 _pttWaveIn.DeviceNumber = 0;
                 _pttWaveIn.WaveFormat = _pttWaveInCodec.RecordFormat;

@@ -308,7 +308,7 @@ namespace V264Player
         /// <summary>
         /// Microphone capture and Speex encoder for push-to-talk. Both exist only while talking.
         /// </summary>
-        private NAudio.Wave.WaveIn _pttWaveIn;
+        private NAudio.Wave.WaveInDevice _pttWaveIn;
         private NarrowBandSpeexCodec _pttWaveInCodec;
 
         /// <summary>

@@ -10,6 +10,7 @@ using System.Text;
 using Melledor.StreamingServer.Comms.Client;
 using Melledor.StreamingServer.Comms.Common;
 using Melledor.StreamingServer.Comms.Common.Passthrough;
+using Melledor.StreamingServer.Comms.Common.PTT;
 using Melledor.StreamingServer.Comms.Common.VB20;
 
 namespace StandInServer
@@ -27,6 +28,12 @@ namespace StandInServer
             if (msg is StreamPassthroughMsg cameraCommand)
             {
                 HandleCameraCommand(cameraCommand);
+                handled = true;
+                return;
+            }
+            if ((msg is PTTRequestMsg || msg is PTTDataMsg) && _tileStream != null && _tileStream.Ptt)
+            {
+                HandlePtt(msg);
                 handled = true;
                 return;
             }
@@ -172,6 +179,29 @@ namespace StandInServer
                         SendCameraCommand(stream, b[1], b.Skip(2).ToArray());
                         break;
                 }
+            }
+        }
+
+        /// <summary>
+        /// Push-to-talk on a tile's stream: one speaker at a time; a request to speak is granted
+        /// unless another tile speaks, and the audio of the speaker is kept.
+        /// </summary>
+        private void HandlePtt(CommsMsg msg)
+        {
+            var stream = _tileStream;
+            lock (stream)
+            {
+                if (msg is PTTRequestMsg request)
+                {
+                    if (request.Start && (stream.PttSpeaker == null || stream.PttSpeaker == this))
+                        stream.PttSpeaker = this;
+                    else if (!request.Start && stream.PttSpeaker == this)
+                        stream.PttSpeaker = null;
+                    StreamingServer.Log("{0}: push-to-talk {1} on {2}", _user.Name, stream.PttSpeaker == this ? "speaking" : "idle", stream.Name);
+                    Send(new PTTStatusMsg(stream.PttSpeaker == this ? PTTStatus.Speaking : stream.PttSpeaker == null ? PTTStatus.Idle : PTTStatus.Listening));
+                }
+                else if (stream.PttSpeaker == this)
+                    stream.PttAudio.Add(((PTTDataMsg)msg).Data);
             }
         }
 

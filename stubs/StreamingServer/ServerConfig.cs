@@ -71,6 +71,11 @@ namespace StandInServer
         [JsonIgnore] public Session PtzLockHolder { get; set; }
         public List<DataFileConfig> DataFiles { get; set; } = new List<DataFileConfig>();
         public List<EventConfig> Events { get; set; } = new List<EventConfig>();
+        /// <summary>The encoder has a loudspeaker for push-to-talk.</summary>
+        public bool Ptt { get; set; }
+        /// <summary>The push-to-talk audio players sent to the encoder, message by message.</summary>
+        [JsonIgnore] public List<byte[]> PttAudio { get; } = new List<byte[]>();
+        [JsonIgnore] public Session PttSpeaker { get; set; }
         /// <summary>The encoder's socket tunnel services: what the player may reach through the server.</summary>
         public List<ServiceConfig> Services { get; set; } = new List<ServiceConfig>();
     }

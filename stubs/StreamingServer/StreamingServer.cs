@@ -10,6 +10,8 @@ using System.Threading;
 using System.Xml.Linq;
 using Melledor.StreamingServer.Comms.Client;
 using Melledor.StreamingServer.Comms.Common;
+using Melledor.StreamingServer.Comms.Common.PTT;
+using Melledor.StreamingServer.Comms.Common.Passthrough;
 
 namespace StandInServer
 {
@@ -351,6 +353,11 @@ namespace StandInServer
             Send(new StreamInfoMsg(new StreamInfo[] { new VideoStreamInfo(0, stream.DataType, stream.Width, stream.Height, stream.FrameMs) }));
             Send(new SIInitMsg(_server.SampleNals.Where(n => IsParameterSet(n)).ToArray()));
             SendCameraState(stream);
+            if (stream.Ptt)
+            {
+                Send(new PTTInitMsg((byte)0));
+                Send(new PTTStatusMsg(stream.PttSpeaker == null ? PTTStatus.Idle : PTTStatus.Listening));
+            }
             if (!request.RequireStartStreaming)
                 StartPackets();
         }

@@ -1,12 +1,24 @@
 using System;
 using System.ComponentModel;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using Melledor.StreamingServer.Comms.Common.Passthrough;
+using NAudio.Wave;
+using Org.BouncyCastle.Bcpg;
+using Org.BouncyCastle.Bcpg.OpenPgp;
+using Org.BouncyCastle.Crypto.Generators;
+using Org.BouncyCastle.Crypto.Parameters;
+using Org.BouncyCastle.Math;
+using Org.BouncyCastle.Security;
+using V264Player.Alerts;
+using V264Player.Controls;
 using V264Player.SocketTunnels;
+using ZensaRio.NetworkChat;
 using Xunit;
 
 namespace V264Player.Tests
@@ -41,6 +53,99 @@ namespace V264Player.Tests
             var node = tree.Nodes.Cast<TreeNode>().OfType<StreamTreeNode>().First(n => n.Text == name);
             tree.SelectedNode = node;
             return node;
+        }
+
+        /// <summary>A new RSA secret key ring for the identity, locked with the passphrase.</summary>
+        private static PgpSecretKeyRing NewKeyRing(string identity, string passphrase)
+        {
+            var generator = new RsaKeyPairGenerator();
+            generator.Init(new RsaKeyGenerationParameters(BigInteger.ValueOf(0x10001), new SecureRandom(), 1024, 12));
+            var pair = generator.GenerateKeyPair();
+            var key = new PgpSecretKey(PgpSignature.DefaultCertification, PublicKeyAlgorithmTag.RsaGeneral, pair.Public, pair.Private,
+                DateTime.UtcNow, identity, SymmetricKeyAlgorithmTag.Aes256, passphrase.ToCharArray(), null, null, new SecureRandom());
+            return new PgpSecretKeyRing(key.GetEncoded());
+        }
+
+        private static string WriteKeyFile(PgpSecretKeyRing ring)
+        {
+            string path = Path.Combine(Path.GetTempPath(), "key-" + Guid.NewGuid() + ".asc");
+            using (var file = File.Create(path))
+            using (var armored = new ArmoredOutputStream(file))
+                ring.Encode(armored);
+            return path;
+        }
+
+        /// <summary>Opens Options from the main menu; the timer hands the dialog to the steps, which close it.</summary>
+        private static void InOptions(FormMain main, Action<FormOptions> steps)
+        {
+            WithDialog("FormOptions", f => steps((FormOptions)f), () => PlayerSession.Call(main, "optionsToolStripMenuItem_Click", null, EventArgs.Empty));
+        }
+
+        [Fact]
+        public void OptionsChangedOnEachPageAndAnImportedKeyAreKeptForTheNextStart()
+        {
+            // The user's own settings and key files are put back afterwards.
+            string[] files = { Path.Combine(Globals.ApplicationDataFolder, "LocalSettings.ls"), Globals.KeyFilePath, Globals.CacheFilePath,
+                Path.Combine(Globals.AlertsConfigurationFolder, AlertsSystem.ALERTS_CONFIG_FILENAME) };
+            byte[][] saved = files.Select(f => File.Exists(f) ? File.ReadAllBytes(f) : null).ToArray();
+            string saveFolder = Path.Combine(Path.GetTempPath(), "saves-" + Guid.NewGuid());
+            string keyFile = WriteKeyFile(NewKeyRing("Gate encoder <gate@example.org>", "secret"));
+            try
+            {
+                PlayerSession.Run(session =>
+                {
+                    bool overwrite = !Program.LocalSettings.SnapshotOverwrite;
+                    InOptions(session.Main, options =>
+                    {
+                        PlayerSession.Field<TextBox>(options, "textBoxSaveFolder").Text = saveFolder;
+                        PlayerSession.Field<CheckBox>(options, "checkBoxSnapshotOverwrite").Checked = overwrite;
+                        PlayerSession.Field<NumericUpDown>(options, "numericDeadZone").Value = 17;
+                        PlayerSession.Field<CheckBox>(options, "checkBoxEnableMapping").Checked = true;
+                        PlayerSession.Field<ComboBox>(options, "cmbSelectedMapSystem").SelectedIndex = 0;
+                        PlayerSession.Field<TextBox>(options, "textBoxMappingServer").Text = "127.0.0.1";
+                        PlayerSession.Field<NumericUpDown>(options, "numericUpDownInitialLatencyWarning").Value = 3;
+                        WithDialog("FormInputBox", box =>
+                        {
+                            PlayerSession.Field<TextBox>(box, "txbValue").Text = "secret";
+                            box.DialogResult = DialogResult.OK;
+                        }, () => PlayerSession.Call(options, "ImportKeys", keyFile));
+                        Assert.Contains(PlayerSession.Field<DataGridView>(options, "dataGridView1").Rows.Cast<DataGridViewRow>(), r => (string)r.Cells[0].Value == "Gate encoder <gate@example.org>");
+
+                        TreeView encoders = PlayerSession.Field<TreeView>(options, "treeviewAlerts_ServersEncoders");
+                        encoders.SelectedNode = encoders.Nodes.Cast<TreeNode>().First(n => ((EncoderAlertSettings)n.Tag).Name == "ENC-0001");
+                        WithDialog("FormAlertsEncoder", alerts =>
+                        {
+                            PlayerSession.Field<DataGridView>(alerts, "dataGridViewAlerts").Rows[0].Cells["colEnabled"].Value = true;
+                            PlayerSession.Call(alerts, "btnSave_Click", null, EventArgs.Empty);
+                        }, () => PlayerSession.Call(options, "treeviewAlerts_ServersEncoders_DoubleClick", null, EventArgs.Empty));
+                        PlayerSession.Call(options, "buttonOK_Click", null, EventArgs.Empty);
+                    });
+                    var alertsSystem = PlayerSession.Field<AlertsSystem>(session.Main, "_alertsSystem");
+                    alertsSystem.LoadUsersConfiguration();
+                    Assert.True(alertsSystem.GetEncoder("127.0.0.1", "ENC-0001").Settings[0].Enabled);
+
+                    PlayerSession.Call(session.Main, "logoutToolStripMenuItem_Click", null, null);
+                    PlayerSession.WaitFor(() => session.Main == null && session.Login.Visible);
+                    // The next start reads what was saved.
+                    var restarted = new LocalUserSettings();
+                    Assert.True(restarted.Load());
+                    Assert.Equal(saveFolder, restarted.SaveLocation);
+                    Assert.Equal(overwrite, restarted.SnapshotOverwrite);
+                    Assert.Equal(17, restarted.JoystickDeadZonePercent);
+                    Assert.Equal("onemap", restarted.MapSystem);
+                    Assert.Equal("127.0.0.1", restarted.MapServer);
+                    Assert.Equal(3, restarted.InitialLatencyWarning);
+                    Assert.Contains(PgpHelper.Load(Globals.KeyFilePath).GetKeyRings().Cast<PgpSecretKeyRing>(),
+                        r => PgpHelper.GetMasterKey(r).UserIds.Cast<string>().Contains("Gate encoder <gate@example.org>"));
+                });
+            }
+            finally
+            {
+                for (int i = 0; i < files.Length; i++)
+                    if (saved[i] != null) File.WriteAllBytes(files[i], saved[i]); else File.Delete(files[i]);
+                Globals.Keys = PgpHelper.Load(Globals.KeyFilePath);
+                File.Delete(keyFile);
+            }
         }
 
         [Fact]
@@ -101,6 +206,78 @@ namespace V264Player.Tests
             {
                 echo.Stop();
             }
+        }
+        [Fact]
+        public void HoldingPushToTalkSendsTheRecordedAudioEncodedAndShowsTheServersStatus()
+        {
+            PlayerSession.Run(session =>
+            {
+                StreamTreeNode gate = SelectStream(session.Main, "Gate");
+                PlayerSession.Call(session.Main, "treeViewStreams_NodeMouseDoubleClick", null, new TreeNodeMouseClickEventArgs(gate, MouseButtons.Left, 2, 0, 0));
+                var panel = PlayerSession.Field<MultiVideoPanel>(session.Main, "multiVideoPanel");
+                var button = PlayerSession.Field<Button>(session.Main, "buttonPushToTalk");
+                PlayerSession.WaitFor(() => panel.PushToTalkStatus == PTTStatus.Idle);
+                Assert.True(button.Enabled);
+
+                PlayerSession.Call(session.Main, "buttonPushToTalk_MouseDown", button, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                PlayerSession.WaitFor(() => PlayerSession.Field<PTTStatus>(session.Main, "_currentPTTStatus") == PTTStatus.Speaking);
+                // 20 ms of 8 kHz 16-bit audio, as the input device hands it over.
+                byte[] pcm = Enumerable.Range(0, 160).SelectMany(i => BitConverter.GetBytes((short)(8000 * Math.Sin(i / 5.0)))).ToArray();
+                object device = PlayerSession.Field<object>(session.Main, "_pttWaveIn");
+                PlayerSession.Call(session.Main, "PTTWaveIn_DataAvailable", device, new WaveInEventArgs(pcm, pcm.Length));
+                var audio = session.Server.Config.FindStream("Gate").PttAudio;
+                PlayerSession.WaitFor(() => audio.Count == 1);
+                using (var codec = new NarrowBandSpeexCodec())
+                    Assert.Equal(codec.Encode(pcm, 0, pcm.Length), audio[0]);
+
+                PlayerSession.Call(session.Main, "buttonPushToTalk_MouseUp", button, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                PlayerSession.WaitFor(() => PlayerSession.Field<PTTStatus>(session.Main, "_currentPTTStatus") == PTTStatus.Idle);
+            });
+        }
+        [Fact]
+        public void AHeldKeyIsRefusedAndRemovingARingKeepsTheOthers()
+        {
+            PgpSecretKeyRing gate = NewKeyRing("Gate", "gate-pass"), yard = NewKeyRing("Yard", "yard-pass");
+            var held = PgpHelper.Merge(new PgpSecretKeyRingBundle(new PgpSecretKeyRing[0]), new PgpSecretKeyRingBundle(new[] { gate }));
+
+            string existing;
+            Assert.False(PgpHelper.CheckAllNewKeys(held, new PgpSecretKeyRingBundle(new[] { yard, gate }), out existing));
+            Assert.Equal(PgpHelper.GetMasterKey(gate).KeyId.ToString("X"), existing);
+            Assert.ThrowsAny<Exception>(() => PgpHelper.Merge(held, new PgpSecretKeyRingBundle(new[] { gate })));
+            Assert.True(PgpHelper.CheckAllNewKeys(held, new PgpSecretKeyRingBundle(new[] { yard }), out existing));
+
+            Assert.True(PgpHelper.ValidatePassphrase(gate, "gate-pass"));
+            Assert.False(PgpHelper.ValidatePassphrase(gate, "yard-pass"));
+
+            var both = PgpHelper.Merge(held, new PgpSecretKeyRingBundle(new[] { yard }));
+            var left = PgpHelper.Remove(both, gate);
+            Assert.Equal(PgpHelper.GetMasterKey(yard).KeyId, PgpHelper.GetMasterKey(left.GetKeyRings().Cast<PgpSecretKeyRing>().Single()).KeyId);
+            Assert.Same(both, PgpHelper.Remove(both, (PgpSecretKeyRing)null));
+        }
+
+        [Fact]
+        public void TunnelMessagesAreFramedBigEndianWithAOneOrFourByteServiceId()
+        {
+            var message = new SocketTunnelMessage { ServiceNumber = 300, Command = (byte)SocketTunnelCommand.data, TargetID = 7, MyID = -1, DataPayLoad = new byte[] { 9, 8 } };
+            Assert.Equal(new byte[] { 0, 0, 1, 44, 4, 0, 0, 0, 7, 255, 255, 255, 255, 9, 8 }, message.GenerateDataForServerV2());
+            // Version 1 keeps only the low byte of the service id.
+            Assert.Equal(new byte[] { 44, 4, 0, 0, 0, 7, 255, 255, 255, 255, 9, 8 }, message.GenerateDataForServerV1());
+
+            var read = new SocketTunnelMessage();
+            Assert.True(read.LoadFromBytesV2(message.GenerateDataForServerV2()));
+            Assert.Equal(new object[] { 300, (byte)4, 7, -1 }, new object[] { read.ServiceNumber, read.Command, read.TargetID, read.MyID });
+            Assert.Equal(new byte[] { 9, 8 }, read.DataPayLoad);
+
+            // A header alone is a message with no payload; anything shorter is refused.
+            var connect = new SocketTunnelMessage { ServiceNumber = 1, Command = (byte)SocketTunnelCommand.connect, TargetID = -1, MyID = 5 };
+            Assert.True(read.LoadFromBytesV1(connect.GenerateDataForServerV1()));
+            Assert.Empty(read.DataPayLoad);
+            Assert.Equal(1, read.ServiceNumber);
+            Assert.False(read.LoadFromBytesV1(new byte[9]));
+            Assert.False(read.LoadFromBytesV2(new byte[12]));
+            Assert.False(read.LoadFromBytesV2(null));
+
+            Assert.Equal(new byte[] { 0, 0, 0, 2, 9, 8 }, HelperFunctions.GenerateByteStreamForMessageWithLenghtHeaderNetworkOrder(new byte[] { 9, 8 }));
         }
     }
 }
