@@ -217,7 +217,11 @@ namespace V264Player
             socketTunnelsToolStripMenuItem.Visible = _permissions.RemoteServices && streamTreeNode.SocketTunnelServices.Count > 0;
             socketTunnelsToolStripMenuItem.DropDownItems.Clear();
             foreach (SocketTunnels.SocketTunnelService service in streamTreeNode.SocketTunnelServices)
-                socketTunnelsToolStripMenuItem.DropDownItems.Add(service.ServiceDescription, null, (s, a) => OpenSocketTunnel(streamTreeNode.Source, service));
+            {
+                SocketTunnels.SocketTunnel socketTunnel = _socketTunnelSystem.Find(streamTreeNode.Source, service.ServiceID);
+                socketTunnelsToolStripMenuItem.DropDownItems.Add(service.ServiceDescription + (socketTunnel == null ? "" : " - 127.0.0.1:" + socketTunnel.ClientConnectionEndPointPort),
+                    null, (s, a) => OpenSocketTunnel(streamTreeNode.Source, service));
+            }
             requestSnapshotToolStripMenuItem.Enabled = online && streamTreeNode.SnapshotSupport && _permissions.LocalSnapshot;
             setAlarmOutputToolStripMenuItem.Enabled = online;
             liveAlarmEventsToolStripMenuItem.Enabled = online && _permissions.EventAccess;
@@ -228,15 +232,12 @@ namespace V264Player
         }
 
         /// <summary>
-        /// Opens (or finds) the tunnel to an encoder's service and shows the local port to connect to.
+        /// Opens the tunnel to an encoder's service; the menu then shows its local port.
         /// </summary>
         private void OpenSocketTunnel(string encoderId, SocketTunnels.SocketTunnelService service)
         {
-            SocketTunnels.SocketTunnel socketTunnel = _socketTunnelSystem.GetOrCreate(encoderId, service, new SocketTunnels.StreamingServerClientConnection((data, version) =>
+            _socketTunnelSystem.GetOrCreate(encoderId, service, new SocketTunnels.StreamingServerClientConnection((data, version) =>
                 SendMessage(version == 1 ? (PassthroughMsg)new SocketBytesPtMsgV1(encoderId, data) : new SocketBytesPtMsgV2(encoderId, data))));
-            if (socketTunnel != null)
-                MyMessageBoxForm.Show(this, string.Format("{0}: 127.0.0.1:{1}", service.ServiceDescription, socketTunnel.ClientConnectionEndPointPort),
-                    socketTunnelsToolStripMenuItem.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         private void requestSnapshotToolStripMenuItem_Click(object sender, EventArgs e)

@@ -26,24 +26,32 @@ namespace V264Player.Tests
     public class OptionsTunnelPttTests
     {
         /// <summary>
-        /// Runs the action with a timer that answers the first modal dialog whose type is named
-        /// <paramref name="type"/>: it hands the dialog to <paramref name="answer"/>, which sets its
-        /// fields and closes it.
+        /// Runs the action while a watcher answers the first modal dialog whose type is named
+        /// <paramref name="type"/>: <paramref name="answer"/> runs on the dialog's thread, sets its
+        /// fields and closes it. The watcher posts to the dialog (a UI timer started inside another
+        /// timer's tick does not always tick under Mono).
         /// </summary>
         private static void WithDialog(string type, Action<Form> answer, Action open)
         {
-            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+            bool opened = false;
+            var watcher = new Thread(() =>
             {
-                timer.Tick += (s, e) =>
+                Form seen = null;
+                for (DateTime until = DateTime.Now.AddSeconds(10); !opened && DateTime.Now < until; Thread.Sleep(50))
                 {
-                    Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == type);
-                    if (form == null) return;
-                    timer.Stop();
-                    answer(form);
-                };
-                timer.Start();
-                open();
-            }
+                    Form form = null;
+                    try { form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == type); }
+                    catch (InvalidOperationException) { }
+                    // Answered once seen twice: by then its modal loop runs.
+                    if (form == null || form != seen) { seen = form; continue; }
+                    form.BeginInvoke(new Action(() => answer(form)));
+                    return;
+                }
+            }) { IsBackground = true };
+            watcher.Start();
+            open();
+            opened = true;
+            watcher.Join();
         }
 
         private static StreamTreeNode SelectStream(FormMain main, string name)
@@ -177,13 +185,10 @@ namespace V264Player.Tests
                     var menu = PlayerSession.Field<ToolStripMenuItem>(session.Main, "socketTunnelsToolStripMenuItem");
                     Assert.Equal("Encoder console", menu.DropDownItems[0].Text);
 
-                    string shown = null;
-                    // MyMessageBoxForm shows the framework's message box (Mono's MessageBoxForm).
-                    WithDialog("MessageBoxForm", box =>
-                    {
-                        shown = PlayerSession.Field<string>(box, "msgbox_text");
-                        box.DialogResult = DialogResult.OK;
-                    }, () => menu.DropDownItems[0].PerformClick());
+                    menu.DropDownItems[0].PerformClick();
+                    PlayerSession.Call(session.Main, "contextMenuStreams_Opening", null, new CancelEventArgs());
+                    string shown = menu.DropDownItems[0].Text;
+                    Assert.StartsWith("Encoder console - 127.0.0.1:", shown);
                     int port = int.Parse(shown.Substring(shown.LastIndexOf(':') + 1));
 
                     using (var client = new TcpClient())

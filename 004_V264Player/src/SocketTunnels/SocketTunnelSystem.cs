@@ -22,7 +22,7 @@ namespace V264Player.SocketTunnels
         {
             lock (_socketTunnels)
             {
-                SocketTunnel socketTunnel = _socketTunnels.Find(t => t.EncoderID == encoderId && t.ServiceID == service.ServiceID);
+                SocketTunnel socketTunnel = Find(encoderId, service.ServiceID);
                 if (socketTunnel != null)
                     return socketTunnel;
                 int minutes = service.ServiceType == SocketTunnelServiceType.ssh ? Settings.Default.SocketTunnelSSHTimeoutInMinutes
@@ -36,6 +36,15 @@ namespace V264Player.SocketTunnels
                 _socketTunnels.Add(socketTunnel);
                 return socketTunnel;
             }
+        }
+
+        /// <summary>
+        /// The open tunnel to a service of an encoder, or null.
+        /// </summary>
+        public SocketTunnel Find(string encoderId, int serviceId)
+        {
+            lock (_socketTunnels)
+                return _socketTunnels.Find(t => t.EncoderID == encoderId && t.ServiceID == serviceId);
         }
 
         /// <summary>
