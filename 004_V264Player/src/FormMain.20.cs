@@ -215,6 +215,13 @@ namespace V264Player
             bool online = streamTreeNode.Online;
             mapToolStripMenuItem1.Enabled = streamTreeNode.GpsLocation != null;
             socketTunnelsToolStripMenuItem.Visible = _permissions.RemoteServices && streamTreeNode.SocketTunnelServices.Count > 0;
+            socketTunnelsToolStripMenuItem.DropDownItems.Clear();
+            foreach (SocketTunnels.SocketTunnelService service in streamTreeNode.SocketTunnelServices)
+            {
+                SocketTunnels.SocketTunnel socketTunnel = _socketTunnelSystem.Find(streamTreeNode.Source, service.ServiceID);
+                socketTunnelsToolStripMenuItem.DropDownItems.Add(service.ServiceDescription + (socketTunnel == null ? "" : " - 127.0.0.1:" + socketTunnel.ClientConnectionEndPointPort),
+                    null, (s, a) => OpenSocketTunnel(streamTreeNode.Source, service));
+            }
             requestSnapshotToolStripMenuItem.Enabled = online && streamTreeNode.SnapshotSupport && _permissions.LocalSnapshot;
             setAlarmOutputToolStripMenuItem.Enabled = online;
             liveAlarmEventsToolStripMenuItem.Enabled = online && _permissions.EventAccess;
@@ -222,6 +229,15 @@ namespace V264Player
             remoteResetToolStripMenuItem.Enabled = online;
             configurationToolStripMenuItem.Enabled = online && _permissions.UserConfiguration;
             encryptionToolStripMenuItem.Enabled = online && _permissions.EncryptionServices;
+        }
+
+        /// <summary>
+        /// Opens the tunnel to an encoder's service; the menu then shows its local port.
+        /// </summary>
+        private void OpenSocketTunnel(string encoderId, SocketTunnels.SocketTunnelService service)
+        {
+            _socketTunnelSystem.GetOrCreate(encoderId, service, new SocketTunnels.StreamingServerClientConnection((data, version) =>
+                SendMessage(version == 1 ? (PassthroughMsg)new SocketBytesPtMsgV1(encoderId, data) : new SocketBytesPtMsgV2(encoderId, data))));
         }
 
         private void requestSnapshotToolStripMenuItem_Click(object sender, EventArgs e)

@@ -10,6 +10,7 @@ using System.Text;
 using Melledor.StreamingServer.Comms.Client;
 using Melledor.StreamingServer.Comms.Common;
 using Melledor.StreamingServer.Comms.Common.Passthrough;
+using Melledor.StreamingServer.Comms.Common.PTT;
 using Melledor.StreamingServer.Comms.Common.VB20;
 
 namespace StandInServer
@@ -27,6 +28,12 @@ namespace StandInServer
             if (msg is StreamPassthroughMsg cameraCommand)
             {
                 HandleCameraCommand(cameraCommand);
+                handled = true;
+                return;
+            }
+            if ((msg is PTTRequestMsg || msg is PTTDataMsg) && _tileStream != null && _tileStream.Ptt)
+            {
+                HandlePtt(msg);
                 handled = true;
                 return;
             }
@@ -118,6 +125,12 @@ namespace StandInServer
                     case SnapshotReqPtMsgV2 _:
                         Send(new SnapshotResPtMsgV2(stream.Name, Image(stream, DateTime.Now)));
                         break;
+                    case SocketBytesPtMsgV1 bytes:
+                        HandleSocketBytes(stream, bytes.SocketBytes, 1);
+                        break;
+                    case SocketBytesPtMsgV2 bytes:
+                        HandleSocketBytes(stream, bytes.SocketBytes, 2);
+                        break;
                     case EncryptionStatusOrSetMsgV2 encryption:
                         stream.Encrypted = encryption.Status == EncryptionStatusEnum.EncryptionOn;
                         SendEncryption(stream);
@@ -168,6 +181,29 @@ namespace StandInServer
                         SendCameraCommand(stream, b[1], b.Skip(2).ToArray());
                         break;
                 }
+            }
+        }
+
+        /// <summary>
+        /// Push-to-talk on a tile's stream: one speaker at a time; a request to speak is granted
+        /// unless another tile speaks, and the audio of the speaker is kept.
+        /// </summary>
+        private void HandlePtt(CommsMsg msg)
+        {
+            var stream = _tileStream;
+            lock (stream)
+            {
+                if (msg is PTTRequestMsg request)
+                {
+                    if (request.Start && (stream.PttSpeaker == null || stream.PttSpeaker == this))
+                        stream.PttSpeaker = this;
+                    else if (!request.Start && stream.PttSpeaker == this)
+                        stream.PttSpeaker = null;
+                    StreamingServer.Log("{0}: push-to-talk {1} on {2}", _user.Name, stream.PttSpeaker == this ? "speaking" : "idle", stream.Name);
+                    Send(new PTTStatusMsg(stream.PttSpeaker == this ? PTTStatus.Speaking : stream.PttSpeaker == null ? PTTStatus.Idle : PTTStatus.Listening));
+                }
+                else if (stream.PttSpeaker == this)
+                    stream.PttAudio.Add(((PTTDataMsg)msg).Data);
             }
         }
 
@@ -222,6 +258,8 @@ namespace StandInServer
                 Send(new AlarmOutputStatusVB20MsgV4(stream.Name, (byte)output.Id, output.On ? AlarmOutputStatus.On : AlarmOutputStatus.Off, output.Name));
             if (stream.Gps != null)
                 Send(new GPSStatusVB20MsgV2(stream.Name, Gprmc(stream.Gps, DateTime.UtcNow)));
+            if (stream.Services.Count > 0)
+                Send(new SocketTunnelServicesPtMsgV2(stream.Name, stream.Services.Select(v => new SocketTunnelService2(v.Id, v.Type, v.Description)).ToList()));
         }
 
         private void SendEncryption(StreamConfig stream)

@@ -76,6 +76,23 @@ namespace StandInServer
         public List<EventConfig> Events { get; set; } = new List<EventConfig>();
         /// <summary>The configured events, which the encoder reports again when live events are switched on.</summary>
         [JsonIgnore] public List<EventConfig> LiveEvents { get; set; } = new List<EventConfig>();
+        /// <summary>The encoder has a loudspeaker for push-to-talk.</summary>
+        public bool Ptt { get; set; }
+        /// <summary>The push-to-talk audio players sent to the encoder, message by message.</summary>
+        [JsonIgnore] public List<byte[]> PttAudio { get; } = new List<byte[]>();
+        [JsonIgnore] public Session PttSpeaker { get; set; }
+        /// <summary>The encoder's socket tunnel services: what the player may reach through the server.</summary>
+        public List<ServiceConfig> Services { get; set; } = new List<ServiceConfig>();
+    }
+
+    public class ServiceConfig
+    {
+        public int Id { get; set; }
+        /// <summary>0 generic socket, 1 browser, 2 ssh.</summary>
+        public byte Type { get; set; }
+        public string Description { get; set; }
+        /// <summary>The TCP port on 127.0.0.1 the encoder end of a tunnel connects to.</summary>
+        public int Port { get; set; }
     }
 
     public class InputConfig
