@@ -321,9 +321,9 @@ namespace V264Player
 
                 if (streamTreeNode != null && streamTreeNode.Online)
                 {
-                    // The PTZ window relies on the interface config, so that file is requested
-                    // first.
-                    if (SendMessage(new GetConfigFileReqVB20MsgV2(streamTreeNode.Source, ConfigFileType.Interface)))
+                    // The PTZ window fills itself from the PTZ config file, so that file is
+                    // requested first.
+                    if (SendMessage(new GetConfigFileReqVB20MsgV2(streamTreeNode.Source, ConfigFileType.PTZ)))
                     {
                         _dialogShown = true;
 

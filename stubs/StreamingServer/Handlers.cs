@@ -142,12 +142,15 @@ namespace StandInServer
                 {
                     case 1:
                         StreamingServer.Log("{0}: PTZ command {1} ({2}, {3}) speed {4}", stream.Name, b[2], b[3], b[4], b[5]);
+                        stream.PtzCommands.Add(b.Skip(2).ToArray());
                         break;
                     case 2:
-                        var previous = stream.PtzLockHolder;
-                        stream.PtzLockHolder = this;
-                        if (previous != null && previous != this) previous.SendCameraCommand(stream, 22, 0);
-                        SendCameraCommand(stream, 22, 1);
+                        // Free: this player takes the lock (1). Its holder releases it (0). Held by
+                        // another: the holder is asked to unlock (2), this player has none (0).
+                        var holder = stream.PtzLockHolder;
+                        stream.PtzLockHolder = holder == null ? this : holder == this ? null : holder;
+                        if (holder != null && holder != this) holder.SendCameraCommand(stream, 22, 2);
+                        SendCameraCommand(stream, 22, (byte)(stream.PtzLockHolder == this ? 1 : 0));
                         break;
                     case 3:
                         stream.Presets.Add(Encoding.ASCII.GetString(b, 3, b[2]));
@@ -162,8 +165,12 @@ namespace StandInServer
                         SendInputs(stream);
                         break;
                     case 6:
-                    case 7:
                         SendCameraCommand(stream, b[1], b.Skip(2).ToArray());
+                        break;
+                    case 7:
+                        stream.CycleInputs = b[2] == 1;
+                        stream.CycleDwell = b[3];
+                        SendCycleOptions(stream);
                         break;
                 }
             }
@@ -173,14 +180,19 @@ namespace StandInServer
         {
             lock (Config)
             {
-                // Capabilities: with PTZ, the low 23 bits (moves, zoom, focus, iris, backlight, exposure,
-                // shutter, speed, position, presets, preset set, tours); standard panel; no auxiliaries.
-                int flags = stream.Ptz ? (1 << 23) - 1 : 0;
-                SendCameraCommand(stream, 20, BitConverter.GetBytes(IPAddress.HostToNetworkOrder(flags)).Concat(new byte[] { 0, 0 }).ToArray());
+                // Capabilities: with PTZ, the stream's flags and preferred panel; no auxiliaries.
+                int flags = stream.Ptz ? stream.PtzFlags : 0;
+                SendCameraCommand(stream, 20, BitConverter.GetBytes(IPAddress.HostToNetworkOrder(flags)).Concat(new byte[] { stream.PtzPanel, 0 }).ToArray());
                 SendPresets(stream);
                 SendCameraCommand(stream, 22, (byte)(stream.PtzLockHolder == this ? 1 : 0));
                 SendInputs(stream);
+                SendCycleOptions(stream);
             }
+        }
+
+        private void SendCycleOptions(StreamConfig stream)
+        {
+            SendCameraCommand(stream, 7, (byte)(stream.CycleInputs ? 1 : 0), stream.CycleDwell);
         }
 
         private void SendPresets(StreamConfig stream)

@@ -49,6 +49,10 @@ namespace StandInServer
         public string SoftwareVersion { get; set; }
         public string IPAddress { get; set; }
         public bool Ptz { get; set; }
+        /// <summary>PtzCapabilityFlags bits; by default the low 23 (moves, zoom, focus, iris ... presets, tours).</summary>
+        public int PtzFlags { get; set; } = (1 << 23) - 1;
+        /// <summary>PreferredPtzControl: 0 standard, 1 Sonic, 2 Canon ME, 3 Ixnotro.</summary>
+        public byte PtzPanel { get; set; }
         public bool Snapshot { get; set; }
         public int Width { get; set; } = 352;
         public int Height { get; set; } = 288;
@@ -68,7 +72,12 @@ namespace StandInServer
         public bool AlarmEvents { get; set; } = true;
         public List<string> Presets { get; set; } = new List<string>();
         public int SelectedInput { get; set; } = 1;
+        /// <summary>Whether the encoder cycles its inputs, and the seconds on each.</summary>
+        public bool CycleInputs { get; set; }
+        public byte CycleDwell { get; set; } = 10;
         [JsonIgnore] public Session PtzLockHolder { get; set; }
+        /// <summary>The PTZ commands received, each [command][arg1][arg2][speed].</summary>
+        [JsonIgnore] public List<byte[]> PtzCommands { get; } = new List<byte[]>();
         public List<DataFileConfig> DataFiles { get; set; } = new List<DataFileConfig>();
         public List<EventConfig> Events { get; set; } = new List<EventConfig>();
     }
