@@ -321,13 +321,13 @@ namespace V264Player
 
                 if (streamTreeNode != null && streamTreeNode.Online)
                 {
-                    // The PTZ window fills itself from the PTZ config file, so that file is
-                    // requested first.
-                    if (SendMessage(new GetConfigFileReqVB20MsgV2(streamTreeNode.Source, ConfigFileType.PTZ)))
+                    // The PTZ window fills itself from the PTZ config file, asked for once the window
+                    // has loaded: under Mono, showing a window already handles the queued replies.
                     {
                         _dialogShown = true;
 
                         _formPTZConfig = new FormPTZConfig(this, streamTreeNode.Source);
+                        _formPTZConfig.Load += (s, a) => SendMessage(new GetConfigFileReqVB20MsgV2(streamTreeNode.Source, ConfigFileType.PTZ));
                         _formPTZConfig.TopMost = true;
                         _formPTZConfig.ShowDialog(this);
                         _dialogShown = false;

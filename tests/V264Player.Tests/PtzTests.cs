@@ -130,7 +130,7 @@ namespace V264Player.Tests
                 PlayerSession.WaitFor(() => names() == "Gate,Road,Dock");
 
                 combo.SelectedIndex = 1;
-                OnDialog(f => f.GetType().Name == "MessageBoxForm", f => f.DialogResult = DialogResult.OK);
+                OnDialog(f => f.Text == Properties.Resources.Delete_Preset, f => f.DialogResult = DialogResult.OK);
                 PlayerSession.Call(main, "btnDeleteNewPreset_Click", null, EventArgs.Empty);
                 PlayerSession.WaitFor(() => names() == "Gate,Dock");
 
@@ -169,22 +169,21 @@ namespace V264Player.Tests
                 var tree = PlayerSession.Field<TreeView>(session.Main, "treeViewStreams");
                 PlayerSession.WaitFor(() => tree.Nodes.Count == 3);
                 tree.SelectedNode = tree.Nodes.Cast<TreeNode>().First(n => n.Text == "Gate");
-                // The menu runs on the main window's own thread (FormLogin's reader loop), as its
-                // replies do, so the dialog loads before the configuration arrives.
-                session.Main.BeginInvoke(new Action(() => PlayerSession.Call(session.Main, "ptzToolStripMenuItem_Click", null, EventArgs.Empty)));
-                Form f = null;
-                PlayerSession.WaitFor(() => (f = Application.OpenForms.OfType<FormPTZConfig>().FirstOrDefault(x => x.Visible)) != null);
-                var update = PlayerSession.Field<Button>(f, "buttonUpdate");
-                var protocol = PlayerSession.Field<ComboBox>(f, "comboBoxProtocol");
-                PlayerSession.WaitFor(() => update.Enabled);
-                var before = (string)protocol.SelectedValue;
-                protocol.SelectedValue = "visca";
-                PlayerSession.Call(f, "buttonUpdate_Click", null, EventArgs.Empty);
-                protocol.SelectedValue = "";
-                PlayerSession.WaitFor(() => update.Enabled);
-                var after = (string)protocol.SelectedValue;
-                f.DialogResult = DialogResult.Cancel;
-                PlayerSession.WaitFor(() => !f.Visible);
+                string before = null, after = null;
+                OnDialog(f => f is FormPTZConfig, f =>
+                {
+                    var update = PlayerSession.Field<Button>(f, "buttonUpdate");
+                    var protocol = PlayerSession.Field<ComboBox>(f, "comboBoxProtocol");
+                    PlayerSession.WaitFor(() => update.Enabled);
+                    before = (string)protocol.SelectedValue;
+                    protocol.SelectedValue = "visca";
+                    PlayerSession.Call(f, "buttonUpdate_Click", null, EventArgs.Empty);
+                    protocol.SelectedValue = "";
+                    PlayerSession.WaitFor(() => update.Enabled);
+                    after = (string)protocol.SelectedValue;
+                    f.DialogResult = DialogResult.Cancel;
+                });
+                PlayerSession.Call(session.Main, "ptzToolStripMenuItem_Click", null, EventArgs.Empty);
                 Assert.Equal("pelcod", before);
                 Assert.Equal("visca", after);
                 Assert.Contains(session.Server.Config.FindStream("Gate").ConfigFiles.Values, text => text.Contains("interface=rs232" + Environment.NewLine + "protocol=visca"));
