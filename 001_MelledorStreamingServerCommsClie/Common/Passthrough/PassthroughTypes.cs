@@ -34,14 +34,18 @@ namespace Melledor.StreamingServer.Comms.Common.Passthrough
         }
     }
 
+    /// <summary>
+    /// The player names the software encoder three ways (its GPS file list, the GPS grid and the
+    /// GPS download each test one name), so the three share a value.
+    /// </summary>
     public enum EncoderType : byte
     {
         Analog,
         IP,
         JPGOverlay,
         SoftwareH264,
-        VHost,
-        _Medialooks,
+        VHost = SoftwareH264,
+        _Medialooks = SoftwareH264,
     }
 
     /// <summary>
