@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using System.Timers;
 using System.Globalization;
 
-using V264DecodeDLL;
 using V264Player.Controls;
 using V264Player.Alerts;
 using V264Player.auxiliary;

@@ -68,9 +68,6 @@ namespace StandInServer
                         stream.CardStatus = CardStatus.Unmounted.ToString();
                         SendCardStatus(stream);
                         break;
-                    case DataFileCountReqVB20MsgV2 count:
-                        Send(new DataFileCountResVB20MsgV2(stream.Name, count.DataFileType, Files(stream, count.DataFileType).Count()));
-                        break;
                     case DataFileFullListingReqVB20MsgV2 listing:
                         Send(new DataFileFullListingResVB20MsgV2(stream.Name, listing.DataFileType,
                             Files(stream, listing.DataFileType).Select(ListingLine).ToArray()));

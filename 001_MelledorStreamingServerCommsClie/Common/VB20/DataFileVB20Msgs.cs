@@ -29,14 +29,6 @@ namespace Melledor.StreamingServer.Comms.Common.VB20
         }
     }
 
-    /// <summary>Client --&gt; encoder: how many files of this kind match the filter (null for all).</summary>
-    public class DataFileCountReqVB20MsgV2 : DataFileTextVB20Msg
-    {
-        public string Filter => Text;
-        public DataFileCountReqVB20MsgV2(string streamName, DataFileType dataFileType, string filter) : base(VB20Type.DataFileCountRequest, 2, streamName, dataFileType, filter) { }
-        public DataFileCountReqVB20MsgV2(BinaryReader rdr) : base(rdr) { }
-    }
-
     /// <summary>Client --&gt; encoder: list the files of this kind that match the filter (null for all).</summary>
     public class DataFileFullListingReqVB20MsgV2 : DataFileTextVB20Msg
     {

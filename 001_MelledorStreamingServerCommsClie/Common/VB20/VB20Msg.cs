@@ -63,7 +63,6 @@ namespace Melledor.StreamingServer.Comms.Common.VB20
                 { (VB20Type.IPAddressResponse, 2), r => new IPAddressVB20MsgV2(r) },
                 { (VB20Type.ChannelStatusResponse, 2), r => new ChannelStatusVB20MsgV2(r) },
                 { (VB20Type.PlaybackFileResponse, 2), r => new PlaybackFileVB20MsgV2(r) },
-                { (VB20Type.DataFileCountRequest, 2), r => new DataFileCountReqVB20MsgV2(r) },
                 { (VB20Type.DataFileCountResponse, 2), r => new DataFileCountResVB20MsgV2(r) },
                 { (VB20Type.DataFileFullListingRequest, 2), r => new DataFileFullListingReqVB20MsgV2(r) },
                 { (VB20Type.DataFileFullListingResponse, 2), r => new DataFileFullListingResVB20MsgV2(r) },
