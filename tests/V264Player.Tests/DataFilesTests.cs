@@ -86,6 +86,18 @@ namespace V264Player.Tests
                 PlayerSession.WaitFor(() => PlayerSession.Field<FormFileOperations>(main, "_formFileOperations") == null);
                 var sample = session.Server.SampleNals.SelectMany(n => n).ToArray();
                 Assert.Equal(Enumerable.Range(0, 10000).Select(i => sample[i % sample.Length]).ToArray(), downloaded);
+
+                // Only the software encoder offers JPG and GPS lists.
+                Assert.Equal(new object[] { "Video" }, fileType.Items.Cast<object>());
+                tree.SelectedNode = tree.Nodes.Cast<TreeNode>().First(n => n.Text == "Van");
+                PlayerSession.WaitFor(() => fileType.Items.Count == 3);
+                foreach (var list in new[] { new { Index = 1, Grid = "dataGridViewJpgFiles", Rows = 2 }, new { Index = 2, Grid = "dataGridViewGPSFiles", Rows = 1 } })
+                {
+                    fileType.SelectedIndex = list.Index;
+                    using (Answer<FormDateTimeRangeSelector>(f => PlayerSession.Field<MonthCalendar>(f, "monthCalendar").SetDate(new DateTime(2026, 12, 12))))
+                        PlayerSession.Call(main, "toolStripButtonDataFileVideoList_Click", null, null);
+                    PlayerSession.WaitFor(() => PlayerSession.Field<DataGridView>(main, list.Grid).Rows.Count == list.Rows);
+                }
             });
         }
         private static DataFileListEntry Entry(string name, int size = 0)

@@ -14,7 +14,7 @@ namespace V264Player.Tests
         private static void OnMainThread(PlayerSession session, Action<FormMain, StreamTreeNode, StandInServer.StreamConfig> steps)
         {
             var tree = PlayerSession.Field<TreeView>(session.Main, "treeViewStreams");
-            PlayerSession.WaitFor(() => tree.Nodes.Count == 3);
+            PlayerSession.WaitFor(() => tree.Nodes.Count == 4);
             var gate = tree.Nodes.OfType<StreamTreeNode>().First(n => n.Text == "Gate");
             tree.SelectedNode = gate;
             PlayerSession.WaitFor(() => gate.Online && gate.ChannelStatusList.Count == 2 && gate.AlarmOutputStatus2 != AlarmOutputStatus.NotApplicable);

@@ -19,7 +19,7 @@ namespace V264Player.Tests
             PlayerSession.Run(session =>
             {
                 var tree = PlayerSession.Field<TreeView>(session.Main, "treeViewStreams");
-                PlayerSession.WaitFor(() => tree.Nodes.Count == 3);
+                PlayerSession.WaitFor(() => tree.Nodes.Count == 4);
                 tree.SelectedNode = tree.Nodes.Cast<TreeNode>().First(n => n.Text == "Gate");
                 PlayerSession.Call(session.Main, "btnShowHideEventsList_Click", null, null);
                 PlayerSession.Call(session.Main, "liveAlarmEventsOnToolStripMenuItem_Click", null, null);

@@ -17,20 +17,20 @@ namespace V264Player.Tests
             {
                 var main = session.Main;
                 var tree = PlayerSession.Field<TreeView>(main, "treeViewStreams");
-                PlayerSession.WaitFor(() => tree.Nodes.Count == 3);
-                Assert.Equal("Gate,Yard,Depot", Names(tree));
+                PlayerSession.WaitFor(() => tree.Nodes.Count == 4);
+                Assert.Equal("Gate,Van,Yard,Depot", Names(tree));
                 On(main, "panelTreeSortName_MouseUp", null, null);
-                Assert.Equal("Depot,Gate,Yard", Names(tree));
+                Assert.Equal("Depot,Gate,Van,Yard", Names(tree));
                 On(main, "panelTreeSortName_MouseUp", null, null);
-                Assert.Equal("Yard,Gate,Depot", Names(tree));
+                Assert.Equal("Yard,Van,Gate,Depot", Names(tree));
                 On(main, "panelTreeSortStatus_MouseUp", null, null);
                 On(main, "panelTreeSortStatus_MouseUp", null, null);
-                Assert.Equal("Depot,Gate,Yard", Names(tree));
+                Assert.Equal("Depot,Gate,Van,Yard", Names(tree));
                 var find = PlayerSession.Field<TextBox>(main, "txbQuickFindEncoder");
                 main.Invoke((Action)(() => find.Text = "AR"));
                 Assert.Equal("Yard", Names(tree));
                 main.Invoke((Action)(() => find.Text = ""));
-                Assert.Equal("Depot,Gate,Yard", Names(tree));
+                Assert.Equal("Depot,Gate,Van,Yard", Names(tree));
 
                 var gate = Node(tree, "Gate");
                 On(main, "treeViewStreams_NodeMouseDoubleClick", tree, new TreeNodeMouseClickEventArgs(gate, MouseButtons.Left, 2, 0, 0));
@@ -58,7 +58,7 @@ namespace V264Player.Tests
             {
                 var main = session.Main;
                 var tree = PlayerSession.Field<TreeView>(main, "treeViewStreams");
-                PlayerSession.WaitFor(() => tree.Nodes.Count == 3);
+                PlayerSession.WaitFor(() => tree.Nodes.Count == 4);
                 On(main, "singleToolStripMenuItem1_Click", null, null);
                 On(main, "treeViewStreams_NodeMouseDoubleClick", tree, new TreeNodeMouseClickEventArgs(Node(tree, "Gate"), MouseButtons.Left, 2, 0, 0));
                 On(main, "addScreenToolStripMenuItem_Click", null, null);

@@ -12,8 +12,8 @@ namespace V264Player.Tests
             PlayerSession.Run(session =>
             {
                 TreeView tree = PlayerSession.Field<TreeView>(session.Main, "treeViewStreams");
-                PlayerSession.WaitFor(() => tree.Nodes.Count == 3);
-                Assert.Equal(new[] { "Depot", "Gate", "Yard" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(t => t));
+                PlayerSession.WaitFor(() => tree.Nodes.Count == 4);
+                Assert.Equal(new[] { "Depot", "Gate", "Van", "Yard" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(t => t));
 
                 FormMain main = session.Main;
                 PlayerSession.Call(main, "logoutToolStripMenuItem_Click", null, null);
@@ -29,7 +29,7 @@ namespace V264Player.Tests
             PlayerSession.Run(session =>
             {
                 TreeView tree = PlayerSession.Field<TreeView>(session.Main, "treeViewStreams");
-                PlayerSession.WaitFor(() => tree.Nodes.Count == 3);
+                PlayerSession.WaitFor(() => tree.Nodes.Count == 4);
                 int port = session.Server.Port;
                 session.Server.Stop();
                 PlayerSession.WaitFor(() => tree.Nodes.Count == 0 && PlayerSession.Field<Label>(session.Main, "labelUnavailable").Visible);
@@ -38,7 +38,7 @@ namespace V264Player.Tests
                 restarted.Start();
                 try
                 {
-                    PlayerSession.WaitFor(() => tree.Nodes.Count == 3, 15000);
+                    PlayerSession.WaitFor(() => tree.Nodes.Count == 4, 15000);
                     Assert.True(session.Main.Visible);
                 }
                 finally

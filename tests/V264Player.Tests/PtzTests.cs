@@ -167,7 +167,7 @@ namespace V264Player.Tests
             Run(session =>
             {
                 var tree = PlayerSession.Field<TreeView>(session.Main, "treeViewStreams");
-                PlayerSession.WaitFor(() => tree.Nodes.Count == 3);
+                PlayerSession.WaitFor(() => tree.Nodes.Count == 4);
                 tree.SelectedNode = tree.Nodes.Cast<TreeNode>().First(n => n.Text == "Gate");
                 string before = null, after = null;
                 OnDialog(f => f is FormPTZConfig, f =>
@@ -211,7 +211,7 @@ namespace V264Player.Tests
         internal static MultiVideoPanel OpenStream(PlayerSession session, string name)
         {
             var tree = PlayerSession.Field<TreeView>(session.Main, "treeViewStreams");
-            PlayerSession.WaitFor(() => tree.Nodes.Count == 3);
+            PlayerSession.WaitFor(() => tree.Nodes.Count == 4);
             var node = tree.Nodes.Cast<TreeNode>().First(n => n.Text == name);
             tree.SelectedNode = node;
             PlayerSession.Call(session.Main, "treeViewStreams_NodeMouseDoubleClick", tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0));

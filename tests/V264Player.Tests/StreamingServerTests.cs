@@ -51,8 +51,8 @@ namespace V264Player.Tests
                     streams = msg as AvailableStreamsMsg ?? streams;
                     config = msg as ConfigUpdateMsg ?? config;
                 }
-                Assert.Equal(new[] { "Gate", "Yard", "Depot" }, streams.Streams.ConvertAll(s => s.Name));
-                Assert.False(streams.Streams[2].Online);
+                Assert.Equal(new[] { "Gate", "Yard", "Van", "Depot" }, streams.Streams.ConvertAll(s => s.Name));
+                Assert.False(streams.Streams[3].Online);
                 Assert.Contains("source=\"Gate\" online=\"1\"", config.Xml);
             }
             finally
