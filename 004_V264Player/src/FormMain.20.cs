@@ -114,6 +114,8 @@ namespace V264Player
                 case nameof(StreamTreeNode.Online):
                 case nameof(StreamTreeNode.EncoderType):
                 case nameof(StreamTreeNode.CardStatus):
+                case nameof(StreamTreeNode.JpgDataPresent):
+                case nameof(StreamTreeNode.Version):
                     StreamTreeNodeUpdateUI(streamTreeNode);
                     break;
                 default:
