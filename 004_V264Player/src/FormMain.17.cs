@@ -209,7 +209,7 @@ internal partial class FormMain
         }
 
         // For events not tied to a camera, the first channel whose status is not
-        // RecordingUnavailable is used. If every channel is unavailable, the channel stays 1.
+        // NotApplicable is used. If every channel is unavailable, the channel stays 1.
         if (!isRelativeEvent && node.ChannelStatusList != null)
         {
             // Search for the first available stream on this encoder to play back - choose that
@@ -523,7 +523,7 @@ internal partial class FormMain
         {
             if (camera.Id == cameraNumOut)
             {
-                // Only a camera whose status is not RecordingUnavailable can be played or
+                // Only a camera whose status is not NotApplicable can be played or
                 // downloaded. An unknown camera id returns false.
                 return !camera.ChannelRecordingStatus.Equals(VB20.ChannelRecordingStatus.NotApplicable);
             }

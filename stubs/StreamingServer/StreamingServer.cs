@@ -1,3 +1,4 @@
+// Part of the stand-in for the streaming server (it commands encoders, so it is not rebuilt): see README.
 using System;
 using System.Collections.Generic;
 using System.IO;

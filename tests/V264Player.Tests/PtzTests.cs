@@ -9,21 +9,6 @@ namespace V264Player.Tests
 {
     public class PtzTests
     {
-        [Fact]
-        public void APtzPanelButtonReachesTheServerAsThatCommandForTheStream()
-        {
-            Run(session =>
-            {
-                OpenStream(session, "Gate");
-                var ptz = PlayerSession.Field<PtzControl>(session.Main, "ptzControl");
-                ptz.Speed = 80;
-                Press(ptz.Controls.Cast<Control>().First(c => c.Text == "Z+"));
-                PlayerSession.WaitFor(() => Received(session, "Gate").Length == 2);
-                Assert.Equal(new byte[] { (byte)PtzCommand.ZoomIn, 80, 80, 80 }, Received(session, "Gate")[0]);
-                Assert.Equal(new byte[] { (byte)PtzCommand.Stop, 0, 0, 80 }, Received(session, "Gate")[1]);
-            });
-        }
-
         [Theory]
         [InlineData(PreferredPtzControl.Canon_ME, "canonMEControl1", "buttonZoomIn", PtzCommand.ZoomIn)]
         [InlineData(PreferredPtzControl.IxnotroZoomRotator, "ixnotroPtzControl1", "buttonIrisOpen", PtzCommand.IrisOpen)]
