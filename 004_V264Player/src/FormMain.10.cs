@@ -298,10 +298,10 @@ namespace V264Player
     {
       bool isJpgDataFileTransfer_ReadyForNewTransfer = false;
       // JPEG files are enabled only when the node is online, the user has file access, the encoder
-      // is IP or Analog, the card is operational, JPEG data is present and no file operation form
-      // is open.
+      // is JPGOverlay or SoftwareH264 (as the file-type box offers them), the card is operational,
+      // JPEG data is present and no file operation form is open.
       if (streamTreeNode != null && streamTreeNode.Online && this._permissions.FileAccess 
-        && (streamTreeNode.EncoderType == EncoderType.IP || streamTreeNode.EncoderType == EncoderType.Analog)
+        && (streamTreeNode.EncoderType == EncoderType.JPGOverlay || streamTreeNode.EncoderType == EncoderType.SoftwareH264)
         && streamTreeNode.CardStatus == CardStatus.Operational && streamTreeNode.JpgDataPresent && this._formFileOperations == null)
       {
         this.dataGridViewJpgFiles.Enabled = true;
@@ -350,7 +350,9 @@ namespace V264Player
           bool hasPlaybackBackwardsSupport = streamTreeNode.EncoderType == EncoderType.IP && streamTreeNode.Version >= new Version(3, 7, 12);
 
           toolStripButtonDataFileVideoList.Enabled = true;
-          toolStripButtonDataFileVideoGet.Enabled = this.dataGridViewVideoFiles.SelectedRows.Count > 0;
+          // Get follows the selection in the list of the file type shown.
+          string shownFileType = toolStripComboBoxSelectFileType.SelectedItem as string;
+          toolStripButtonDataFileVideoGet.Enabled = (shownFileType == "JPG" ? this.dataGridViewJpgFiles : shownFileType == "GPS" ? this.dataGridViewGPSFiles : this.dataGridViewVideoFiles).SelectedRows.Count > 0;
           toolStripButtonDataFileVideoFilter.Enabled = this.dataGridViewVideoFiles.Rows.Count > 0;
           this.toolStripButtonDataFileVideoDelete.Enabled = (this._permissions != null) && this._permissions.FileDelete;
           this.toolStripButtonDataFileVideoDeviceDelete.Enabled = (this._permissions != null) && this._permissions.FileDelete;

@@ -288,6 +288,7 @@ internal partial class FormMain
         toolStripButtonDataFileVideoGet.Visible = true;
         toolStripButtonDataFileVideoDelete.Visible = true;
         toolStripButtonDataFileVideoDeviceDelete.Visible = true;
+        StreamTreeNodeUpdateUI_DataFileTabVideo_Internal(treeViewStreams.SelectedNode as StreamTreeNode);
 
     }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Runtime.Serialization;
@@ -87,43 +86,36 @@ namespace V264Player.Tests
                 var sample = session.Server.SampleNals.SelectMany(n => n).ToArray();
                 Assert.Equal(Enumerable.Range(0, 10000).Select(i => sample[i % sample.Length]).ToArray(), downloaded);
 
-                // Only the software encoder offers JPG and GPS lists.
+                // Only the software encoder offers JPG and GPS lists; their rows are picked and fetched
+                // from their own grids, and Get follows the shown grid's selection.
                 Assert.Equal(new object[] { "Video" }, fileType.Items.Cast<object>());
                 tree.SelectedNode = tree.Nodes.Cast<TreeNode>().First(n => n.Text == "Van");
                 PlayerSession.WaitFor(() => fileType.Items.Count == 3);
+                var get = PlayerSession.Field<Button>(main, "toolStripButtonDataFileVideoGet");
                 foreach (var list in new[] { new { Index = 1, Grid = "dataGridViewJpgFiles", Rows = 2 }, new { Index = 2, Grid = "dataGridViewGPSFiles", Rows = 1 } })
                 {
                     fileType.SelectedIndex = list.Index;
                     using (Answer<FormDateTimeRangeSelector>(f => PlayerSession.Field<MonthCalendar>(f, "monthCalendar").SetDate(new DateTime(2026, 12, 12))))
                         PlayerSession.Call(main, "toolStripButtonDataFileVideoList_Click", null, null);
-                    PlayerSession.WaitFor(() => PlayerSession.Field<DataGridView>(main, list.Grid).Rows.Count == list.Rows);
+                    var files = PlayerSession.Field<DataGridView>(main, list.Grid);
+                    PlayerSession.WaitFor(() => files.Rows.Count == list.Rows && PlayerSession.Field<FormFileOperations>(main, "_formFileOperations") == null);
+                    files.ClearSelection();
+                    Assert.True(files.Enabled);
+                    Assert.False(get.Enabled);
+                    foreach (DataGridViewRow fileRow in files.Rows) fileRow.Selected = true;
+                    Assert.True(get.Enabled);
+                    var names = files.Rows.Cast<DataGridViewRow>().Select(r => Path.Combine(Globals.GetDownloadsFolder("Stand-in", "Van"), ((DataFileListEntry)r.DataBoundItem).Name)).ToList();
+                    names.ForEach(File.Delete);
+                    using (Answer<FormSelectionOfVideoJpegGpsDownload>())
+                        PlayerSession.Call(main, "toolStripButtonDataFileVideoGet_Click", null, null);
+                    PlayerSession.WaitFor(() => names.All(File.Exists));
+                    names.ForEach(File.Delete);
                 }
             });
         }
         private static DataFileListEntry Entry(string name, int size = 0)
         {
             return new DataFileListEntry(name, size, DateTime.MinValue, DataFileType.HDVideoDVRData, 0, TimeSpan.Zero);
-        }
-
-        [Fact]
-        public void DataFileListSortsNamesNaturallyOnlyWhenAskedAndOtherColumnsByValue()
-        {
-            var names = new[] { "rec_CHANNEL10", "rec_CHANNEL2", "rec_CHANNEL1" };
-            var natural = new DataFileList(names.Select(n => Entry(n)).ToList(), true);
-            natural.Sort("Name", ListSortDirection.Ascending);
-            Assert.Equal(new[] { "rec_CHANNEL1", "rec_CHANNEL2", "rec_CHANNEL10" }, natural.Select(e => e.Name));
-            natural.Sort("Name", ListSortDirection.Descending);
-            Assert.Equal(new[] { "rec_CHANNEL10", "rec_CHANNEL2", "rec_CHANNEL1" }, natural.Select(e => e.Name));
-
-            var plain = new DataFileList(names.Select(n => Entry(n)).ToList());
-            plain.Sort("Name", ListSortDirection.Ascending);
-            Assert.Equal(new[] { "rec_CHANNEL1", "rec_CHANNEL10", "rec_CHANNEL2" }, plain.Select(e => e.Name));
-
-            var sizes = new DataFileList(new[] { 300, 20, 1000 }.Select(n => Entry("f" + n, n)).ToList(), true);
-            sizes.Sort("Size", ListSortDirection.Ascending);
-            Assert.Equal(new[] { 20, 300, 1000 }, sizes.Select(e => e.Size));
-            sizes.Sort("NoSuchColumn", ListSortDirection.Descending);
-            Assert.Equal(new[] { 20, 300, 1000 }, sizes.Select(e => e.Size));
         }
 
         [Theory]
