@@ -218,7 +218,7 @@ namespace StandInServer
                 // Capabilities: with PTZ, the stream's flags and preferred panel; no auxiliaries.
                 int flags = stream.Ptz ? stream.PtzFlags : 0;
                 SendCameraCommand(stream, 20, BitConverter.GetBytes(IPAddress.HostToNetworkOrder(flags)).Concat(new byte[] { stream.PtzPanel, 0 }).ToArray());
-                SendPresets(stream);
+                if (stream.Presets != null) SendPresets(stream);
                 SendCameraCommand(stream, 22, (byte)(stream.PtzLockHolder == this ? 1 : 0));
                 SendInputs(stream);
                 SendCycleOptions(stream);

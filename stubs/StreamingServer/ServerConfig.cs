@@ -73,7 +73,8 @@ namespace StandInServer
         public string PublicKeyFile { get; set; }
         /// <summary>Live alarm events on or off, as the player last set them.</summary>
         public bool AlarmEvents { get; set; } = true;
-        public List<string> Presets { get; set; } = new List<string>();
+        /// <summary>The preset names; none in server.json (null): no preset list is sent, as by an encoder with numbered presets only.</summary>
+        public List<string> Presets { get; set; }
         public int SelectedInput { get; set; } = 1;
         /// <summary>Whether the encoder cycles its inputs, and the seconds on each.</summary>
         public bool CycleInputs { get; set; }

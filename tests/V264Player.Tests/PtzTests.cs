@@ -140,6 +140,14 @@ namespace V264Player.Tests
                 PlayerSession.Call(main, "buttonStartTour_Click", null, EventArgs.Empty);
                 PlayerSession.WaitFor(() => Received(session, "Gate").Length == 3);
                 Assert.Equal(new[] { "18 2 0", "19 4 0", "20 2 0" }, Received(session, "Gate").Select(c => string.Join(" ", c.Take(3))));
+
+                // Van, a PTZ stream without a preset list, shows the numbered presets and tours.
+                PlayerSession.Call(main, "x2x2GridToolStripMenuItem_Click", null, EventArgs.Empty);
+                OpenStream(session, "Van");
+                PlayerSession.WaitFor(() => PlayerSession.Field<Panel>(main, "panelOldPresetsAndTours").Visible);
+                PlayerSession.Field<Button>(main, "buttonGotoPreset").PerformClick();
+                PlayerSession.WaitFor(() => Received(session, "Van").Length == 1);
+                Assert.Equal("18 4 0", string.Join(" ", Received(session, "Van")[0].Take(3)));
             });
         }
 
