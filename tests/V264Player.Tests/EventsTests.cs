@@ -21,7 +21,7 @@ namespace V264Player.Tests
                 var tree = PlayerSession.Field<TreeView>(session.Main, "treeViewStreams");
                 PlayerSession.WaitFor(() => tree.Nodes.Count == 4);
                 tree.SelectedNode = tree.Nodes.Cast<TreeNode>().First(n => n.Text == "Gate");
-                PlayerSession.Call(session.Main, "btnShowHideEventsList_Click", null, null);
+                PlayerSession.Field<Button>(session.Main, "btnShowHideEventsList").PerformClick();
                 PlayerSession.Call(session.Main, "liveAlarmEventsOnToolStripMenuItem_Click", null, null);
 
                 // The stand-in reports Gate's two configured events as just happened; the list shows the newest first.
@@ -42,6 +42,19 @@ namespace V264Player.Tests
                     Assert.All(swatches, s => Assert.Equal(s.DefaultSwatchColour.ToArgb(), bitmap.GetPixel(s.X, s.Y).ToArgb()));
                     Assert.True(swatches.Max(s => s.X) - swatches.Min(s => s.X) > target.Width / 2);
                 }
+
+                // The list as its button shows it holds a whole row: a bookmark's live row (5 s back, inside
+                // the view the list is filtered to) is listed, a middle row is selected and cleared, and
+                // the grid keeps the table's rows.
+                var table = PlayerSession.Field<DataTable>(session.Main, "_alarmLiveEvents");
+                session.Main.SendMessage(new AddBookmarkVB20MsgV1("Gate", 5, "1", "Gate bookmark", 0));
+                PlayerSession.WaitFor(() => table.Rows.Count == 3);
+                Assert.Equal(3, grid.Rows.Count);
+                Assert.NotEqual(0, grid.DisplayedRowCount(false));
+                grid.CurrentCell = grid.Rows[1].Cells[0];
+                PlayerSession.Field<ToolStripMenuItem>(session.Main, "contextEventsDeleteSelectedEvent").PerformClick();
+                Assert.Equal(2, table.Rows.Count);
+                Assert.Equal(2, grid.Rows.Count);
 
                 PlayerSession.Call(session.Main, "liveAlarmEventsOffToolStripMenuItem_Click", null, null);
                 PlayerSession.WaitFor(() => !session.Server.Config.FindStream("Gate").AlarmEvents);
