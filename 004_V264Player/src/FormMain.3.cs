@@ -670,6 +670,9 @@ namespace V264Player
             _alarmLiveEvents.Columns.Add(new DataColumn("Tag", typeof(object)));
 
             bindingSourceLiveEvents.DataSource = new DataView(_alarmLiveEvents);
+            // Detached first: Mono binds the columns only when the grid is given a new source, and the
+            // designer gave it this one before it held a list.
+            dataGridViewLiveEvents.DataSource = null;
             dataGridViewLiveEvents.DataSource = bindingSourceLiveEvents;
             controlEventsTimeline.SetBindingSource(bindingSourceLiveEvents, false, true);
 

@@ -27,7 +27,7 @@ namespace V264Player.Tests
                 // The stand-in reports Gate's two configured events as just happened; the list shows the newest first.
                 var grid = PlayerSession.Field<DataGridView>(session.Main, "dataGridViewLiveEvents");
                 PlayerSession.WaitFor(() => grid.Rows.Count == 2);
-                Assert.Equal(new[] { "Alarm input 1 on", "Motion at the gate" }, grid.Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem)["Information"]));
+                Assert.Equal(new[] { "Alarm input 1 on", "Motion at the gate" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Information"].FormattedValue));
 
                 // Drawn on the timeline: a swatch of the event's colour on the line for each.
                 var timeline = PlayerSession.Field<ControlEventsTimeline>(session.Main, "controlEventsTimeline");
