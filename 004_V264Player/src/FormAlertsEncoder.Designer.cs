@@ -21,7 +21,6 @@ namespace V264Player
             this.colSourceFilter = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colInfoFilter = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colDataFilter = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.colMediaPath = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.btnSave = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewAlerts)).BeginInit();
@@ -32,7 +31,7 @@ namespace V264Player
             this.dataGridViewAlerts.AllowUserToAddRows = false;
             this.dataGridViewAlerts.AllowUserToDeleteRows = false;
             this.dataGridViewAlerts.AutoGenerateColumns = false;
-            this.dataGridViewAlerts.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.colEventType, this.colEnabled, this.colSourceFilter, this.colInfoFilter, this.colDataFilter, this.colMediaPath });
+            this.dataGridViewAlerts.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.colEventType, this.colEnabled, this.colSourceFilter, this.colInfoFilter, this.colDataFilter });
             this.dataGridViewAlerts.Location = new System.Drawing.Point(12, 12);
             this.dataGridViewAlerts.Name = "dataGridViewAlerts";
             this.dataGridViewAlerts.RowHeadersVisible = false;
@@ -56,10 +55,6 @@ namespace V264Player
             this.colDataFilter.DataPropertyName = "DataFilter";
             this.colDataFilter.HeaderText = "Data filter";
             this.colDataFilter.Name = "colDataFilter";
-            this.colMediaPath.DataPropertyName = "MediaPath";
-            this.colMediaPath.HeaderText = "Sound file";
-            this.colMediaPath.Name = "colMediaPath";
-            this.colMediaPath.Width = 135;
             // 
             // btnSave
             // 
@@ -107,7 +102,6 @@ namespace V264Player
         private System.Windows.Forms.DataGridViewTextBoxColumn colSourceFilter;
         private System.Windows.Forms.DataGridViewTextBoxColumn colInfoFilter;
         private System.Windows.Forms.DataGridViewTextBoxColumn colDataFilter;
-        private System.Windows.Forms.DataGridViewTextBoxColumn colMediaPath;
         private System.Windows.Forms.Button btnSave;
         private System.Windows.Forms.Button btnCancel;
     }

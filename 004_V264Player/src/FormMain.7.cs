@@ -548,7 +548,10 @@ namespace V264Player
                                     // location is replaced only on a successful parse, so the last
                                     // good fix stays otherwise.
                                     if (ParseGPSStatus(gpsStatusResponse.Status, out lat, out lon, out time))
+                                    {
                                         gpsStatusNode.GpsLocation = new GpsLocation(lat, lon, time);
+                                        UpdateMapGpsPositions(gpsStatusNode.Text, gpsStatusNode.GpsLocation);
+                                    }
                                 }
                             }
                         }

@@ -178,8 +178,18 @@ namespace V264Player.Tests
                 PlayerSession.WaitFor(() => stream.DefaultConfigFiles["Record"] == "changed", 3000);
 
                 gate.SoftwareVersion = null;
-                using (Answer(DialogResult.Yes)) Click(main, "remoteReset");
+                Click(main, "map");
+                var map = PlayerSession.Field<System.Collections.Generic.Dictionary<Guid, FormMapMulti>>(main, "_formMaps").Values.Single();
+                decimal lat = gate.GpsLocation.Lat;
+                stream.Gps.Lat += 0.01m;
+                using (OnDialog<Form>(f => { if (f is FormMapMulti) return false; f.DialogResult = DialogResult.Yes; return true; })) Click(main, "remoteReset");
                 PlayerSession.WaitFor(() => Label(main, "labelSoftwareVersion") == stream.SoftwareVersion, 3000);
+                // The open map takes the new fix the reset's GPS status brings to the node.
+                PlayerSession.WaitFor(() => gate.GpsLocation.Lat != lat, 3000);
+                var pin = PlayerSession.Field<System.Collections.Generic.Dictionary<string, GPSLocation>>(map, "_locations")["Gate"];
+                Assert.Equal(gate.GpsLocation.Lat, pin.Lat);
+                Assert.Equal(gate.GpsLocation.DateTime.Ticks, pin.UTC.Ticks);
+                map.Close();
                 using (Answer(DialogResult.Yes)) Click(main, "ejectCard");
                 PlayerSession.WaitFor(() => gate.CardStatus == CardStatus.Unmounted, 3000);
 
