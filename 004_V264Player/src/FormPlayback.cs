@@ -683,9 +683,11 @@ namespace V264Player
                         buttonSpeedDown.Enabled = false;
                         buttonSpeedUp.Enabled = false;
                         trackBarMedia.Enabled = false;
-                        // Stop moves the player from Ended to Stopped. The Stopped event then runs
-                        // this method again, and the Stopped case resets the time display to zero.
-                        videoView1.MediaPlayer.Stop();
+                        // Stop moves the player from Ended to Stopped, off the UI thread: libvlc
+                        // raises Stopped inside Stop, so the event queues this method to the UI
+                        // thread, where the Stopped case resets the time display to zero.
+                        MediaPlayer player = videoView1.MediaPlayer;
+                        System.Threading.ThreadPool.QueueUserWorkItem(_ => player.Stop());
                         done = true;
                         break;
                 }

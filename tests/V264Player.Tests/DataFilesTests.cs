@@ -7,6 +7,8 @@ using System.Runtime.Serialization;
 using Melledor.StreamingServer.Comms.Common;
 using Melledor.StreamingServer.Comms.Common.VB20;
 using System.Windows.Forms;
+using LibVLCSharp.Shared;
+using LibVLCSharp.WinForms;
 using Xunit;
 
 namespace V264Player.Tests
@@ -100,6 +102,39 @@ namespace V264Player.Tests
                 }
             });
         }
+
+        [Fact]
+        public void ARecordingPlayedToItsEndShowsStoppedAndPlaysAgain()
+        {
+            // The stand-in server's video sample: four frames, so it ends at once.
+            string file = Path.Combine(Path.GetDirectoryName(PlayerSession.ServerConfig), "sample.264");
+            Exception failure = null;
+            // The window has a thread of its own, so a player that stops responding fails the test.
+            var thread = new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    // Opened as the program opens a downloaded video.
+                    var playback = new FormPlayback(file);
+                    playback.Show();
+                    var play = PlayerSession.Field<Button>(playback, "buttonPlayPause");
+                    var view = PlayerSession.Field<VideoView>(playback, "videoView1");
+                    Func<bool> stopped = () => view.MediaPlayer?.State == VLCState.Stopped && play.Enabled && PlayerSession.Field<Label>(playback, "labelStart").Text == "00:00:00";
+                    PlayerSession.WaitFor(stopped);
+                    int plays = 0;
+                    view.MediaPlayer.Playing += (sender, e) => plays++;
+                    play.PerformClick();
+                    PlayerSession.WaitFor(() => plays == 1 && stopped());
+                    playback.Close();
+                }
+                catch (Exception ex) { failure = ex; }
+            }) { IsBackground = true };
+            thread.SetApartmentState(System.Threading.ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(30000), "The playback window stopped responding.");
+            if (failure != null) throw failure;
+        }
+
         private static DataFileListEntry Entry(string name, int size = 0)
         {
             return new DataFileListEntry(name, size, DateTime.MinValue, DataFileType.HDVideoDVRData, 0, TimeSpan.Zero);
