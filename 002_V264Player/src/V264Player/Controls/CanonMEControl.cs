@@ -488,6 +488,7 @@ namespace V264Player.Controls
         private void StopTrackbarTimer()
         {
             _trackbar = null;
+            _trackbarValueTime = null;
             timerTrackbar.Enabled = false;
         }
 
@@ -503,7 +504,7 @@ namespace V264Player.Controls
             // The throttle and the release check both compare against this value and time. Without
             // them the same value would be sent again.
             _trackbarValue = trackBar.Value;
-            _trackbarValueTime = Environment.TickCount;
+            _trackbarValueTime = (timerTrackbar.Enabled ? Environment.TickCount : (int?)null);
         }
 
         protected void OnPtzEvent(PtzCommand command)
