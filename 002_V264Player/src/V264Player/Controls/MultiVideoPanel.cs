@@ -726,7 +726,10 @@ namespace V264Player.Controls
                     }
                 }
             }
-            SelectedURL = selectedPlayerControl?.URL;
+            if (selectedPlayerControl != null && selectedPlayerControl.Selected)
+            {
+                SelectedURL = selectedPlayerControl.URL;
+            }
             // The sender here is the URL string, not the panel.
             UrlChanged?.Invoke(selectedPlayerControl?.URL, e);
         }
