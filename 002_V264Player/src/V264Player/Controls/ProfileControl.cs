@@ -221,6 +221,7 @@ namespace V264Player.Controls
         {
             if (profileOptions == null)
             {
+                _currentProfileOptions = null;
                 checkBoxDecrease.Checked = false;
                 checkBoxChange.Checked = false;
                 comboBoxProfiles.DataSource = null;
