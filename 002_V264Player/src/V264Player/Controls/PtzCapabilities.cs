@@ -69,7 +69,10 @@ namespace V264Player.Controls
 
         public override int GetHashCode()
         {
-            return this.CapabilityFlags.GetHashCode() ^ Auxiliaries.GetHashCode() ^ PreferredControl.GetHashCode();
+            int hash = this.CapabilityFlags.GetHashCode() ^ PreferredControl.GetHashCode();
+            foreach (var aux in Auxiliaries)
+                hash = unchecked(hash * 31 + EqualityComparer<Auxiliary>.Default.GetHashCode(aux));
+            return hash;
         }
 
         /// <summary>
