@@ -112,10 +112,11 @@ namespace V264Player.Alerts
                 bool hackForUpgradingNeeded;
                 // Every process uses the same machine-wide mutex name, so loads, saves and merges
                 // of the alerts file never overlap. The out flag only reports whether this call
-                // created the mutex. It is then reused as the upgrade flag, so a fresh mutex alone
-                // triggers the upgrade and the re-save.
+                // created the mutex. It is reset before being reused as the upgrade flag, so a fresh
+                // mutex alone does not trigger the upgrade and the re-save.
                 using (Mutex mut = new Mutex(false, string.Format("Global\\Alerts{0}", Globals.AssemblyGuid), out hackForUpgradingNeeded))
                 {
+                    hackForUpgradingNeeded = false;
                     if (mut.WaitOne())
                     {
                         try
@@ -504,6 +505,7 @@ namespace V264Player.Alerts
                         }
                         catch (Exception)
                         {
+                            return false;
                         }
                         finally
                         {
