@@ -1653,13 +1653,16 @@ namespace V264Player
             _viewStartTime = _viewStartTime.AddMilliseconds(distanceToMove);
             if (_viewStartTime < _dataStartTime)
             {
-                currentZoomMS -= (_dataStartTime - _viewStartTime).TotalMilliseconds;
                 _viewStartTime = _dataStartTime;
             }
             _viewEndTime = _viewStartTime.AddMilliseconds(currentZoomMS);
             if (_viewEndTime > _dataEndTime)
             {
-                currentZoomMS -= (_viewEndTime - _dataEndTime).TotalMilliseconds;
+                _viewStartTime = _viewStartTime.AddMilliseconds(-(_viewEndTime - _dataEndTime).TotalMilliseconds);
+                if (_viewStartTime < _dataStartTime)
+                {
+                    _viewStartTime = _dataStartTime;
+                }
                 _viewEndTime = _dataEndTime;
             }
             if (_viewStartTime > _viewEndTime)
