@@ -223,13 +223,13 @@ namespace V264Player
                 case WM_SHOWWINDOW:
                     // Show requests are acted on only after Load and outside closing, so the
                     // initial show does not override the state restored in the constructor.
-                    if ((int)m.WParam == SW_SHOWMAXIMIZED && false == this._isInFormLoadOrClose)
+                    if ((int)m.WParam != 0 && this.WindowState == FormWindowState.Maximized && false == this._isInFormLoadOrClose)
                     {
                         SetBoarderStyleOnCurrentStyle(FormWindowState.Maximized);
                         this.WindowState = FormWindowState.Maximized;
                         return;
                     }
-                    else if ((int)m.WParam == SW_SHOWNORMAL && false == this._isInFormLoadOrClose)
+                    else if ((int)m.WParam != 0 && this.WindowState == FormWindowState.Normal && false == this._isInFormLoadOrClose)
                     {
                         SetBoarderStyleOnCurrentStyle(FormWindowState.Normal);
                         this.WindowState = FormWindowState.Normal;
