@@ -206,7 +206,7 @@ namespace V264Player
                 dateTimePicker.Value = dateTimePicker.Value.Date.AddDays(-1);
             }
             
-            this.Hours = (int)(value / 4);
+            this.Hours = (int)(this.trackBarHours.Value / 4);
 
             this.SetTimeText();
         }
@@ -221,7 +221,7 @@ namespace V264Player
             // (4 steps), so it can also wrap the day.
             if (value == this.trackbarMinutes.Maximum)
             {
-                this.trackBarHours.Value = this.trackBarHours.Value + 4;
+                this.trackBarHours.Value = Math.Min(this.trackBarHours.Value + 4, this.trackBarHours.Maximum);
                 trackbarMinutes.Value = 1;
                 this.Minutes = 0;
                 this.Seconds = 15;
@@ -229,15 +229,15 @@ namespace V264Player
             }
             else if (value == this.trackbarMinutes.Minimum)
             {
-                this.trackBarHours.Value = trackBarHours.Value - 4;
+                this.trackBarHours.Value = Math.Max(trackBarHours.Value - 4, this.trackBarHours.Minimum);
                 this.trackbarMinutes.Value = this.trackbarMinutes.Maximum - 1;
                 this.Minutes = 59;
                 this.Seconds = 45;
                 Cursor.Position = this.trackbarMinutes.PointToScreen(new Point(this.trackbarMinutes.Width - 15, 5));
             }
 
-            this.Minutes = (int)(value / 4);
-            this.Seconds = (int)(value % 4) * 15;
+            this.Minutes = (int)(this.trackbarMinutes.Value / 4);
+            this.Seconds = (int)(this.trackbarMinutes.Value % 4) * 15;
 
             this.SetTimeText();
         }
