@@ -533,10 +533,8 @@ namespace V264Player
       if (node != null && node.Online)
       {
         this.SendMessage(new SetVideoRecordingVB20MsgV3(node.Source, status.Id, checkComboBoxItem.CheckState));
-        // The state is read from the node list by the combo's SelectedIndex, so the combo items
-        // must stay in the same order as ChannelStatusList. The RecordControl permission can make
-        // the two differ.
-        if (node.ChannelStatusList[this.cmbSelectedCamera.SelectedIndex].ChannelRecordingStatus == ChannelRecordingStatus.Off && !checkComboBoxItem.CheckState)
+        // The state is read from the channel status kept in the toggled item's tag.
+        if (status.ChannelRecordingStatus == ChannelRecordingStatus.Off && !checkComboBoxItem.CheckState)
         {
           checkComboBoxItem.CheckStateChanging = false;
         }
