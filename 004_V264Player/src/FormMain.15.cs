@@ -340,7 +340,13 @@ namespace V264Player
             #region AUX
 
             //removes all the controls from the container
+            List<Control> oldAuxControls = tableLayoutPanelAux.Controls.Cast<Control>().ToList();
             tableLayoutPanelAux.Controls.Clear();
+            foreach (Control oldAuxControl in oldAuxControls)
+            {
+                toolTipMainForm.SetToolTip(oldAuxControl, null);
+                oldAuxControl.Dispose();
+            }
             // Layout is suspended while every control is added. Controls are placed by absolute
             // Location using the running vertPos and horizPos, and the panel is finally resized to
             // the total height.
