@@ -167,23 +167,15 @@ namespace V264Player
                     }
                     break;
 
-                // WM_SIZE: WParam 3 is SIZE_MAXIMIZED and 1 is SIZE_MINIMIZED. Both are ignored
-                // while the form is loading or closing.
-                case 0x0018:
+                // WM_SIZE: WParam 2 is SIZE_MAXIMIZED. It is ignored while the form is loading or
+                // closing.
+                case 0x0005:
                     //Aero Snap
-                    if ((int)m.WParam == 3 && !_isInFormLoadOrClose)
+                    if ((int)m.WParam == 2 && !_isInFormLoadOrClose)
                     {
                         distance = splitContainer1.SplitterDistance;
                         SetBoarderStyleOnCurrentStyle(FormWindowState.Maximized);
                         WindowState = FormWindowState.Maximized;
-                        splitContainer1.SplitterDistance = distance;
-                        return;
-                    }
-                    else if ((int)m.WParam == 1 && !_isInFormLoadOrClose)
-                    {
-                        distance = splitContainer1.SplitterDistance;
-                        SetBoarderStyleOnCurrentStyle(FormWindowState.Normal);
-                        WindowState = FormWindowState.Normal;
                         splitContainer1.SplitterDistance = distance;
                         return;
                     }
@@ -496,7 +488,7 @@ namespace V264Player
         private void mapToolStripMenuItem1_Click(object sender, EventArgs e)
         {
             StreamTreeNode node = treeViewStreams.SelectedNode as StreamTreeNode;
-            if (node.GpsLocation == null)
+            if (node == null || node.GpsLocation == null)
             {
                 return;
             }
