@@ -934,12 +934,6 @@ internal partial class FormMain
     //////////////////////////////////////////////////////////////
     protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
     {
-        if (keyData == (Keys.X | Keys.Control))
-        {
-            MyMessageBoxForm.Show(this, "hello", "caption", MessageBoxButtons.OK, MessageBoxIcon.Information);
-            return true;
-        }
-
         return base.ProcessCmdKey(ref msg, keyData);
     }
 
