@@ -316,7 +316,7 @@ namespace V264Player
                     {
                         childStreamTreeNode = userTreeNode.Nodes[0] as StreamTreeNode;
                         if (childStreamTreeNode == null)
-                            treeViewUsers.Nodes.Clear();
+                            userTreeNode.Nodes.Clear();
                     }
 
                     if (childStreamTreeNode == null)
