@@ -65,6 +65,7 @@ namespace V264Player
             panelWait.Bounds = panelMain.Bounds;
             panelWait.BringToFront();
             labelWait.Text = Properties.Resources.DownloadingPTZConfiguration_PleaseWait;
+            buttonUpdate.Enabled = false;
             base.OnLoad(e);
 
             var dataSource1 = new List<NameValuePair>();
