@@ -240,7 +240,7 @@ namespace V264Player
             this.btnPtzControlContainerDown.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnPtzControlContainerDown.Image = global::V264Player.Properties.Resources.toggle_down;
             this.btnPtzControlContainerDown.ImeMode = System.Windows.Forms.ImeMode.NoControl;
-            this.btnPtzControlContainerDown.Location = new System.Drawing.Point(1742, 0);
+            this.btnPtzControlContainerDown.Location = new System.Drawing.Point(316, 0);
             this.btnPtzControlContainerDown.Name = "btnPtzControlContainerDown";
             this.btnPtzControlContainerDown.Size = new System.Drawing.Size(16, 16);
             this.btnPtzControlContainerDown.TabIndex = 0;
