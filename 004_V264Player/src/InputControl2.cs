@@ -348,7 +348,8 @@ namespace V264Player
                 if (index != -1 & index < _radioButtons.Count)
                 {
                     RadioButton rb = _radioButtons[index];
-                    rb.Checked = true;
+                    if (rb.Visible)
+                        rb.Checked = true;
                 }
             }
         }
