@@ -160,7 +160,7 @@ namespace V264Player
                     if (displayEventData.StreamName == nextDisplayEventData.StreamName)
                     {
                         // Combine next data
-                         end = new DateTime(nextDisplayEventData.EventTime.Ticks + new TimeSpan(0, _postroll, 0).Ticks);
+                         end = new DateTime(nextDisplayEventData.EventTime.Ticks + (_postroll == 0 ? new TimeSpan(0, 0, 10) : new TimeSpan(0, _postroll, 0)).Ticks);
                         // Skips the merged event so the next call starts after it.
                         _indexIntoSelectedData++;
                     }
