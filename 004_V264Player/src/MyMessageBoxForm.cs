@@ -11,7 +11,7 @@ namespace V264Player
 
 		/// <summary>指定したウィンドウのハンドルを取得するのに使用します</summary>
 		[DllImport("user32.dll", EntryPoint="FindWindow")]
-		static extern IntPtr FindWindow(IntPtr classname,string title);
+		static extern IntPtr FindWindow(string classname,string title);
 
 		/// <summary>指定されたウィンドウのサイズを変更するのに使用します</summary>
 		[DllImport("user32.dll", EntryPoint="MoveWindow")]
@@ -54,7 +54,7 @@ namespace V264Player
 				() => {
 					IntPtr hwnd = IntPtr.Zero;
 					//MessageBoxが見つかるまで空回しする...
-					while ((hwnd = FindWindow(IntPtr.Zero, title)) == IntPtr.Zero) {
+					while ((hwnd = FindWindow("#32770", title)) == IntPtr.Zero) {
 							;
 					}   //while
 
