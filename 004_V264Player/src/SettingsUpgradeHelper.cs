@@ -233,7 +233,7 @@ namespace V264Player
                     switch (settingElement.SerializeAs)
                     {
                         case SettingsSerializeAs.String:
-                            newValue = TypeDescriptor.GetConverter(propertyInfo.PropertyType).ConvertFromString(settingElement.Value.ValueXml.InnerText);
+                            newValue = TypeDescriptor.GetConverter(propertyInfo.PropertyType).ConvertFromInvariantString(settingElement.Value.ValueXml.InnerText);
                             break;
 
                         case SettingsSerializeAs.Xml:
