@@ -123,14 +123,17 @@ namespace V264Player.Tests
                         encoders.SelectedNode = encoders.Nodes.Cast<TreeNode>().First(n => ((EncoderAlertSettings)n.Tag).Name == "ENC-0001");
                         WithDialog("FormAlertsEncoder", alerts =>
                         {
-                            PlayerSession.Field<DataGridView>(alerts, "dataGridViewAlerts").Rows[0].Cells["colEnabled"].Value = true;
+                            var rows = PlayerSession.Field<DataGridView>(alerts, "dataGridViewAlerts").Rows;
+                            rows[0].Cells["colEnabled"].Value = true;
+                            // Device, the last row, is the one alert that starts enabled.
+                            rows[rows.Count - 1].Cells["colEnabled"].Value = false;
                             PlayerSession.Call(alerts, "btnSave_Click", null, EventArgs.Empty);
                         }, () => PlayerSession.Call(options, "treeviewAlerts_ServersEncoders_DoubleClick", null, EventArgs.Empty));
                         PlayerSession.Call(options, "buttonOK_Click", null, EventArgs.Empty);
                     });
                     var alertsSystem = PlayerSession.Field<AlertsSystem>(session.Main, "_alertsSystem");
                     alertsSystem.LoadUsersConfiguration();
-                    Assert.True(alertsSystem.GetEncoder("127.0.0.1", "ENC-0001").Settings[0].Enabled);
+                    Assert.Equal(new[] { true, false }, new[] { 0, 8 }.Select(i => alertsSystem.GetEncoder("127.0.0.1", "ENC-0001").Settings[i].Enabled));
 
                     FormMain main = session.Main;
                     PlayerSession.Call(main, "logoutToolStripMenuItem_Click", null, null);
@@ -260,6 +263,25 @@ namespace V264Player.Tests
             var left = PgpHelper.Remove(both, gate);
             Assert.Equal(PgpHelper.GetMasterKey(yard).KeyId, PgpHelper.GetMasterKey(left.GetKeyRings().Cast<PgpSecretKeyRing>().Single()).KeyId);
             Assert.Same(both, PgpHelper.Remove(both, (PgpSecretKeyRing)null));
+        }
+
+        [Fact]
+        public void ACompressedEncryptedRecordingIsDecryptedWithTheHeldKey()
+        {
+            PgpSecretKeyRing gate = NewKeyRing("Gate", "gate-pass");
+            byte[] recording = Encoding.ASCII.GetBytes("recorded frames");
+            string encrypted = Path.GetTempFileName(), decrypted = Path.GetTempFileName();
+            using (var file = File.Create(encrypted))
+            {
+                var generator = new PgpEncryptedDataGenerator(SymmetricKeyAlgorithmTag.Aes256, true, new SecureRandom());
+                generator.AddMethod(PgpHelper.GetMasterKey(gate).PublicKey);
+                using (Stream sealedData = generator.Open(file, new byte[4096]))
+                using (Stream compressed = new PgpCompressedDataGenerator(CompressionAlgorithmTag.Zip).Open(sealedData))
+                using (Stream literal = new PgpLiteralDataGenerator().Open(compressed, PgpLiteralData.Binary, "gate.mp4", recording.Length, DateTime.UtcNow))
+                    literal.Write(recording, 0, recording.Length);
+            }
+            PgpHelper.Decrypt(new PgpSecretKeyRingBundle(new[] { gate }), "gate-pass", encrypted, decrypted);
+            Assert.Equal(recording, File.ReadAllBytes(decrypted));
         }
 
         [Fact]
