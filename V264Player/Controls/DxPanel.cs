@@ -705,8 +705,8 @@ Microsoft.Win32.SystemEvents.DisplaySettingsChanged +=new EventHandler(this.Syst
                                         }
                                         else if(_IVMRWindowlessControl!=null)
                                         {
-                                            IVMRMixerBitmap imb9=_IVMRWindowlessControl as IVMRMixerBitmap;
-                                            if(imb9!=null)
+                                            IVMRMixerBitmap imb7=_IVMRWindowlessControl as IVMRMixerBitmap;
+                                            if(imb7!=null)
                                             {
                                                 VMRAlphaBitmap ab=new VMRAlphaBitmap();
                                                 ab.dwFlags=VMRBitmap.hDC | VMRBitmap.SrcColorKey;
@@ -715,7 +715,7 @@ Microsoft.Win32.SystemEvents.DisplaySettingsChanged +=new EventHandler(this.Syst
                                                 ab.rDest=new NormalizedRect(0.0f, 0.0f, 1.0f, 1.0f);
                                                 ab.clrSrcKey=System.Drawing.ColorTranslator.ToWin32(System.Drawing.Color.Gray);
                                                 ab.fAlpha=0.6f;
-                                                imb9.SetAlphaBitmap(ref ab);
+                                                imb7.SetAlphaBitmap(ref ab);
                                             }
                                         }
                                     }
@@ -921,8 +921,8 @@ Microsoft.Win32.SystemEvents.DisplaySettingsChanged +=new EventHandler(this.Syst
                                         }
                                         else if(_IVMRWindowlessControl!=null)
                                         {
-                                            IVMRMixerBitmap imb9=_IVMRWindowlessControl as IVMRMixerBitmap;
-                                            if(imb9!=null)
+                                            IVMRMixerBitmap imb7=_IVMRWindowlessControl as IVMRMixerBitmap;
+                                            if(imb7!=null)
                                             {
                                                 VMRAlphaBitmap ab=new VMRAlphaBitmap();
                                                 ab.dwFlags=VMRBitmap.hDC | VMRBitmap.SrcColorKey;
@@ -931,7 +931,7 @@ Microsoft.Win32.SystemEvents.DisplaySettingsChanged +=new EventHandler(this.Syst
                                                 ab.rDest=new NormalizedRect(0.0f, 0.0f, 1.0f, 1.0f);
                                                 ab.clrSrcKey=System.Drawing.ColorTranslator.ToWin32(System.Drawing.Color.Gray);
                                                 ab.fAlpha=0.6f;
-                                                imb9.SetAlphaBitmap(ref ab);
+                                                imb7.SetAlphaBitmap(ref ab);
                                             }
                                         }
                                     }
