@@ -709,16 +709,16 @@ namespace V264Player.Controls
         /// </summary>
         private void playerControl_UrlChanged(object sender, EventArgs e)
         {
-            PlayerControl selectedPlayerControl = null;
+            PlayerControl playerControl = null;
             lock (_playerLock)
             {
                 // If player is selected, record the window index
-                selectedPlayerControl = sender as PlayerControl;
-                if (selectedPlayerControl != null && selectedPlayerControl.Selected)
+                playerControl = sender as PlayerControl;
+                if (playerControl != null && playerControl.Selected)
                 {
                     for (var i = 0; i < MAX_PLAYERS; i++)
                     {
-                        if (_playerControls[i] == selectedPlayerControl)
+                        if (_playerControls[i] == playerControl)
                         {
                             _indexOfSingleDisplay = i;
                             break;
@@ -726,12 +726,12 @@ namespace V264Player.Controls
                     }
                 }
             }
-            if (selectedPlayerControl != null && selectedPlayerControl.Selected)
+            if (playerControl != null && playerControl.Selected)
             {
-                SelectedURL = selectedPlayerControl.URL;
+                SelectedURL = playerControl.URL;
             }
             // The sender here is the URL string, not the panel.
-            UrlChanged?.Invoke(selectedPlayerControl?.URL, e);
+            UrlChanged?.Invoke(playerControl?.URL, e);
         }
 
         private void OnSelectedURLChanged()
