@@ -11,14 +11,14 @@ namespace V264Player.Controls
         /// </summary>
         public static enAuxillaryValue GetAuxilleryValue(string input)
         {
-            var extra = input.IndexOf('\0');
+            var nulIndex = input.IndexOf('\0');
 
-            if (extra < 0)
+            if (nulIndex < 0)
             {
                 return enAuxillaryValue.none;
             }
 
-            var value = input.Remove(0, extra + 1);
+            var value = input.Remove(0, nulIndex + 1);
 
             if (string.IsNullOrEmpty(value))
             {
