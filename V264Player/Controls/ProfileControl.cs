@@ -339,7 +339,7 @@ namespace V264Player.Controls
         {
             if (_currentProfileOptions != null)
             {
-                _currentProfileOptions.AutoChangeIndex = (byte)Math.Max((byte)0, Math.Min(byte.MaxValue, (byte)comboBoxProfiles.SelectedIndex));
+                _currentProfileOptions.AutoChangeIndex = Math.Max((byte)0, Math.Min(byte.MaxValue, (byte)comboBoxProfiles.SelectedIndex));
                 DirtyCheck();
             }
         }
