@@ -721,55 +721,55 @@ namespace V264Player
         {
             // The mode is set before the callback, so the form passed to it already reports the
             // new mode.
-            this.multiVideoPanel.DisplayMode = (V264Player.Controls.DisplayMode)V264Player.Controls.DisplayMode.Single;
+            this.multiVideoPanel.DisplayMode = V264Player.Controls.DisplayMode.Single;
             _callback?.AdditionalScreen_DisplayModeChanged(this);
         }
 
         private void x1x2GridToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            this.multiVideoPanel.DisplayMode = (V264Player.Controls.DisplayMode)V264Player.Controls.DisplayMode.Double;
+            this.multiVideoPanel.DisplayMode = V264Player.Controls.DisplayMode.Double;
 
             _callback?.AdditionalScreen_DisplayModeChanged(this);
         }
 
         private void x2x1GridToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            this.multiVideoPanel.DisplayMode = (V264Player.Controls.DisplayMode)V264Player.Controls.DisplayMode.Double2;
+            this.multiVideoPanel.DisplayMode = V264Player.Controls.DisplayMode.Double2;
 
             _callback?.AdditionalScreen_DisplayModeChanged(this);
         }
 
         private void x2x2GridToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            this.multiVideoPanel.DisplayMode = (V264Player.Controls.DisplayMode)V264Player.Controls.DisplayMode.Quad;
+            this.multiVideoPanel.DisplayMode = V264Player.Controls.DisplayMode.Quad;
 
             _callback?.AdditionalScreen_DisplayModeChanged(this);
         }
 
         private void x3x2GridToolStripMenuItem2_Click(object sender, EventArgs e)
         {
-            this.multiVideoPanel.DisplayMode = (V264Player.Controls.DisplayMode)V264Player.Controls.DisplayMode.Six;
+            this.multiVideoPanel.DisplayMode = V264Player.Controls.DisplayMode.Six;
 
             _callback?.AdditionalScreen_DisplayModeChanged(this);
         }
 
         private void x3x3GridToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            this.multiVideoPanel.DisplayMode = (V264Player.Controls.DisplayMode)V264Player.Controls.DisplayMode.Nine;
+            this.multiVideoPanel.DisplayMode = V264Player.Controls.DisplayMode.Nine;
 
             _callback?.AdditionalScreen_DisplayModeChanged(this);
         }
 
         private void x4ax3GridToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            this.multiVideoPanel.DisplayMode = (V264Player.Controls.DisplayMode)V264Player.Controls.DisplayMode.Twelve;
+            this.multiVideoPanel.DisplayMode = V264Player.Controls.DisplayMode.Twelve;
 
             _callback?.AdditionalScreen_DisplayModeChanged(this);
         }
 
         private void x4x4GridToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            this.multiVideoPanel.DisplayMode = (V264Player.Controls.DisplayMode)V264Player.Controls.DisplayMode.Sixteen;
+            this.multiVideoPanel.DisplayMode = V264Player.Controls.DisplayMode.Sixteen;
 
             _callback?.AdditionalScreen_DisplayModeChanged(this);
         }

@@ -91,13 +91,13 @@ namespace V264Player
             // scale the picture down
             float panelWidth = (float)pictureBoxLogo.Width;
             float panelHeight = (float)pictureBoxLogo.Height;
-            float widthFactor = (float)panelWidth / (float)Resources.CompanyImage.Width;
-            float heightFactor = (float)panelHeight / (float)Resources.CompanyImage.Height;
+            float widthFactor = panelWidth / (float)Resources.CompanyImage.Width;
+            float heightFactor = panelHeight / (float)Resources.CompanyImage.Height;
             int newWidth = (int)(Resources.CompanyImage.Width * Math.Min(widthFactor, heightFactor));
             int newHeight = (int)(Resources.CompanyImage.Height * Math.Min(widthFactor, heightFactor));
 
             // put the panel
-            pictureBoxLogo.SetBounds(pictureBoxLogo.Right - newWidth, pictureBoxLogo.Bounds.Y, newWidth, (int)pictureBoxLogo.Bounds.Height);
+            pictureBoxLogo.SetBounds(pictureBoxLogo.Right - newWidth, pictureBoxLogo.Bounds.Y, newWidth, pictureBoxLogo.Bounds.Height);
             pictureBoxLogo.Image = Resources.CompanyImage;
 
             //icon 

@@ -194,7 +194,7 @@ namespace V264Player
             numericUpDownMajorLatencyWarning.Value = MajorLatencyWarning;
             chkDarkTheme.Checked = DarkTheme;
             // Kept within 5 to 60 fps: 0 loads as 5, and 120 loads as 60.
-            numericSoftwareDecodeFPS.Value = GetValidRangeForSoftwareDecodeFPS( (int)SoftwareDecodeFPS);
+            numericSoftwareDecodeFPS.Value = GetValidRangeForSoftwareDecodeFPS( SoftwareDecodeFPS);
             controlEventsTimelineOptions.EventSettings = this.EventSettings;
             chkShowDebugInfo.Checked = UseDebugInfo;
 
