@@ -120,15 +120,15 @@ namespace V264Player
 
                     panel.Controls.Add(btn);
 
-                    string viewerTimeText = string.Format("{0}", swatch.DED.StreamName);
+                    string deviceText = string.Format("{0}", swatch.DED.StreamName);
                     Panel noteBookPanelDevice = new Panel();
                     noteBookPanelDevice.Padding = new Padding(0);
                     noteBookPanelDevice.Margin = new Padding(0);
                     Label labelDevice = new Label();
                     labelDevice.Padding = new Padding(0);
                     labelDevice.Margin = new Padding(0);
-                    SizeF sizeDevice = g.MeasureString(viewerTimeText, labelDevice.Font);
-                    labelDevice.Text = viewerTimeText;
+                    SizeF sizeDevice = g.MeasureString(deviceText, labelDevice.Font);
+                    labelDevice.Text = deviceText;
                     labelDevice.Width = (int)sizeDevice.Width + 5;
                     labelDevice.Tag = swatch;
                     labelDevice.Click += Lnk_Click;
@@ -161,28 +161,28 @@ namespace V264Player
                     noteBookPanelSwatch.MouseLeave += Pannel_MouseLeave;
                     panel.Controls.Add(noteBookPanelSwatch);
 
-                    string eventTimeText = string.Format("{0}  -  {1}", swatch.DED.EventTypeDesc, swatch.DED.SourceDesc);
-                    SizeF eventsizeL1 = g.MeasureString(eventTimeText, this.Font);
+                    string eventText = string.Format("{0}  -  {1}", swatch.DED.EventTypeDesc, swatch.DED.SourceDesc);
+                    SizeF sizeEvent = g.MeasureString(eventText, this.Font);
                     Panel noteBookPanelEventName = new Panel();
                     noteBookPanelEventName.Padding = new Padding(0);
                     noteBookPanelEventName.Margin = new Padding(0);
-                    Label labelEventTime = new Label();
-                    labelEventTime.Padding = new Padding(0);
-                    labelEventTime.Margin = new Padding(0);
-                    labelEventTime.Text = eventTimeText;
-                    labelEventTime.AutoSize = true;
-                    labelEventTime.Tag = swatch;
-                    labelEventTime.Click += Lnk_Click;
-                    labelEventTime.MouseEnter += Pannel_MouseEnter;
-                    labelEventTime.MouseLeave += Pannel_MouseLeave;
-                    labelEventTime.MouseMove += Btn_MouseMove;
-                    noteBookPanelEventName.Controls.Add(labelEventTime);
+                    Label labelEvent = new Label();
+                    labelEvent.Padding = new Padding(0);
+                    labelEvent.Margin = new Padding(0);
+                    labelEvent.Text = eventText;
+                    labelEvent.AutoSize = true;
+                    labelEvent.Tag = swatch;
+                    labelEvent.Click += Lnk_Click;
+                    labelEvent.MouseEnter += Pannel_MouseEnter;
+                    labelEvent.MouseLeave += Pannel_MouseLeave;
+                    labelEvent.MouseMove += Btn_MouseMove;
+                    noteBookPanelEventName.Controls.Add(labelEvent);
                     noteBookPanelEventName.Tag = swatch;
                     noteBookPanelEventName.Click += Lnk_Click;
                     noteBookPanelEventName.MouseEnter += Pannel_MouseEnter;
                     noteBookPanelEventName.MouseLeave += Pannel_MouseLeave;
                     noteBookPanelEventName.MouseMove += Btn_MouseMove;
-                    noteBookPanelEventName.Size = new Size((int)eventsizeL1.Width, TOOLTIP_LINE_SIZE);
+                    noteBookPanelEventName.Size = new Size((int)sizeEvent.Width, TOOLTIP_LINE_SIZE);
                     panel.Controls.Add(noteBookPanelEventName);
 
                     panelSwatchLinks.Controls.Add(panel);
@@ -193,7 +193,7 @@ namespace V264Player
                     // Widest row decides the form width. For example, text widths 60.4 and 120.7
                     // with a 14-pixel swatch give 61 + 14 + 121 = 196, so the form becomes 14 +
                     // 196 + 25 = 235.
-                    int controllWidth = (int)(sizeDevice.Width + 1) + noteBookPanelSwatch.Width + (int)(eventsizeL1.Width + 1);
+                    int controllWidth = (int)(sizeDevice.Width + 1) + noteBookPanelSwatch.Width + (int)(sizeEvent.Width + 1);
                     if (controllWidth > newFormWidth)
                     {
                         newFormWidth = controllWidth;
@@ -238,23 +238,23 @@ namespace V264Player
                 return;
             }
 
-            string deviceTimeText = "";
+            string toolTipText = "";
             int lines = 0;
             //if more than 20 minutes difference show the device time
             if (Math.Abs(swatch.DED.EventTime.Subtract(swatch.DED.EventTimeInCurrentTimeZone).TotalMinutes) > 20d)
             {
-                deviceTimeText = string.Format("{0}:  {1}\r\n", Properties.Resources.Device_Time, swatch.DED.EventTime.ToString("HH:mm:ss"));
-                deviceTimeText += string.Format("{1} - {3}\r\n{4}: {5}\r\n{6}: {7}", Properties.Resources.Time, swatch.DED.EventTimeInCurrentTimeZone.ToString("HH:mm:ss"), Properties.Resources.Source, swatch.DED.SourceDesc, Properties.Resources.Info_text, swatch.DED.Information, Properties.Resources.Data, swatch.DED.Data);
+                toolTipText = string.Format("{0}:  {1}\r\n", Properties.Resources.Device_Time, swatch.DED.EventTime.ToString("HH:mm:ss"));
+                toolTipText += string.Format("{1} - {3}\r\n{4}: {5}\r\n{6}: {7}", Properties.Resources.Time, swatch.DED.EventTimeInCurrentTimeZone.ToString("HH:mm:ss"), Properties.Resources.Source, swatch.DED.SourceDesc, Properties.Resources.Info_text, swatch.DED.Information, Properties.Resources.Data, swatch.DED.Data);
                 // lines must equal the number of text lines, because it sets how far above the
                 // cursor the tooltip is placed.
                 lines = 4;
             }
             else
             {
-                deviceTimeText = string.Format("{1} - {3}\r\n{4}: {5}\r\n{6}: {7}", Properties.Resources.Time, swatch.DED.EventTimeInCurrentTimeZone.ToString("HH:mm:ss"), Properties.Resources.Source, swatch.DED.SourceDesc, Properties.Resources.Info_text, swatch.DED.Information, Properties.Resources.Data, swatch.DED.Data);
+                toolTipText = string.Format("{1} - {3}\r\n{4}: {5}\r\n{6}: {7}", Properties.Resources.Time, swatch.DED.EventTimeInCurrentTimeZone.ToString("HH:mm:ss"), Properties.Resources.Source, swatch.DED.SourceDesc, Properties.Resources.Info_text, swatch.DED.Information, Properties.Resources.Data, swatch.DED.Data);
                 lines = 3;
             }
-            ShowButtonOrSwatchToolTip(deviceTimeText, lines);
+            ShowButtonOrSwatchToolTip(toolTipText, lines);
         }
         
         /// <summary>
