@@ -137,7 +137,7 @@ namespace V264Player
 
             var lines = new List<string>(text.Split('\n'));
             string currentSection = null;
-            List<Entry> currentEntry = null;
+            List<Entry> currentEntries = null;
             // defaults
             string enabled = String.Empty;
             string protocol = String.Empty;
@@ -184,10 +184,10 @@ namespace V264Player
                 {
                     if (currentSection != null)
                     {
-                        _sectionEntries.Add(new KeyValuePair<string, List<Entry>>(currentSection, currentEntry));
+                        _sectionEntries.Add(new KeyValuePair<string, List<Entry>>(currentSection, currentEntries));
                     }
                     currentSection = value;
-                    currentEntry = new List<Entry>();
+                    currentEntries = new List<Entry>();
                     if (String.Compare(currentSection, "rs485", true) == 0)
                     {
                         rs485_seen = true;
@@ -268,12 +268,12 @@ namespace V264Player
                 }
                 // Every line in a section is kept, known key or not, so unknown keys and comments
                 // survive the round trip.
-                currentEntry.Add(new Entry(key, value, comment, isNameOnly));
+                currentEntries.Add(new Entry(key, value, comment, isNameOnly));
             }
 
             if (currentSection != null)
             {
-                _sectionEntries.Add(new KeyValuePair<string, List<Entry>>(currentSection, currentEntry));
+                _sectionEntries.Add(new KeyValuePair<string, List<Entry>>(currentSection, currentEntries));
             }
 
             // Missing sections are appended with defaults, so buttonUpdate_Click always finds both
