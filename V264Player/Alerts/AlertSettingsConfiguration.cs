@@ -426,8 +426,8 @@ namespace V264Player.Alerts
         {
             try
             {
-                bool hackForUpgradingNeeded;
-                using (Mutex mut = new Mutex(false, string.Format("Global\\Alerts{0}", Globals.AssemblyGuid), out hackForUpgradingNeeded))
+                bool createdNew;
+                using (Mutex mut = new Mutex(false, string.Format("Global\\Alerts{0}", Globals.AssemblyGuid), out createdNew))
                 {
                     if (mut.WaitOne())
                     {
@@ -530,8 +530,8 @@ namespace V264Player.Alerts
         {
             try
             {
-                bool hackForUpgradingNeeded;
-                using (Mutex mut = new Mutex(false, string.Format("Global\\Alerts{0}", Globals.AssemblyGuid), out hackForUpgradingNeeded))
+                bool createdNew;
+                using (Mutex mut = new Mutex(false, string.Format("Global\\Alerts{0}", Globals.AssemblyGuid), out createdNew))
                 {
                     if (mut.WaitOne())
                     {
@@ -659,8 +659,8 @@ namespace V264Player.Alerts
         {
             try
             {
-                bool hackForUpgradingNeeded;
-                using (Mutex mut = new Mutex(false, string.Format("Global\\Alerts{0}", Globals.AssemblyGuid), out hackForUpgradingNeeded))
+                bool createdNew;
+                using (Mutex mut = new Mutex(false, string.Format("Global\\Alerts{0}", Globals.AssemblyGuid), out createdNew))
                 {
                     if (mut.WaitOne())
                     {
