@@ -166,8 +166,7 @@ namespace V264Player
       // The divisor for every x position. A zero-length range divides by zero. The resulting NaN
       // or infinity casts to an unspecified int and usually fails the bounds check.
       var totalMSForRange = (endTime - startTime).TotalMilliseconds;
-      // Despite the name, this is pixels per 500 ms.
-      var pixelsPerOneHundredMS = pixelsPerMS * MS_IN_500TH_SECONDS;
+      var pixelsPerMSIn500MS = pixelsPerMS * MS_IN_500TH_SECONDS;
       var pixelsPerMSIn10MS = pixelsPerMS * 10;
       var pixelsPerMSIn1000MS = pixelsPerMS * MS_IN_SECONDS;
       var pixelsPerMSIn5000MS = pixelsPerMSIn1000MS * 5; 
@@ -176,9 +175,9 @@ namespace V264Player
       var pixelsPerMSIn300000MS = pixelsPerMSIn60000MS * 5;
       var pixelsPerMSIn600000MS = pixelsPerMSIn60000MS * 10;
       var pixelsPerMSIn3600000MS = pixelsPerMSIn60000MS * 60;
-      // Multiplied by 6, so this is pixels per 6 hours, not per day. It is the gate for the
+      // Multiplied by 6, so this is pixels per 6 hours. It is the gate for the
       // 6-hourly labelled hour ticks below.
-      var pixelsPerMSIn86400000MS = pixelsPerMSIn3600000MS * 6;
+      var pixelsPerMSIn21600000MS = pixelsPerMSIn3600000MS * 6;
 
       var tempFont = new Font(FontFamily.GenericSansSerif,
        8,
@@ -200,7 +199,7 @@ namespace V264Player
       ProcessTickForTimeRange(g, pen, startTime, zeroizedStart, endTime, totalMSForRange, pixelsWidth, TICK_HEIGHT_DAYS,
         MS_IN_DAYS, tickPositionsRendered, enRenderOfTimeComponent.days, tempFont);
 
-      if (pixelsPerMSIn86400000MS > 30)
+      if (pixelsPerMSIn21600000MS > 30)
       {
         //HOURS 
         SetupParametersForTickDraw(entimeComponent.hours, startTime, ref pen, ref zeroizedStart);
@@ -322,7 +321,7 @@ namespace V264Player
           MS_IN_SECONDS, tickPositionsRendered, enRenderOfTimeComponent.seconds, tempFont, true);
         colourTimeComponetForProgress = entimeComponent.minutes;
         colourTimeComponetForTicks = entimeComponent.seconds;
-        if (pixelsPerOneHundredMS > 30)
+        if (pixelsPerMSIn500MS > 30)
         {
           SetupParametersForTickDraw(entimeComponent.milliseconds, startTime, ref pen, ref zeroizedStart);
           ProcessTickForTimeRange(g, pen, startTime, zeroizedStart, endTime, totalMSForRange, pixelsWidth, TICK_HEIGHT_MS,
@@ -333,7 +332,7 @@ namespace V264Player
       }
       // 500 ms labels need more than 80 px each, because text like ".500" is wider than two-digit
       // labels.
-      if (pixelsPerOneHundredMS > MIMIMUM_PIXELS_BETWEEN_TICKS_500_MS)
+      if (pixelsPerMSIn500MS > MIMIMUM_PIXELS_BETWEEN_TICKS_500_MS)
       {
         //MILLISECONDS
         SetupParametersForTickDraw(entimeComponent.milliseconds, startTime, ref pen, ref zeroizedStart);
