@@ -30,7 +30,7 @@ namespace V264Player
         public const int LIVE_SCROLLING_TIMER_INTERVAL_MS = 1000;
         const int LIVE_UPDATE_PERIOD_IN_MAIN_MS = 200;
         const int LIVE_UPDATE_PERIOD_IN_MAIN_CHECK_MS = 100;
-        const int ADVANCED_PLAYBACK_X_OFFSET = 25;
+        const int PAN_TIMER_INTERVAL_MS = 25;
         const int SCROLL_WHEEL_CHECK_PERIOD_MS = 200;
         const int SCROLL_WHEEL_TIMEOUT_PERIOD_MS = 500;
         const int TOOLTIP_LINE_SIZE = 14;
@@ -95,7 +95,7 @@ namespace V264Player
             _hideToolTipTimer.Tick += _hideToolTipTimer_Tick;
             this.MouseWheel += ControlEventsTimeline_MouseWheel;
             _panTimer.Tick += _panTimer_Tick;
-            _panTimer.Interval = ADVANCED_PLAYBACK_X_OFFSET;
+            _panTimer.Interval = PAN_TIMER_INTERVAL_MS;
             _liveScrollTimer.Interval = LIVE_SCROLLING_TIMER_INTERVAL_MS;
             _liveScrollTimer.Tick += _liveScrollTimer_Tick;
             _updateMainWindowEvents.Interval = LIVE_UPDATE_PERIOD_IN_MAIN_CHECK_MS;
@@ -672,10 +672,10 @@ namespace V264Player
             }
 
             var currentZoomMS = CurrentZoomMS();
-            // Despite the name, this is pixels per millisecond. For example, a 590 px wide target
+            // For example, a 590 px wide target
             // gives a 546 px bar (21 to 567). Over a 3,600,000 ms view that is about 0.00015
             // px/ms, so an event 30 minutes after view start lands 273 px right of the bar start.
-            var millisecondsDataPointsPerPixel = timelineWidthInPixel / currentZoomMS;
+            var pixelsPerMillisecond = timelineWidthInPixel / currentZoomMS;
             List<EventTimeLineSwatch> filtered = new List<EventTimeLineSwatch>();
             for (int index = 0; index < _listOfData.Count; index++)
             {
@@ -688,11 +688,11 @@ namespace V264Player
                 // request range, so those swatches use EventTime.
                 if (_isLiveData == true)
                 {
-                    pixelPosition = (swatch.DED.EventTimeInCurrentTimeZone - _viewStartTime).TotalMilliseconds * millisecondsDataPointsPerPixel;
+                    pixelPosition = (swatch.DED.EventTimeInCurrentTimeZone - _viewStartTime).TotalMilliseconds * pixelsPerMillisecond;
                 }
                 else
                 {
-                    pixelPosition = (swatch.DED.EventTime - _viewStartTime).TotalMilliseconds * millisecondsDataPointsPerPixel;
+                    pixelPosition = (swatch.DED.EventTime - _viewStartTime).TotalMilliseconds * pixelsPerMillisecond;
                 }
 
                 // Events after the view end are pinned to the bar end. Events before the view
@@ -785,7 +785,7 @@ namespace V264Player
 
             _ticker.X = startPos.X;
             _ticker.Y = eventsTimeLineRenderTarget.Height - 1;
-            _ticker.Draw(g, timelineWidthInPixel, millisecondsDataPointsPerPixel, _viewStartTime, _viewEndTime, new Point(edgeOfTextRender, 8), font);
+            _ticker.Draw(g, timelineWidthInPixel, pixelsPerMillisecond, _viewStartTime, _viewEndTime, new Point(edgeOfTextRender, 8), font);
 
             // Read once into a local so that a selection cleared during painting cannot change
             // between the checks below.
