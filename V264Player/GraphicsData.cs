@@ -28,10 +28,10 @@ internal class EventAndLiveMessage : IComparable
 		this.DED = ded;
 		this.MSG = msg;
 		Device = device;
-		string sss;
+		string simplifiedName;
 		// The simplified name is computed once here and is not refreshed if Device changes.
-		Globals.GetSimplifiedName(device, out sss);
-		SimplifiedDevice = sss;
+		Globals.GetSimplifiedName(device, out simplifiedName);
+		SimplifiedDevice = simplifiedName;
 
 	}
 	private List<object> _tagList = new List<object>();
@@ -48,8 +48,8 @@ internal class EventAndLiveMessage : IComparable
 	/// </summary>
 	public int CompareTo(object obj)
 	{
-		EventAndLiveMessage sss = obj as EventAndLiveMessage;
-		return this.Device.CompareTo(sss.Device);
+		EventAndLiveMessage other = obj as EventAndLiveMessage;
+		return this.Device.CompareTo(other.Device);
 	}
 }
 }
