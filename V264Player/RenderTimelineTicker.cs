@@ -199,7 +199,7 @@ namespace V264Player
       ProcessTickForTimeRange(g, pen, startTime, zeroizedStart, endTime, totalMSForRange, pixelsWidth, TICK_HEIGHT_DAYS,
         MS_IN_DAYS, tickPositionsRendered, enRenderOfTimeComponent.days, tempFont);
 
-      if (pixelsPerMSIn21600000MS > 30)
+      if (pixelsPerMSIn21600000MS > MIMIMUM_PIXELS_BETWEEN_TICKS)
       {
         //HOURS 
         SetupParametersForTickDraw(entimeComponent.hours, startTime, ref pen, ref zeroizedStart);
@@ -222,7 +222,7 @@ namespace V264Player
         }
       }
       //HOURS 
-      if (pixelsPerMSIn3600000MS > 30)
+      if (pixelsPerMSIn3600000MS > MIMIMUM_PIXELS_BETWEEN_TICKS)
       {
         SetupParametersForTickDraw(entimeComponent.hours, startTime, ref pen, ref zeroizedStart);
         // The "00" minutes after an hour label only appear once 10-minute steps are more than 14
@@ -241,7 +241,7 @@ namespace V264Player
           colourTimeComponetForTicks = entimeComponent.minutes;
         }
       }
-      if (pixelsPerMSIn600000MS > 30)
+      if (pixelsPerMSIn600000MS > MIMIMUM_PIXELS_BETWEEN_TICKS)
       {
         //10 MINUTES
         SetupParametersForTickDraw(entimeComponent.minutes, startTime, ref pen, ref zeroizedStart);
@@ -251,7 +251,7 @@ namespace V264Player
         colourTimeComponetForTicks = entimeComponent.minutes;
       }
 
-      if (pixelsPerMSIn300000MS > 30)
+      if (pixelsPerMSIn300000MS > MIMIMUM_PIXELS_BETWEEN_TICKS)
       {
         SetupParametersForTickDraw(entimeComponent.minutes, startTime, ref pen, ref zeroizedStart);
         ProcessTickForTimeRange(g, pen, startTime, zeroizedStart, endTime, totalMSForRange, pixelsWidth, TICK_HEIGHT_HOURS,
@@ -265,7 +265,7 @@ namespace V264Player
             MS_IN_MINUTES  , tickPositionsRendered, enRenderOfTimeComponent.nothing, tempFont, true);
         }
       }
-      if (pixelsPerMSIn60000MS > 30)
+      if (pixelsPerMSIn60000MS > MIMIMUM_PIXELS_BETWEEN_TICKS)
       {
         //MINUTES
         SetupParametersForTickDraw(entimeComponent.minutes, startTime, ref pen, ref zeroizedStart);
@@ -283,7 +283,7 @@ namespace V264Player
           colourTimeComponetForTicks = entimeComponent.seconds;
         }
       }
-      if (pixelsPerMSIn10000MS > 30)
+      if (pixelsPerMSIn10000MS > MIMIMUM_PIXELS_BETWEEN_TICKS)
       {
         //10 SECONDS
         SetupParametersForTickDraw(entimeComponent.seconds, startTime, ref pen, ref zeroizedStart);
@@ -298,7 +298,7 @@ namespace V264Player
             MS_IN_TEN_SECONDS, tickPositionsRendered, enRenderOfTimeComponent.nothing, tempFont, true);
         }
       }
-      if (pixelsPerMSIn5000MS > 30)
+      if (pixelsPerMSIn5000MS > MIMIMUM_PIXELS_BETWEEN_TICKS)
       {
         //5 SECONDS
         SetupParametersForTickDraw(entimeComponent.seconds, startTime, ref pen, ref zeroizedStart);
@@ -313,7 +313,7 @@ namespace V264Player
             MS_IN_SECONDS, tickPositionsRendered, enRenderOfTimeComponent.nothing, tempFont, true);
         }
       }
-      if (pixelsPerMSIn1000MS > 30)
+      if (pixelsPerMSIn1000MS > MIMIMUM_PIXELS_BETWEEN_TICKS)
       {
         //SECONDS
         SetupParametersForTickDraw(entimeComponent.seconds, startTime, ref pen, ref zeroizedStart);
@@ -321,7 +321,7 @@ namespace V264Player
           MS_IN_SECONDS, tickPositionsRendered, enRenderOfTimeComponent.seconds, tempFont, true);
         colourTimeComponetForProgress = entimeComponent.minutes;
         colourTimeComponetForTicks = entimeComponent.seconds;
-        if (pixelsPerMSIn500MS > 30)
+        if (pixelsPerMSIn500MS > MIMIMUM_PIXELS_BETWEEN_TICKS)
         {
           SetupParametersForTickDraw(entimeComponent.milliseconds, startTime, ref pen, ref zeroizedStart);
           ProcessTickForTimeRange(g, pen, startTime, zeroizedStart, endTime, totalMSForRange, pixelsWidth, TICK_HEIGHT_MS,
