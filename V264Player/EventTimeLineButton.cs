@@ -213,7 +213,7 @@ namespace V264Player
                 {
                     // Icons are always scaled to 14 x 14 around the centre, whatever the resource
                     // size.
-                    g.DrawImage(icon, X - ADVANCED_HALF_BUTTON_WIDTH, Y - ADVANCED_HALF_BUTTON_WIDTH, ADVANCED_BUTTON_WIDTH, ADVANCED_BUTTON_WIDTH);
+                    g.DrawImage(icon, X - HALF_BUTTON_WIDTH, Y - HALF_BUTTON_WIDTH, BUTTON_WIDTH, BUTTON_WIDTH);
                 }
                 else
                 {
@@ -264,7 +264,7 @@ namespace V264Player
 
                     var attributes = new ImageAttributes();
                     attributes.SetColorMatrix(matrix);
-                    Rectangle rc = new Rectangle(X - ADVANCED_HALF_BUTTON_WIDTH, Y - ADVANCED_HALF_BUTTON_WIDTH, ADVANCED_BUTTON_WIDTH, ADVANCED_BUTTON_WIDTH);
+                    Rectangle rc = new Rectangle(X - HALF_BUTTON_WIDTH, Y - HALF_BUTTON_WIDTH, BUTTON_WIDTH, BUTTON_WIDTH);
                     // The whole source image is mapped into the 14-pixel rectangle, so the matrix
                     // applies at any resource size.
                     g.DrawImage(icon, rc, 0, 0, icon.Width, icon.Height, GraphicsUnit.Pixel, attributes);
