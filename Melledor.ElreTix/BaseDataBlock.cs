@@ -160,7 +160,7 @@ namespace Melledor.ElreTix
             writer.Write(_length);
             writer.Write((byte)_dataBlockType);
             writer.Write(_track);
-            writer.Write((Int32)_timeOffsetMS);
+            writer.Write(_timeOffsetMS);
             writer.Write(_isKeyFrame);
             writer.Write(_previousBlockOffsetInStream);
             writer.Write(_data);

@@ -162,7 +162,7 @@ namespace Melledor.ElreTix
                 _headerWriteBlockOffset = _fileStream.Position;
                 _fileHeaderBlock = new HeaderBlock();
                 _fileHeaderBlock.ReadData(_fileStream);
-                _lastReadBlock = (BaseDataBlock)_fileHeaderBlock;
+                _lastReadBlock = _fileHeaderBlock;
             }
         }
 

@@ -69,7 +69,7 @@ namespace Melledor.StreamingServer.Comms.Client
         {
           // Unlike every other length in this message, the extra count is read without byte-order
           // conversion, which matches WriteBytes writing it unconverted.
-          int extraStreams = (int)rdr.ReadInt32();
+          int extraStreams = rdr.ReadInt32();
           for (int i = 0; i < extraStreams; i++)
           {
             var strLength = IPAddress.NetworkToHostOrder(rdr.ReadInt32());
