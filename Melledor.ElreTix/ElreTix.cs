@@ -88,7 +88,7 @@ namespace Melledor.ElreTix
         /// Overwrites any existing file, writes the identifier and then a header with empty track
         /// slots; the header is rewritten with final values on close.
         /// </summary>
-        public Boolean CreateFile(string filename, List<MetadataItem> metaData, int staticTrackCount = 6)
+        public Boolean CreateFile(string filename, List<MetadataItem> metaData, int staticTrackCount = HeaderBlock.NUMBER_OF_STATIC_TRACKS)
         {
             lock (_lockObject)
             {
