@@ -441,7 +441,7 @@ namespace Melledor.ElreTix
                     return;
 
                 int slot = -1;
-                int allTrackIndex;
+                int nextSlot;
                 for (int i = 0; i < _fileHeaderBlock.StaticTrackInfo.Length; i++)
                 {
                     StaticTrackInfo info = _fileHeaderBlock.StaticTrackInfo[i];
@@ -451,15 +451,15 @@ namespace Melledor.ElreTix
                         return;
                 }
 
-                allTrackIndex = slot + 1;
+                nextSlot = slot + 1;
 
-                if ((allTrackIndex > -1) && (allTrackIndex < _fileHeaderBlock.StaticTrackInfo.Length))
+                if ((nextSlot > -1) && (nextSlot < _fileHeaderBlock.StaticTrackInfo.Length))
                 {
-                    StaticTrackInfo info = _fileHeaderBlock.StaticTrackInfo[allTrackIndex];
+                    StaticTrackInfo info = _fileHeaderBlock.StaticTrackInfo[nextSlot];
                     info.Track = track;
                     info.Type = type;
                     info.OffsetIntoFile = (UInt32)position;
-                    _fileHeaderBlock.StaticTrackInfo[allTrackIndex] = info;
+                    _fileHeaderBlock.StaticTrackInfo[nextSlot] = info;
                 }
             }
         }

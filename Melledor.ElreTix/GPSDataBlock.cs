@@ -57,9 +57,9 @@ namespace Melledor.ElreTix
                 {
                     // The encoding is ASCII, so characters outside ASCII are written as question
                     // marks.
-                    Byte[] utf8EncodingArray = Encoding.ASCII.GetBytes(_jsonGpsArrayChunk);
-                    writer.Write(utf8EncodingArray.Length);
-                    writer.Write(utf8EncodingArray);
+                    Byte[] asciiEncodingArray = Encoding.ASCII.GetBytes(_jsonGpsArrayChunk);
+                    writer.Write(asciiEncodingArray.Length);
+                    writer.Write(asciiEncodingArray);
                     // Taken before the writer is disposed; disposing it also closes the memory
                     // stream.
                     _data = stream.ToArray();
