@@ -7,7 +7,7 @@ using Xunit;
 
 namespace V264Player.Tests
 {
-    /// <summary>Job 6: an encoder's config files, resets, encryption, alarm outputs, recording and motion detection.</summary>
+    /// <summary>An encoder's config files, resets, encryption, alarm outputs, recording and motion detection.</summary>
     public class EncoderConfigTests
     {
         /// <summary>Selects the Gate encoder, once its status has arrived, and runs the steps.</summary>
