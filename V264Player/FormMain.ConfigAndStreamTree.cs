@@ -939,16 +939,16 @@ namespace V264Player
                     // The cast truncates toward zero, so a negative latitude keeps its sign here.
                     // The sign is dropped below, and the hemisphere comes from lat itself, so -0.5
                     // still gives 'S'.
-                    var num1 = (int)lat;
-                    var num2 = (int)((Math.Abs(lat) - Math.Abs(num1)) * 60.0);
-                    var num3 = (Math.Abs(lat) - Math.Abs(num1) - (double)num2 / 60.0) * 3600.0;
-                    var num4 = num3 * 100.0;
+                    var degrees = (int)lat;
+                    var minutes = (int)((Math.Abs(lat) - Math.Abs(degrees)) * 60.0);
+                    var seconds = (Math.Abs(lat) - Math.Abs(degrees) - (double)minutes / 60.0) * 3600.0;
+                    var hundredthsOfSeconds = seconds * 100.0;
                     // Adding 0.5 before Floor rounds the seconds to the nearest hundredth.
-                    var num5 = Math.Floor(num4 + 0.5);
+                    var roundedHundredths = Math.Floor(hundredthsOfSeconds + 0.5);
                     char ch = 'N';
                     if (lat < 0)
                         ch = 'S';
-                    num1 = Math.Abs(num1);
+                    degrees = Math.Abs(degrees);
                     // EXIF GPS tag 2, the latitude, is stored as three rational values (type 5).
                     // Each value is a 4-byte numerator followed by a 4-byte denominator, so 24
                     // bytes in all. The denominators are 1, 1 and 100 to match the hundredths of a
@@ -956,11 +956,11 @@ namespace V264Player
                     propertyItem1.Id = 2;
                     propertyItem1.Type = 5;
                     byte[] numArray = new byte[24];
-                    Buffer.BlockCopy(BitConverter.GetBytes((uint)num1), 0, numArray, 0, 4);
+                    Buffer.BlockCopy(BitConverter.GetBytes((uint)degrees), 0, numArray, 0, 4);
                     Buffer.BlockCopy(BitConverter.GetBytes(1U), 0, numArray, 4, 4);
-                    Buffer.BlockCopy(BitConverter.GetBytes((uint)num2), 0, numArray, 8, 4);
+                    Buffer.BlockCopy(BitConverter.GetBytes((uint)minutes), 0, numArray, 8, 4);
                     Buffer.BlockCopy(BitConverter.GetBytes(1U), 0, numArray, 12, 4);
-                    Buffer.BlockCopy(BitConverter.GetBytes((uint)num5), 0, numArray, 16, 4);
+                    Buffer.BlockCopy(BitConverter.GetBytes((uint)roundedHundredths), 0, numArray, 16, 4);
                     Buffer.BlockCopy(BitConverter.GetBytes(100U), 0, numArray, 20, 4);
                     propertyItem1.Value = numArray;
                     propertyItem1.Len = numArray.Length;
@@ -977,25 +977,25 @@ namespace V264Player
                     // Repeats the latitude conversion for longitude, with 'E' or 'W' decided by
                     // the sign of lng.
                     var lng = (double)location.Lng;
-                    num1 = (int)lng;
-                    num2 = (int)((Math.Abs(lng) - Math.Abs(num1)) * 60.0);
-                    num3 = (Math.Abs(lng) - Math.Abs(num1) - (double)num2 / 60.0) * 3600.0;
-                    num4 = num3 * 100.0;
-                    num5 = Math.Floor(num4 + 0.5);
+                    degrees = (int)lng;
+                    minutes = (int)((Math.Abs(lng) - Math.Abs(degrees)) * 60.0);
+                    seconds = (Math.Abs(lng) - Math.Abs(degrees) - (double)minutes / 60.0) * 3600.0;
+                    hundredthsOfSeconds = seconds * 100.0;
+                    roundedHundredths = Math.Floor(hundredthsOfSeconds + 0.5);
                     ch = 'E';
                     if (lng < 0)
                         ch = 'W';
-                    num1 = Math.Abs(num1);
+                    degrees = Math.Abs(degrees);
                     // EXIF GPS tag 4, the longitude, uses the same three-rational layout as the
                     // latitude.
                     propertyItem1.Id = 4;
                     propertyItem1.Type = 5;
                     numArray = new byte[24];
-                    Buffer.BlockCopy(BitConverter.GetBytes((uint)num1), 0, numArray, 0, 4);
+                    Buffer.BlockCopy(BitConverter.GetBytes((uint)degrees), 0, numArray, 0, 4);
                     Buffer.BlockCopy(BitConverter.GetBytes(1U), 0, numArray, 4, 4);
-                    Buffer.BlockCopy(BitConverter.GetBytes((uint)num2), 0, numArray, 8, 4);
+                    Buffer.BlockCopy(BitConverter.GetBytes((uint)minutes), 0, numArray, 8, 4);
                     Buffer.BlockCopy(BitConverter.GetBytes(1U), 0, numArray, 12, 4);
-                    Buffer.BlockCopy(BitConverter.GetBytes((uint)num5), 0, numArray, 16, 4);
+                    Buffer.BlockCopy(BitConverter.GetBytes((uint)roundedHundredths), 0, numArray, 16, 4);
                     Buffer.BlockCopy(BitConverter.GetBytes(100U), 0, numArray, 20, 4);
                     propertyItem1.Value = numArray;
                     propertyItem1.Len = numArray.Length;
@@ -1023,28 +1023,28 @@ namespace V264Player
                     image.SetPropertyItem(propertyItem1);
                     // EXIF GPS tag 29, the date stamp, needs "YYYY:MM:DD" plus a terminating null,
                     // which is 11 bytes. Month and day are padded to two digits.
-                    string str1 = location.DateTime.Year.ToString();
-                    string str2 = location.DateTime.Month.ToString();
-                    if (str2.Length == 1)
-                        str2 = "0" + str2;
-                    string str3 = location.DateTime.Day.ToString();
-                    if (str3.Length == 1)
-                        str3 = "0" + str3;
+                    string year = location.DateTime.Year.ToString();
+                    string month = location.DateTime.Month.ToString();
+                    if (month.Length == 1)
+                        month = "0" + month;
+                    string day = location.DateTime.Day.ToString();
+                    if (day.Length == 1)
+                        day = "0" + day;
                     propertyItem1.Id = 29;
                     propertyItem1.Type = 2;
-                    // Only str1[0..3] is read, so the year must have exactly four digits.
+                    // Only year[0..3] is read, so the year must have exactly four digits.
                     numArray = new byte[11]
                     {
-                        (byte)str1[0],
-                        (byte)str1[1],
-                        (byte)str1[2],
-                        (byte)str1[3],
+                        (byte)year[0],
+                        (byte)year[1],
+                        (byte)year[2],
+                        (byte)year[3],
                         (byte)':',
-                        (byte)str2[0],
-                        (byte)str2[1],
+                        (byte)month[0],
+                        (byte)month[1],
                         (byte)':',
-                        (byte)str3[0],
-                        (byte)str3[1],
+                        (byte)day[0],
+                        (byte)day[1],
                         0
                     };
                     propertyItem1.Value = numArray;

@@ -92,26 +92,26 @@ public class NodeTextSorter : IComparer
 	/// </summary>
 	public int Compare(object x, object y)
 	{
-		StreamTreeNode streamTreeNode = x as StreamTreeNode;
-		StreamTreeNode streamTreeNode2 = y as StreamTreeNode;
+		StreamTreeNode xNode = x as StreamTreeNode;
+		StreamTreeNode yNode = y as StreamTreeNode;
 		// Natural ordering is used only when ascending; descending falls back to a plain string
 		// comparison.
 		if (_naturalStringSort)
 		{
 			if (_sortAscending)
 			{
-				return CompareNatural(streamTreeNode.Text, streamTreeNode2.Text);
+				return CompareNatural(xNode.Text, yNode.Text);
 			}
 
-			return string.Compare(streamTreeNode2.Text, streamTreeNode.Text);
+			return string.Compare(yNode.Text, xNode.Text);
 		}
 
 		if (_sortAscending)
 		{
-			return string.Compare(streamTreeNode.Text, streamTreeNode2.Text);
+			return string.Compare(xNode.Text, yNode.Text);
 		}
 
-		return string.Compare(streamTreeNode2.Text, streamTreeNode.Text);
+		return string.Compare(yNode.Text, xNode.Text);
 	}
 
 	public int CompareNatural(string x, string y)
@@ -124,96 +124,96 @@ public class NodeTextSorter : IComparer
 				y = y.Replace(" ", string.Empty);
 				if (y.Length > 0)
 				{
-					int num = 0;
-					int num2 = 0;
+					int xIndex = 0;
+					int yIndex = 0;
 					// Spaces are stripped first, so "Cam 2" and "Cam2" compare as equal.
-					while (num < x.Length)
+					while (xIndex < x.Length)
 					{
 						// If y runs out while x still has characters, the longer x sorts after.
-						if (num2 >= y.Length)
+						if (yIndex >= y.Length)
 						{
 							return 1;
 						}
 
-						if (char.IsDigit(x[num]))
+						if (char.IsDigit(x[xIndex]))
 						{
 							// At the same position, a digit sorts before a non-digit.
-							if (!char.IsDigit(y[num2]))
+							if (!char.IsDigit(y[yIndex]))
 							{
 								return -1;
 							}
 
-							StringBuilder stringBuilder = new StringBuilder();
-							while (num < x.Length && char.IsDigit(x[num]))
+							StringBuilder xDigits = new StringBuilder();
+							while (xIndex < x.Length && char.IsDigit(x[xIndex]))
 							{
-								stringBuilder.Append(x[num++]);
+								xDigits.Append(x[xIndex++]);
 							}
 
-							StringBuilder stringBuilder2 = new StringBuilder();
-							while (num2 < y.Length && char.IsDigit(y[num2]))
+							StringBuilder yDigits = new StringBuilder();
+							while (yIndex < y.Length && char.IsDigit(y[yIndex]))
 							{
-								stringBuilder2.Append(y[num2++]);
+								yDigits.Append(y[yIndex++]);
 							}
 
 							// Whole runs of digits are compared as numbers, so "cam9" sorts before
 							// "cam10". A run too long for a long is clamped to long.MaxValue, so
 							// two such runs compare as equal.
-							long num3 = 0L;
-							long num4 = 0L;
+							long xNumber = 0L;
+							long yNumber = 0L;
 							try
 							{
-								num3 = Convert.ToInt64(stringBuilder.ToString());
+								xNumber = Convert.ToInt64(xDigits.ToString());
 							}
 							catch (OverflowException)
 							{
-								num3 = long.MaxValue;
+								xNumber = long.MaxValue;
 							}
 
 							try
 							{
-								num4 = Convert.ToInt64(stringBuilder2.ToString());
+								yNumber = Convert.ToInt64(yDigits.ToString());
 							}
 							catch (OverflowException)
 							{
-								num4 = long.MaxValue;
+								yNumber = long.MaxValue;
 							}
 
-							if (num3 < num4)
+							if (xNumber < yNumber)
 							{
 								return -1;
 							}
 
-							if (num3 > num4)
+							if (xNumber > yNumber)
 							{
 								return 1;
 							}
 						}
 						else
 						{
-							if (char.IsDigit(y[num2]))
+							if (char.IsDigit(y[yIndex]))
 							{
 								return 1;
 							}
 
 							// Letters are compared one at a time, ignoring case.
-							int num5 = string.Compare(x[num].ToString(), y[num2].ToString(), StringComparison.InvariantCultureIgnoreCase);
-							if (num5 > 0)
+							int characterComparison = string.Compare(x[xIndex].ToString(), y[yIndex].ToString(), StringComparison.InvariantCultureIgnoreCase);
+							if (characterComparison > 0)
 							{
 								return 1;
 							}
 
-							if (num5 < 0)
+							if (characterComparison < 0)
 							{
 								return -1;
 							}
 
-							num++;
-							num2++;
+							xIndex++;
+							yIndex++;
 						}
 					}
 
 					// If x is used up while y still has characters, the shorter x sorts first.
-					if (num2 < y.Length)
+					if (yIndex < y.Length)
 					{
 						return -1;
 					}
@@ -244,33 +244,33 @@ public class NodeStatusSorter : IComparer
 
 	public int Compare(object x, object y)
 	{
-		StreamTreeNode streamTreeNode = x as StreamTreeNode;
-		StreamTreeNode streamTreeNode2 = y as StreamTreeNode;
+		StreamTreeNode xNode = x as StreamTreeNode;
+		StreamTreeNode yNode = y as StreamTreeNode;
 		if (_sortAscending)
 		{
 			// When ascending, offline nodes come before online nodes; when descending, online
 			// nodes come first. Nodes with the same status are ordered by natural text order.
-			if (!streamTreeNode.Online && streamTreeNode2.Online)
+			if (!xNode.Online && yNode.Online)
 			{
 				return -1;
 			}
 
-			if (streamTreeNode.Online == streamTreeNode2.Online)
+			if (xNode.Online == yNode.Online)
 			{
-				return _textSorter.CompareNatural(streamTreeNode.Text, streamTreeNode2.Text);
+				return _textSorter.CompareNatural(xNode.Text, yNode.Text);
 			}
 
 			return 1;
 		}
 
-		if (!streamTreeNode.Online && streamTreeNode2.Online)
+		if (!xNode.Online && yNode.Online)
 		{
 			return 1;
 		}
 
-		if (streamTreeNode.Online == streamTreeNode2.Online)
+		if (xNode.Online == yNode.Online)
 		{
-			return _textSorter.CompareNatural(streamTreeNode.Text, streamTreeNode2.Text);
+			return _textSorter.CompareNatural(xNode.Text, yNode.Text);
 		}
 
 		return -1;
