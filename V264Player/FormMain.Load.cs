@@ -514,7 +514,7 @@ namespace V264Player
 
             //we need to use the SendMessage version here as the SetScroll method does not work for TreeViews
             const int SB_THUMBPOSITION = 4;
-            int dWordY = (int)scrollPoint.Y;
+            int dWordY = scrollPoint.Y;
             // For WM_VSCROLL the position goes in the high word and the scroll code in the low
             // word, so position 10 gives (10 << 16) | 4 = 655364.
             dWordY <<= 16;

@@ -319,13 +319,13 @@ namespace V264Player {
         /// <summary>
         /// Bit rate budget for software decoding, scaled by the configured frame rate. Example: at
         /// 25 fps the result is 25 times FULL_HD_VIDEO_WIDTH_HEIGHT_BITS. The product is computed
-        /// in long because of the constant's type, so the int cast only applies to fps.
+        /// in long because of the constant's type.
         /// </summary>
         private long CalculateBitRateForSoftwareDecode() {
 
             int fps = Program.LocalSettings.SoftwareDecodeFPS;
 
-            long calculatedBitRate = FULL_HD_VIDEO_WIDTH_HEIGHT_BITS * (int)(fps);
+            long calculatedBitRate = FULL_HD_VIDEO_WIDTH_HEIGHT_BITS * fps;
 
             return calculatedBitRate;
         }
