@@ -138,7 +138,7 @@ namespace V264Player
 				// (The server sends copies of the past 60 minutes of events when we first connect)
 
 				TimeSpan inProgTime = currentUTC - _applicationStartTimeUTC;
-				if (inProgTime > new TimeSpan(0, 0, 5))
+				if (inProgTime > new TimeSpan(0, 0, IGNORE_INITIAL_TRIGGERED_EVENTS_PERIOD_SECONDS))
 				{
 					_alertsSystem.ProcessAlert(_connectionProfile.Host, node.Device, alertType, CreateStreamUrl(node), ded);
 				}

@@ -545,13 +545,13 @@ namespace V264Player
         private System.Drawing.Point GetTreeViewScrollPos(TreeView treeView)
         {
             // Bar value 0 is the horizontal bar and 1 is the vertical bar.
-            return new System.Drawing.Point(GetScrollPos(treeView.Handle, (int)0), GetScrollPos(treeView.Handle, (int)1));
+            return new System.Drawing.Point(GetScrollPos(treeView.Handle, SB_HORZ), GetScrollPos(treeView.Handle, SB_VERT));
         }
 
         private void SetTreeViewScrollPos(TreeView treeView, System.Drawing.Point scrollPosition, bool redraw)
         {
-            SetScrollPos(treeView.Handle, (int)0, scrollPosition.X, redraw);
-            SetScrollPos(treeView.Handle, (int)1, scrollPosition.Y, redraw);
+            SetScrollPos(treeView.Handle, SB_HORZ, scrollPosition.X, redraw);
+            SetScrollPos(treeView.Handle, SB_VERT, scrollPosition.Y, redraw);
         }
 
         private Image GetGrayscaleImage(Image image)

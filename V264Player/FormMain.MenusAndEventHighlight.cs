@@ -207,7 +207,7 @@ namespace V264Player
             // The window is measured from the last HighlightStreamBoarder call, not from the first
             // one. Every new alert pushes the global stop back by 4 seconds. For example, alerts
             // at 0 s and 3 s keep the icon flashing until about 7 s.
-            if (currentTime - _startOfHighlight > new TimeSpan(0, 0, 4))
+            if (currentTime - _startOfHighlight > new TimeSpan(0, 0, HIGHLIGHT_EVENT_TOTAL_PERIOD_SECONDS))
             {
                 if (latchStreamAlarm == false)
                 {
@@ -274,7 +274,7 @@ namespace V264Player
                 for (var index = _highLightStreams.Count - 1; index > -1; index--)
                 {
                     var t = _highLightStreams[index];
-                    if (currentTime - t.CreatedUtc > new TimeSpan(0, 0, 4))
+                    if (currentTime - t.CreatedUtc > new TimeSpan(0, 0, HIGHLIGHT_EVENT_TOTAL_PERIOD_SECONDS))
                     {
                         var node = FindStreamTreeNode(FindStreamBy.Source, t.Stream);
                         if (node != null)

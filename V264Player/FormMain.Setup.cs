@@ -54,7 +54,7 @@ namespace V264Player {
         private volatile bool _isInFormLoadOrClose = true;
 
         private System.Timers.Timer _sortTimer =
-            new System.Timers.Timer(2000); // Sort after 2 seconds of not scrolling!
+            new System.Timers.Timer(SORT_TIME_PERIOD_MS); // Sort after 2 seconds of not scrolling!
 
         PTTStatus _currentPTTStatus = PTTStatus.CHECK_USER;
 
@@ -76,7 +76,7 @@ namespace V264Player {
         AuxillaryResourceLoader _auxResouceLoader = new AuxillaryResourceLoader();
 
         System.Timers.Timer _checkLatencyTimer =
-            new System.Timers.Timer(1000); // Check Latency every second
+            new System.Timers.Timer(LATENCY_CHECK_PERIOD_MS); // Check Latency every second
 
         private ListSortDirection _lsdEventsTimeDate =
             ListSortDirection.Descending;
@@ -105,7 +105,7 @@ namespace V264Player {
         private int _downloadAndPlay_PreviousMinutes = -1;
 
         System.Timers.Timer _processLiveEventsTimer =
-            new System.Timers.Timer(1000); // Process Live Events every second
+            new System.Timers.Timer(PROCESSING_OF_LIVE_EVENTS_PERIOD_MS); // Process Live Events every second
 
         private Queue<EventAndLiveMessage> _latestLiveEvents =
             new Queue<EventAndLiveMessage>();
@@ -117,7 +117,7 @@ namespace V264Player {
 
         // Highlight Alert System using Timer 500ms
         private System.Timers.Timer _highlightEventAlertSystemTimer =
-            new System.Timers.Timer(500);
+            new System.Timers.Timer(HIGHLIGHT_EVENT_TIME_PERIOD_MS);
 
         // Will start of MaxValue this will prevent highlight
         private DateTime _startOfHighlight = DateTime.MaxValue;
@@ -127,11 +127,11 @@ namespace V264Player {
         private List<HighlightStream> _highLightStreams = new List<HighlightStream>();
         private object _highlightLock = new object();
         private Label _checkBoxCycleInputsLabel = new Label();
-        private int _calculatedComboBoxWidth = 128;
+        private int _calculatedComboBoxWidth = NAMED_PRESETS_DEFAULT_WIDTH;
 
         // Allows us to update the events as we start up the Viewer, until we click the events button!! We stop the update
         System.Timers.Timer _initalUpdateOfEventsTimer =
-            new System.Timers.Timer(2500); // Update Events every 2.5 seconds
+            new System.Timers.Timer(INITAL_EVENTS_DATAGRID_UPDATE_MS); // Update Events every 2.5 seconds
 
         private string _lastNodeSelectedForHistoricEvents = "";
         private List<string> _streamsThatHavePlaybackStarted = new List<string>();

@@ -132,7 +132,7 @@ namespace V264Player
             int distance = 0;
             switch (m.Msg)
             {
-                case 0x0112:
+                case WM_SYSCOMMAND:
                     // WM_SYSCOMMAND
                     if ((int)m.WParam == SC_MINIMIZE)
                     {
@@ -181,7 +181,7 @@ namespace V264Player
                     }
                     break;
 
-                case 0x00A3:
+                case WM_NCLBUTTONDBLCLK:
                     //WM_NCLBUTTONDBLCLK
                     _wasEventsListVisible = IsShowingEventsList();
                     distance = splitContainer1.SplitterDistance;
