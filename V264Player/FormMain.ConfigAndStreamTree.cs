@@ -91,7 +91,7 @@ namespace V264Player
                             {
                                 var streamTreeNode = FindStreamTreeNode(FindStreamBy.Text, dynamicStream);
                                 if (streamTreeNode != null)
-                                    userTreeNode.Nodes.Add((TreeNode)new StreamTreeNode(streamTreeNode));
+                                    userTreeNode.Nodes.Add(new StreamTreeNode(streamTreeNode));
                             }
                             usersTreeNode.Nodes.Add(userTreeNode);
                         }
@@ -321,7 +321,7 @@ namespace V264Player
 
                     if (childStreamTreeNode == null)
                     {
-                        userTreeNode.Nodes.Add((TreeNode)new StreamTreeNode(streamTreeNode));
+                        userTreeNode.Nodes.Add(new StreamTreeNode(streamTreeNode));
                     }
                     else
                     {

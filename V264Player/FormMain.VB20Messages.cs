@@ -112,7 +112,7 @@ namespace V264Player
                                 if (possibleLongFileListFetch)
                                 {
                                     //get the full listing
-                                    SendMessage((IClientToServerMsg)new DataFileFullListingReqVB20MsgV2(countResponse.StreamName, countResponse.DataFileType, null));
+                                    SendMessage(new DataFileFullListingReqVB20MsgV2(countResponse.StreamName, countResponse.DataFileType, null));
                                 }
                             }
                         }
