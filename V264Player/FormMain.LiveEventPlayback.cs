@@ -101,8 +101,8 @@ internal partial class FormMain
         }
         else
         {
-            var historicEvents = this.treeViewStreams.SelectedNode as StreamTreeNode;
-            if (historicEvents != null)
+            var selectedStreamNode = this.treeViewStreams.SelectedNode as StreamTreeNode;
+            if (selectedStreamNode != null)
             {
                 // Historic playback acts only when exactly one row is selected.
                 if (dataGridViewLiveEvents.SelectedRows.Count.Equals(1))
@@ -117,7 +117,7 @@ internal partial class FormMain
                         }
 
                         var eventData = rowData.Row["Tag"] as DisplayEventData;
-                        this.StartPlaybackFromHistoricEvent(eventData, historicEvents);
+                        this.StartPlaybackFromHistoricEvent(eventData, selectedStreamNode);
                     }
                 }
             }

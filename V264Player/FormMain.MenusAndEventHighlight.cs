@@ -42,17 +42,17 @@ namespace V264Player
                 }
 
 
-                var channelData = FindStreamTreeNode(FormMain.FindStreamBy.Text, streamName);
-                if (channelData != null)
+                var streamNode = FindStreamTreeNode(FormMain.FindStreamBy.Text, streamName);
+                if (streamNode != null)
                 {
-                    var channelStatus = channelData.ChannelStatusList;
-                    if (channelStatus != null)
+                    var channelStatusList = streamNode.ChannelStatusList;
+                    if (channelStatusList != null)
                     {
-                        foreach (var statusDataRow in channelStatus)
+                        foreach (var channelStatus in channelStatusList)
                         {
-                            if (statusDataRow.Id == channelId)
+                            if (channelStatus.Id == channelId)
                             {
-                                return statusDataRow.Name;
+                                return channelStatus.Name;
                             }
                         }
                     }

@@ -272,13 +272,13 @@ namespace V264Player
                     case VB20Type.AlarmOutputStatusResponse:
                         if (vb20Message.Version == 2)
                         {
-                            var alarmOutputListEventReq = vb20Message as AlarmOutputStatusVB20MsgV2;
-                            if (alarmOutputListEventReq != null)
+                            var alarmOutputStatusResV2 = vb20Message as AlarmOutputStatusVB20MsgV2;
+                            if (alarmOutputStatusResV2 != null)
                             {
-                                var streamTreeNode = FindStreamTreeNode(FindStreamBy.Source, alarmOutputListEventReq.StreamName);
+                                var streamTreeNode = FindStreamTreeNode(FindStreamBy.Source, alarmOutputStatusResV2.StreamName);
                                 if (streamTreeNode != null)
                                 {
-                                    streamTreeNode.AlarmOutputStatus1 = alarmOutputListEventReq.AlarmOutputStatus;
+                                    streamTreeNode.AlarmOutputStatus1 = alarmOutputStatusResV2.AlarmOutputStatus;
                                     // A version 2 reply marks the node as having one alarm output,
                                     // and a version 4 reply marks it as having several; whichever
                                     // arrives last decides the flag.
