@@ -86,7 +86,7 @@ namespace V264Player
                             // deselected. The method returns here while the flag is still set, and
                             // the timer handler clears it.
                             _eventClickRow = dataGridViewRow;
-                            _eventsCellClickTimer.Interval = SystemInformation.DoubleClickTime + MAX_LIVE_EVENTS;
+                            _eventsCellClickTimer.Interval = SystemInformation.DoubleClickTime + 200;
                             _eventsCellClickTimer.Enabled = true;
                             return;
                         }
@@ -188,7 +188,7 @@ namespace V264Player
                     {
                         //Delete all Events
                         List<TriggeredEventTypes> eventTypes = new List<TriggeredEventTypes>();
-                        DeleteTriggeredEventsVB20MsgV1 deleteTriggeredEventsVB0MsgV1 = new DeleteTriggeredEventsVB20MsgV1(DateTime.Now, eventTypes, streamTreeNode.Source, STANDARD_AUXILIARY_BUTTON_SIZE);
+                        DeleteTriggeredEventsVB20MsgV1 deleteTriggeredEventsVB0MsgV1 = new DeleteTriggeredEventsVB20MsgV1(DateTime.Now, eventTypes, streamTreeNode.Source, 22);
                         
                         if (this.SendMessage(deleteTriggeredEventsVB0MsgV1))
                         {

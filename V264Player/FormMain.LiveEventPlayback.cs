@@ -334,9 +334,9 @@ internal partial class FormMain
         {
             var now = DateTime.Now;
             // The window ends at the start of the current minute and begins
-            // MINUTES_TO_KEEP_LIVE_EVENTS seconds before that, so the partly recorded current
+            // 60 seconds before that, so the partly recorded current
             // minute is never requested.
-            this.ShowFormFileOperations(this._formFileOperations = new FormFileOperations(this, this._connectionProfile.Name, encoder, VB20.DataFileType.Video, now.AddSeconds(-(MINUTES_TO_KEEP_LIVE_EVENTS + now.Second)), now.AddSeconds(-now.Second), selectedCamera.Value), encoder);
+            this.ShowFormFileOperations(this._formFileOperations = new FormFileOperations(this, this._connectionProfile.Name, encoder, VB20.DataFileType.Video, now.AddSeconds(-(60 + now.Second)), now.AddSeconds(-now.Second), selectedCamera.Value), encoder);
         }
     }
 

@@ -509,7 +509,7 @@ namespace V264Player
                         {
                             // We only support clearing by types, and doing so for all types
                             var types = new List<TriggeredEventTypes>();
-                            var msg = new DeleteTriggeredEventsVB20MsgV1(newestEventForDeletion, types, selectedStreamNode.Source, (ushort)STANDARD_AUXILIARY_BUTTON_SIZE);
+                            var msg = new DeleteTriggeredEventsVB20MsgV1(newestEventForDeletion, types, selectedStreamNode.Source, 22);
                             // The local table is cleared in full, and only when the message was
                             // sent. If sending fails, the grid is left unchanged.
                             if (SendMessage(msg))

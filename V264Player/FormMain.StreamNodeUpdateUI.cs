@@ -624,19 +624,19 @@ namespace V264Player
           // status letters are accepted, so a fix flagged void is still parsed. The latitude must
           // parse with the invariant culture, so a comma decimal separator from the local culture
           // is never used.
-          if (split.Length > PTZ_CONTROLLER_PANNEL_HEIGHT_ADDITIONAL && (split[2] == "A" || split[2] == "V") && decimal.TryParse(split[3], NumberStyles.Any, CultureInfo.InvariantCulture, out value))
+          if (split.Length > 10 && (split[2] == "A" || split[2] == "V") && decimal.TryParse(split[3], NumberStyles.Any, CultureInfo.InvariantCulture, out value))
           {
             // Converts the NMEA ddmm.mmmm form to decimal degrees: the integer part divided by 100
             // gives whole degrees, and the remainder modulo 100 gives minutes, which are scaled by
             // the constant. For example, 5130.5000 gives 51 degrees plus 30.5 minutes of fraction.
-            lat = (decimal)((int)value / 100) + value % 100m / new decimal(MINUTES_TO_KEEP_LIVE_EVENTS);
+            lat = (decimal)((int)value / 100) + value % 100m / new decimal(60);
             if (split[4] == "S")
             {
               lat = 0m - lat;
             }
             if (decimal.TryParse(split[5], NumberStyles.Any, CultureInfo.InvariantCulture, out value))
             {
-              lng = (decimal)((int)value / 100) + value % 100m / new decimal(MINUTES_TO_KEEP_LIVE_EVENTS);
+              lng = (decimal)((int)value / 100) + value % 100m / new decimal(60);
               if (split[6] == "W")
               {
                 lng = 0m - lng;
@@ -669,14 +669,14 @@ namespace V264Player
             // just before midnight UTC but read after it gets the next day's date.
             if (DateTime.TryParseExact(string.Format(format, utcNow.ToString("yyMMdd"), split[1].Substring(0, 6)), "yyMMddHHmmss", null, DateTimeStyles.AdjustToUniversal, out dateTime) && decimal.TryParse(split[2], NumberStyles.Any, CultureInfo.InvariantCulture, out value))
             {
-              lat = (decimal)((int)value / 100) + value % 100m / new decimal(MINUTES_TO_KEEP_LIVE_EVENTS);
+              lat = (decimal)((int)value / 100) + value % 100m / new decimal(60);
               if (split[3] == "S")
               {
                 lat = 0m - lat;
               }
               if (decimal.TryParse(split[4], NumberStyles.Any, CultureInfo.InvariantCulture, out value))
               {
-                lng = (decimal)((int)value / 100) + value % 100m / new decimal(MINUTES_TO_KEEP_LIVE_EVENTS);
+                lng = (decimal)((int)value / 100) + value % 100m / new decimal(60);
                 if (split[5] == "W")
                 {
                   lng = 0m - lng;
