@@ -111,7 +111,7 @@ namespace V264Player.Tests
         }
 
         [Fact]
-        public void TimelineZoomKeepsThePointUnderTheCursorAndStaysInsideTheData()
+        public void TimelineZoomKeepsThePointUnderTheCursorAndPanKeepsTheWidthInsideTheData()
         {
             using (var timeline = new ControlEventsTimeline())
             {
@@ -124,6 +124,12 @@ namespace V264Player.Tests
                 zoom(0.25, 0.5);
                 Assert.Equal(start.AddMinutes(15), timeline.ViewStartTime);
                 Assert.Equal(start.AddMinutes(75), timeline.ViewEndTime);
+                // A drag past either end stops there and keeps the hour the view shows.
+                var pan = timeline.GetType().GetMethod("Pan", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(double), typeof(double), typeof(bool) }, null);
+                pan.Invoke(timeline, new object[] { 3600000.0, -3600000.0, false });
+                Assert.Equal(start.AddHours(1), timeline.ViewEndTime);
+                pan.Invoke(timeline, new object[] { 3600000.0, 7200000.0, false });
+                Assert.Equal(start.AddHours(1), timeline.ViewStartTime);
                 zoom(0.5, 4);
                 Assert.Equal(start, timeline.ViewStartTime);
                 Assert.Equal(start.AddHours(2), timeline.ViewEndTime);
