@@ -1658,7 +1658,7 @@ namespace V264Player
             _viewEndTime = _viewStartTime.AddMilliseconds(currentZoomMS);
             if (_viewEndTime > _dataEndTime)
             {
-                _viewStartTime = _viewStartTime.AddMilliseconds(-(_viewEndTime - _dataEndTime).TotalMilliseconds);
+                _viewStartTime -= _viewEndTime - _dataEndTime;
                 if (_viewStartTime < _dataStartTime)
                 {
                     _viewStartTime = _dataStartTime;
