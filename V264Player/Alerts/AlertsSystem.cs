@@ -844,14 +844,13 @@ namespace V264Player.Alerts
                             
                             lock (_eventToPlayLock)
                             {
+                                // The play event is reset before the slot is cleared, under the
+                                // same lock as ProcessAlerts, so the Set for the next sound is
+                                // never wiped.
+                                this._resetEvents[WAIT_HANDLE_PLAY_FILE].Reset();
                                 // Clearing the slot lets ProcessAlerts queue the next sound.
                                 _eventSoundToPlay = null;
                             }
-                            
-                            // The play event is reset only after playing, so a Set that arrives
-                            // during playback is lost. This is harmless, because nothing is queued
-                            // while the slot is full.
-                            this._resetEvents[WAIT_HANDLE_PLAY_FILE].Reset();
                             break;
                         }
                 }
