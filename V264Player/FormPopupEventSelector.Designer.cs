@@ -53,8 +53,8 @@ namespace V264Player
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(225, 200);
-            this.Controls.Add(this.panelSwatchLinks);
             this.Controls.Add(this.btnClose);
+            this.Controls.Add(this.panelSwatchLinks);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.MaximizeBox = false;
             this.MinimizeBox = false;

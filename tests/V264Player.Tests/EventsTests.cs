@@ -41,6 +41,16 @@ namespace V264Player.Tests
                     Assert.Equal(2, swatches.Count);
                     Assert.All(swatches, s => Assert.Equal(s.DefaultSwatchColour.ToArgb(), bitmap.GetPixel(s.X, s.Y).ToArgb()));
                     Assert.True(swatches.Max(s => s.X) - swatches.Min(s => s.X) > target.Width / 2);
+
+                    // A right click on a swatch lists its events in a popup whose close button is on top.
+                    var first = swatches.OrderBy(s => s.X).First();
+                    Cursor.Position = target.PointToScreen(new Point(first.X, first.Y));
+                    PlayerSession.Call(timeline, "eventsTimeLineRenderTarget_MouseUp", target, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
+                    var popup = PlayerSession.Field<FormPopupEventSelector>(timeline, "_popupEventSelector");
+                    var close = PlayerSession.Field<Button>(popup, "btnClose");
+                    PlayerSession.WaitFor(() => popup.Visible);
+                    Assert.Same(close, popup.GetChildAtPoint(new Point(close.Left + close.Width / 2, close.Top + close.Height / 2)));
+                    close.PerformClick();
                 }
 
                 // The list as its button shows it holds a whole row: a bookmark's live row (5 s back, inside
