@@ -168,9 +168,10 @@ namespace V264Player
 
             // This is the inverse of the slider mapping. 14:22:40 gives 56 on the hours slider and
             // 22 * 4 + 40 / 15 = 90 on the minutes slider. Seconds are rounded down to a quarter
-            // minute.
-            this.trackBarHours.Value = this.Hours * 4;
-            this.trackbarMinutes.Value = this.Minutes * 4 + this.Seconds / 15;
+            // minute. Position 0 is where a slider wraps, so midnight takes position 1 (still hour
+            // 0) and the first quarter minute of an hour takes 00:15.
+            this.trackBarHours.Value = Math.Max(this.Hours * 4, this.trackBarHours.Minimum + 1);
+            this.trackbarMinutes.Value = Math.Max(this.Minutes * 4 + this.Seconds / 15, this.trackbarMinutes.Minimum + 1);
             // The handlers are called directly so that Hours, Minutes, Seconds and the time text
             // are refreshed even when the slider value did not change.
             this.trackBarHours_ValueChanged(null, this.trackBarHours.Value);

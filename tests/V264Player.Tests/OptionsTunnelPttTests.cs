@@ -285,6 +285,17 @@ namespace V264Player.Tests
         }
 
         [Fact]
+        public void DirectPlayOpenedAtMidnightKeepsItsDayAndHour()
+        {
+            using (var directPlay = new FormDirectPlay(null) { Hours = 0, Minutes = 0, Seconds = 5, CurrentDay = new DateTime(2026, 12, 17) })
+            {
+                directPlay.ReInitialise();
+                Assert.Equal(new DateTime(2026, 12, 17), directPlay.CurrentDay);
+                Assert.Equal(new[] { 0, 0, 15 }, new[] { directPlay.Hours, directPlay.Minutes, directPlay.Seconds });
+            }
+        }
+
+        [Fact]
         public void TunnelMessagesAreFramedBigEndianWithAOneOrFourByteServiceId()
         {
             var message = new SocketTunnelMessage { ServiceNumber = 300, Command = (byte)SocketTunnelCommand.data, TargetID = 7, MyID = -1, DataPayLoad = new byte[] { 9, 8 } };
